@@ -1,0 +1,40 @@
+using UnityEngine;
+
+public class DDragoLarvaBtnPrefab : MonoBehaviour {
+
+    public BoxCollider bIsCollider;
+    public UILabel PriceLabel;
+    public UIButton BuyBtnButton;
+    public int Price = 150;
+    void Awake()
+    {
+        Price = HSingleton<DValueTableMng>.I.GetTowerInfo(E_D_TOWER_INFO.E_D_SUNTOWER_BUY_MONEY);
+        PriceLabel.text = Price.ToString();
+    }
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+        bIsCollider.enabled = HSingleton<DCurStageMng>.I.nMoney >= Price;
+        if (!bIsCollider.enabled)
+        {
+            BuyBtnButton.SetState(UIButtonColor.State.Disabled, false);
+        }
+        else
+        {
+            BuyBtnButton.SetState(UIButtonColor.State.Normal, false);
+        }
+	}
+
+    void ClickMessage()
+    {
+        HSingleton<DCurStageMng>.I.CreateTowerUIGame.CreateTower("2_Tower/DDragoLarvaPrefab");
+        HSingleton<DCurStageMng>.I.nMoney -= Price;
+        ++HSingleton<DCurStageMng>.I.TowerBuildMissionDic["DragoLarva"];
+    }
+}

@@ -1,0 +1,35 @@
+using UnityEngine;
+
+public enum E_D_SOUND_GAME
+{
+	/// <summary>
+	/// COUNTGO is 0, so COUNT1, COUNT2 and COUNT3 have the values 1, 2 and 3, matching the number
+	/// spoken.
+	/// </summary>
+	E_D_SOUND_COUNTGO = 0,
+	E_D_SOUND_COUNT1,
+	E_D_SOUND_COUNT2,
+	E_D_SOUND_COUNT3,
+	E_D_SOUND_MONSTERDIE,
+	E_D_SOUND_SKILL_FROZEN,
+	E_D_SOUND_SKILL_SLOW,
+	E_D_SOUND_SKILL_METEO,
+	E_D_SOUND_SKILL_HEART,
+	E_D_SOUND_SKILL_SPDUP,
+	E_D_SOUND_NEWTOWER,
+	E_D_SOUND_OBJECTBOOM,
+	E_D_SOUND_PANDAHIT,
+	E_D_SOUND_TW_MAKE,
+	E_D_SOUND_TW_SELECT,
+	E_D_SOUND_TW_SELL,
+	E_D_SOUND_TW_UPGRADE,
+	E_D_SOUND_FOCUS,
+	E_D_SOUND_FINALBOSS,
+	E_D_SOUND_GETMEDAL,
+	E_D_SOUND_STARBEAT,
+
+	/// <summary>
+	/// E_D_SOUND_MAX equals the sound count (21).
+	/// </summary>
+	E_D_SOUND_MAX
+};

@@ -1,0 +1,41 @@
+using UnityEngine;
+
+/// <summary>
+/// Toggles the popup tab button between the stage info and mission sprites.
+/// </summary>
+public class MStagePopupBtn : MonoBehaviour
+{
+	public UISprite pBtn_Sprite;
+	public GameObject pStage_GameObject;
+	MStagePopupPrefab pStagePopup;
+
+	bool bActive = true;
+	
+	void Start()
+	{
+		pStagePopup = pStage_GameObject.GetComponent<MStagePopupPrefab>();
+	}
+
+	void OnDestroy()
+	{
+	}
+		
+	void OnClick()
+	{
+		bool bPage = true;
+		bool bStatus = bActive;
+		
+		// When inactive it shows the stage info sprite; when active, the mission sprite. bActive
+		// flips on every click.
+		if(!bStatus) {
+			pBtn_Sprite.spriteName = "CPStageInfoBTN";
+		}
+		else {
+			if(bStatus == bPage) {
+				pBtn_Sprite.spriteName = "CPMissionBTN";
+			}
+		}
+
+		bActive = !bActive;
+	}
+}

@@ -1,0 +1,219 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using UnityEngine;
+
+namespace TalsaRa
+{
+    /// <summary>
+    /// One guarded value: its position in the owner's list, the stored value, and the check code
+    /// that must match it.
+    /// </summary>
+    public class HUserSecurity<T>
+    {
+        public int nIndex;
+        public T tCompare;
+        public T tValue;
+
+        public HUserSecurity()
+        {
+
+        }
+    }
+
+    public class HUserInts : MonoBehaviour
+    {
+
+        public List<HUserSecurity<int>> HSInfo;
+        private int nConvertValue;
+
+        private bool bDetect = false;
+
+        public HUserInts(int nValue)
+        {
+            HSInfo = new List<HUserSecurity<int>>();
+
+            SetConvertValue(nValue);
+        }
+
+        private void SetConvertValue(int nValue)
+        {
+            nConvertValue = nValue;
+        }
+
+
+        public void AddValue(int nValue)        // 값 추가
+        {
+            HUserSecurity<int> HTemp = new HUserSecurity<int>();
+            // The index equals the entry's list position, which SetValue uses to find it.
+            HTemp.nIndex = HSInfo.Count;
+            HTemp.tValue = nValue;
+            unsafe
+            {
+                fixed (int* p1 = &HTemp.tValue)
+                {
+                    // The check code mixes the field's address, the value and the secret offset,
+                    // so a check must recompute it from this same field. fixed pins the object
+                    // while its address is read.
+                    HTemp.tCompare = (int)p1 ^ (int)HTemp.tValue ^ nConvertValue;
+                }
+            }
+            HSInfo.Add(HTemp);
+        }
+
+        public bool SetValue(int nIndex, int nValue)
+        {
+            // An out-of-range index changes nothing and returns false.
+            if (nIndex < 0 || nIndex >= HSInfo.Count)
+                return false;
+
+            // The value is written before the check code is rebuilt, because the code is derived
+            // from the new value.
+            HSInfo[nIndex].tValue = nValue;
+            unsafe
+            {
+                fixed (int* p1 = &HSInfo[nIndex].tValue)
+                {
+                    HSInfo[nIndex].tCompare = (int)p1 ^ (int)HSInfo[nIndex].tValue ^ nConvertValue;
+                }
+            }
+            return true;
+        }
+
+        private void OnDestroy()
+        {
+            HSInfo.Clear();
+            HSInfo = null;
+        }
+
+
+
+        public void SendResponseMessage(string methodString, params object[] parameters)
+        {
+
+            HashSet<GameObject> setObject = new HashSet<GameObject>();
+
+            // A GameObject with several behaviours appears once in the set, so it gets the message
+            // only once.
+            Component[] components = (Component[])FindObjectsOfType(typeof(MonoBehaviour));
+            for (int i = 0; i < components.Length; i++)
+                setObject.Add(((MonoBehaviour)components[i]).gameObject);
+
+            string method = methodString;
+
+            foreach (GameObject obj in setObject)
+            {
+                // A single argument is passed alone so receivers take it as their own parameter
+                // type; otherwise the whole array (or null) is sent.
+                if (parameters != null && parameters.Length == 1)
+                    obj.SendMessage(method, parameters[0], SendMessageOptions.DontRequireReceiver);
+                else
+                    obj.SendMessage(method, parameters, SendMessageOptions.DontRequireReceiver);
+            }
+
+            setObject.Clear();
+            setObject = null;
+        }
+
+    }
+
+    public class HUserFloats : MonoBehaviour
+    {
+        private List<HUserSecurity<int>> HSInfo;
+        private int nConvertValue;
+
+        private bool bDetect = false;
+
+        public HUserFloats(int nValue)
+        {
+            HSInfo = new List<HUserSecurity<int>>();
+
+            SetConvertValue(nValue);
+        }
+
+        private void SetConvertValue(int fValue)
+        {
+            nConvertValue = fValue;
+        }
+
+
+        public void AddValue(float fValue)        // 값 추가
+        {
+            HUserSecurity<int> HTemp = new HUserSecurity<int>();
+            HTemp.nIndex = HSInfo.Count;
+            HTemp.tValue = FToFix(fValue); ;
+            unsafe
+            {
+                fixed (int* p1 = &HTemp.tValue)
+                {
+                    // The fixed-point int is XORed, not the float.
+                    HTemp.tCompare = (int)p1 ^ (HTemp.tValue = FToFix(fValue)) ^ nConvertValue;
+                }
+            }
+            HSInfo.Add(HTemp);
+        }
+
+        public bool SetValue(int nIndex, float fValue)
+        {
+            if (nIndex < 0 || nIndex >= HSInfo.Count)
+                return false;
+
+            HSInfo[nIndex].tValue = FToFix(fValue);
+            unsafe
+            {
+                fixed (int* p1 = &HSInfo[nIndex].tValue)
+                {
+                    HSInfo[nIndex].tCompare = (int)p1 ^ (int)HSInfo[nIndex].tValue ^ nConvertValue;
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// 16.16 fixed point: 1.5 becomes 98304. The cast truncates toward zero, and magnitudes of
+        /// 32768 or more do not fit in an int.
+        /// </summary>
+        private int FToFix(float fValue)
+        {
+            return (int)(fValue * 65536);
+        }
+
+        private double FixToF(int nValue)
+        {
+            return nValue / 65536.0f;
+        }
+
+        private void OnDestroy()
+        {
+            HSInfo.Clear();
+            HSInfo = null;
+        }
+
+
+
+        private void SendResponseMessage(string methodString, params object[] parameters)
+        {
+
+            HashSet<GameObject> setObject = new HashSet<GameObject>();
+
+            Component[] components = (Component[])FindObjectsOfType(typeof(MonoBehaviour));
+            for (int i = 0; i < components.Length; i++)
+                setObject.Add(((MonoBehaviour)components[i]).gameObject);
+
+            string method = methodString;
+
+            foreach (GameObject obj in setObject)
+            {
+                if (parameters != null && parameters.Length == 1)
+                    obj.SendMessage(method, parameters[0], SendMessageOptions.DontRequireReceiver);
+                else
+                    obj.SendMessage(method, parameters, SendMessageOptions.DontRequireReceiver);
+            }
+
+            setObject.Clear();
+            setObject = null;
+        }
+
+
+    }
+}
