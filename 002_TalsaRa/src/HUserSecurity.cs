@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Runtime.InteropServices;
 using UnityEngine;
 
 namespace TalsaRa
@@ -48,6 +49,9 @@ namespace TalsaRa
             // The index equals the entry's list position, which SetValue uses to find it.
             HTemp.nIndex = HSInfo.Count;
             HTemp.tValue = nValue;
+            // The check code holds the entry's address, so the entry stays pinned: .NET's garbage
+            // collector moves objects, which would break every check after a collection.
+            GCHandle.Alloc(HTemp, GCHandleType.Pinned);
             unsafe
             {
                 fixed (int* p1 = &HTemp.tValue)
@@ -78,6 +82,35 @@ namespace TalsaRa
                 }
             }
             return true;
+        }
+
+        /// <summary>
+        /// Returns the value at nIndex; an out-of-range index returns 0, as SetValue changes nothing
+        /// there. A check code that no longer matches marks the container as detected and, the first
+        /// time, sends HackingDectedMessage to every script.
+        /// </summary>
+        public int GetValue(int nIndex)
+        {
+            if (nIndex < 0 || nIndex >= HSInfo.Count)
+                return 0;
+
+            CheckValue(HSInfo[nIndex]);
+            return HSInfo[nIndex].tValue;
+        }
+
+        private void CheckValue(HUserSecurity<int> HInfo)
+        {
+            unsafe
+            {
+                fixed (int* p1 = &HInfo.tValue)
+                {
+                    if (HInfo.tCompare != ((int)p1 ^ (int)HInfo.tValue ^ nConvertValue) && bDetect == false)
+                    {
+                        bDetect = true;
+                        SendResponseMessage("HackingDectedMessage");
+                    }
+                }
+            }
         }
 
         private void OnDestroy()
@@ -142,6 +175,7 @@ namespace TalsaRa
             HUserSecurity<int> HTemp = new HUserSecurity<int>();
             HTemp.nIndex = HSInfo.Count;
             HTemp.tValue = FToFix(fValue); ;
+            GCHandle.Alloc(HTemp, GCHandleType.Pinned);
             unsafe
             {
                 fixed (int* p1 = &HTemp.tValue)
@@ -181,6 +215,30 @@ namespace TalsaRa
         private double FixToF(int nValue)
         {
             return nValue / 65536.0f;
+        }
+
+        public float GetValue(int nIndex)
+        {
+            if (nIndex < 0 || nIndex >= HSInfo.Count)
+                return 0.0f;
+
+            CheckValue(HSInfo[nIndex]);
+            return (float)FixToF(HSInfo[nIndex].tValue);
+        }
+
+        private void CheckValue(HUserSecurity<int> HInfo)
+        {
+            unsafe
+            {
+                fixed (int* p1 = &HInfo.tValue)
+                {
+                    if (HInfo.tCompare != ((int)p1 ^ (int)HInfo.tValue ^ nConvertValue) && bDetect == false)
+                    {
+                        bDetect = true;
+                        SendResponseMessage("HackingDectedMessage");
+                    }
+                }
+            }
         }
 
         private void OnDestroy()

@@ -1,0 +1,33 @@
+// Stand-in for the Unity engine's Android bridge (AndroidJavaObject, AndroidJavaClass, AndroidJavaRunnable): there is no
+// phone here, so calls do nothing and answer empty values (a blank Java object, "" for a string, else the default).
+namespace UnityEngine
+{
+	public delegate void AndroidJavaRunnable();
+
+	public class AndroidJavaObject
+	{
+		readonly string m_sClassName;
+
+		internal AndroidJavaObject(string className) { m_sClassName = className; }
+
+		public void Call(string methodName, params object[] args) { }
+		public T Call<T>(string methodName, params object[] args) { return Empty<T>(); }
+		public void CallStatic(string methodName, params object[] args) { }
+		public T CallStatic<T>(string methodName, params object[] args) { return Empty<T>(); }
+		public T GetStatic<T>(string fieldName) { return Empty<T>(); }
+
+		static T Empty<T>()
+		{
+			if (typeof(T) == typeof(string)) return (T)(object)"";
+			if (typeof(T) == typeof(AndroidJavaObject)) return (T)(object)new AndroidJavaObject("java.lang.Object");
+			return default(T);
+		}
+
+		public override string ToString() { return m_sClassName; }
+	}
+
+	public class AndroidJavaClass : AndroidJavaObject
+	{
+		public AndroidJavaClass(string className) : base(className) { }
+	}
+}

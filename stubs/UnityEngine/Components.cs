@@ -1,0 +1,86 @@
+// Stand-in for the Unity engine's audio, animation, particle and 2D physics components: plain components that keep the state the scripts set.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	// No sound is made; the source keeps the settings the scripts give it. A clip has no length here, so a
+	// one-shot play ends at once; a looping one plays until paused.
+	public class AudioSource : Behaviour
+	{
+		public AudioClip clip;
+		public float volume = 1f;
+		public bool loop;
+		public bool playOnAwake = true;
+		bool m_bPlaying;
+
+		public bool isPlaying { get { return m_bPlaying && loop; } }
+		public void Play() { m_bPlaying = true; }
+		public void Pause() { m_bPlaying = false; }
+	}
+
+	// No clip data exists here, so a played animation ends at once: isPlaying is false after Play.
+	public class Animation : Behaviour
+	{
+		public bool isPlaying { get { return false; } }
+		public bool Play() { return true; }
+		public bool Play(string animation) { return true; }
+		public bool IsPlaying(string name) { return false; }
+	}
+
+	public class Animator : Behaviour
+	{
+		public void Play(string stateName) { }
+	}
+
+	public class ParticleEmitter : Component
+	{
+		public bool emit = true;
+	}
+
+	public class Collider : Component
+	{
+		public bool enabled = true;
+	}
+
+	public class BoxCollider : Collider
+	{
+		public Vector3 size = Vector3.one;
+	}
+
+	public class Collider2D : Behaviour
+	{
+	}
+
+	public class BoxCollider2D : Collider2D
+	{
+		public Vector2 size = new Vector2(1f, 1f);
+	}
+
+	// Nothing collides here; the type names a message's parameter.
+	public class Collision
+	{
+	}
+
+	public struct RaycastHit2D
+	{
+		public Collider2D collider;
+	}
+
+	// No physics world runs here: rays hit nothing.
+	public static class Physics2D
+	{
+		public static RaycastHit2D[] RaycastAll(Vector2 origin, Vector2 direction) { return new RaycastHit2D[0]; }
+	}
+
+	public struct LayerMask
+	{
+		// The project's layers: the engine's built-in ones, then the game's own from 8.
+		static readonly Dictionary<string, int> s_dicLayers = new Dictionary<string, int>
+		{
+			{ "Default", 0 }, { "TransparentFX", 1 }, { "Ignore Raycast", 2 }, { "Water", 4 }, { "UI", 5 },
+			{ "Monster", 8 }, { "Tower", 9 }, { "PopupOffset_I", 10 }, { "PopupOffset_II", 11 },
+		};
+
+		public static int NameToLayer(string layerName) { return s_dicLayers.TryGetValue(layerName, out int n) ? n : -1; }
+	}
+}
