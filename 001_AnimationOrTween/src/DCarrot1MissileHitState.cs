@@ -36,7 +36,7 @@ public class DCarrot1MissileHitState : DState
                 HSingleton<DCurStageMng>.I.MonsterList[i].HitObject(this.cController.nBasicAttack, string.Empty, true);
                 // The last argument is true for monster types from boss upward, so the freeze can
                 // treat bosses differently.
-                HSingleton<DCurStageMng>.I.MonsterList[i].SetFreeze(Convert.ToSingle(HSingleton<DValueTableMng>.I.GetSpecialInfo(E_D_SPECIALINFO.E_D_CHAR2STUNTIME)), "DFroggerFreezeEffectPrefab", HSingleton<DCurStageMng>.I.MonsterList[i].eMonsterType >= E_D_MONSTERTYPE.E_TYPE_BOSS);
+                HSingleton<DCurStageMng>.I.MonsterList[i].SetFreeze(Convert.ToSingle(HSingleton<DValueTableMng>.I.GetSpecialInfo(E_D_SPECIALINFO.E_D_CHAR2STUNTIME)), "DFroggerFreezeEffectPrefab", HSingleton<DCurStageMng>.I.MonsterList[i].eMonsterType >= E_D_MONSTER_TYPE.E_D_MONSTER_BOSS);
             }
         }
 

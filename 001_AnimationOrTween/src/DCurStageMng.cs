@@ -329,7 +329,7 @@ public class DCurStageMng : HSingleton<DCurStageMng>
 		bIsGameStart = true;	
 
 		int nThemeNum = HSingleton<HMng>.I.GetThemeNum(HSingleton<HMng>.I.nPlayingStage);
-		DGameSoundManager.PlayBgm((E_D_BGM_GAME)(E_D_BGM_GAME.E_D_1ZONE + (nThemeNum - 1)), true);
+		DGameSoundManager.PlayBgm((E_D_BGM_GAME)(E_D_BGM_GAME.E_D_THEME1 + (nThemeNum - 1)), true);
 
 		Transform PopupOffset = GameObject.Find("PopupOffset").transform;
 	} 
@@ -1013,7 +1013,7 @@ public class DCurStageMng : HSingleton<DCurStageMng>
 		// anything above it are left unharmed.
 		for(int i = 0; i < MonsterList.Count; i++)
 		{
-			if(MonsterList[i].eMonsterType < E_MONSTERTYPE.E_MONSTERTYPE_FINALBOSS)
+			if(MonsterList[i].eMonsterType < E_D_MONSTER_TYPE.E_D_MONSTER_BOSS)
 			{
 				MonsterList[i].nHP -= 1000;
 			}
@@ -1053,7 +1053,7 @@ public class DCurStageMng : HSingleton<DCurStageMng>
 		for(int i = 0; i < MonsterList.Count; i++)
 		{
 			// Monster types from FOURTYEAR upward get the last SetFreeze argument set to true.
-			MonsterList[i].SetFreeze(fFreezingTime, "DCreamerFreezeEffectPrefab", (MonsterList[i].eMonsterType >= E_MONSTERTYPE.E_MONSTERTYPE_MONSTER_FOURTYEAR));
+			MonsterList[i].SetFreeze(fFreezingTime, "DCreamerFreezeEffectPrefab", (MonsterList[i].eMonsterType >= E_D_MONSTER_TYPE.E_D_MONSTER_NORMALBIG));
 		}
 
 		DGameSoundManager.PlaySound(E_D_SOUND_GAME.E_D_SOUND_SKILL_FROZEN);
@@ -1535,9 +1535,9 @@ public class DCurStageMng : HSingleton<DCurStageMng>
 			sRandTowerBuildList = new List<string>();
 			for(int i = 0; i < 16; i++)
 			{
-				if(HSingleton<DValueTableMng>.I.GetTowerOpenStageInfo((int)E_D_TOWER_NAME_IFNO.E_D_SEED_SHOOTER + i) < HSingleton<HMng>.I.nPlayingStage)
+				if(HSingleton<DValueTableMng>.I.GetTowerOpenStageInfo((int)E_D_TOWER_NAME_IFNO.E_D_BASICTOWER + i) < HSingleton<HMng>.I.nPlayingStage)
 				{
-					sRandTowerBuildList.Add(HSingleton<DValueTableMng>.I.GetTowerNameInfo((E_D_TOWER_NAME_IFNO.E_D_SEED_SHOOTER) + i));
+					sRandTowerBuildList.Add(HSingleton<DValueTableMng>.I.GetTowerNameInfo((E_D_TOWER_NAME_IFNO.E_D_BASICTOWER) + i));
 				}
 			}
 		}

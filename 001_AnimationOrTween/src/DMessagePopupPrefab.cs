@@ -45,7 +45,7 @@ public class DMessagePopupPrefab : MonoBehaviour {
         HSingleton<HEtcMng>.I.InitWebNetwork();
         HSingleton<YLoginMng>.I.Dont_Show_Login_Button();
         HSingletonScene<HFBLoginSceneMng>.I.pProgressBarGame.SetActive( true );
-        HSingletonScene<HFBLoginSceneMng>.I.pProgressBarLabel.text = HSingleton<HConfigMng>.I.GetMultiLanguageText( E_H_MULTILANGUAGE_KIND.E_MESSAGE , ( int )E_H_MSG_MULTILANGUAGE_MODE.E_CONNECTINGTOSERVER );
+        HSingletonScene<HFBLoginSceneMng>.I.pProgressBarLabel.text = HSingleton<HConfigMng>.I.GetMultiLanguageText( E_H_MULTILANGUAGE_KIND.E_MESSAGE , ( int )E_H_MULTILANGUAGE_MESSAGE.CONNECTING_SERVER );
         HSingleton<HEtcMng>.I.AccountRequest.SendLogin( HSingleton<HMng>.I.sFbId );
     }
 }

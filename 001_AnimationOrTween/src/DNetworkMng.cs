@@ -100,8 +100,6 @@ public class DNetworkMng : HSingleton<DNetworkMng> {
 		if (TempData.ContainsKey(url) == false)
 			TempData.Add(url, data);
 
-		string sHost = "http://203.0.113.10:26259/game/";
-		
 		System.Text.Encoding encoding = new System.Text.UTF8Encoding();
 		Hashtable hashTable = new Hashtable();
 
@@ -118,6 +116,7 @@ public class DNetworkMng : HSingleton<DNetworkMng> {
 		return www;		
 	}
 
+	public string sHost = "http://203.0.113.10:26259/game/";
 	public string url_Path = string.Empty;
 
 	System.Collections.Generic.Dictionary<string, string> TempData = new System.Collections.Generic.Dictionary<string, string>();

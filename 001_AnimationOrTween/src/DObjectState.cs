@@ -255,7 +255,7 @@ public class DObjectState : MonoBehaviour
 
     }
 
-    public void HitObject(int nDamage, string sAttackTowerName, bool bIsCreateEffect)
+    public void HitObject(int nDamage, string sAttackTowerName, bool bIsCreateEffect = true)
     {
         // Damage is not clamped, so nHP may go negative.
         nHP -= nDamage;

@@ -111,7 +111,7 @@ public class DTowerBaseController : MonoBehaviour
 		// nTowerType 9. The loop only exits on a match; past sixteen entries it just logs.
 		for(int n = 0; ; n++)
 		{
-			if(sTowerSpriteName == HSingleton<DValueTableMng>.I.GetTowerNameInfo(E_D_TOWER_NAME_IFNO.E_D_BASIC_TOWER_NAME + n))
+			if(sTowerSpriteName == HSingleton<DValueTableMng>.I.GetTowerNameInfo(E_D_TOWER_NAME_IFNO.E_D_BASICTOWER + n))
 			{
 				nTowerType = n * 9;
 				break;

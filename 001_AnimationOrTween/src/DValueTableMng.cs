@@ -409,7 +409,7 @@ public class DValueTableMng : HSingleton<DValueTableMng>
 		int nIndex = (int)eTowerNameInfo;
 		try
 		{
-			if (nIndex < (int)E_D_TOWER_NAME_IFNO.E_D_TOWER_MAX)
+			if (nIndex < (int)E_D_TOWER_NAME_IFNO.E_D_MAX)
 			{
 				return nTowerOpenStageInfoArray[nIndex];
 			}

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using HSecurity;
 using JsonFx.Json;
 
 public class HGameSceneMng : HSingletonScene<HGameSceneMng>

@@ -80,9 +80,9 @@ public class PAccountResponse
 			// Success needs every info node to succeed. With no info node at all, 0 == 0, so the
 			// login is still reported as OK.
 			if (total_count == success_count) {
-				HEtcMng.I.SendResponseMessage (TowerCommon.PGameNetworkingMessage.ACCOUNT_LOGIN_OK);
+				HEtcMng.I.SendResponseMessage (TowerCommon.PGameNetworkingMessage.OnLoginOK);
 			} else {
-				HEtcMng.I.SendResponseMessage (TowerCommon.PGameNetworkingMessage.ACCOUNT_LOGIN_NG, failed_reason);
+				HEtcMng.I.SendResponseMessage (TowerCommon.PGameNetworkingMessage.OnLoginFail, failed_reason);
 			}
 		}
 	}
@@ -108,9 +108,9 @@ public class PAccountResponse
 			
 			total_count += _info_nodeList.Count;
 			if (total_count == success_count) {
-				HEtcMng.I.SendResponseMessage (TowerCommon.PGameNetworkingMessage.ACCOUNT_LOGOUT_OK);
+				HEtcMng.I.SendResponseMessage (TowerCommon.PGameNetworkingMessage.OnLogoutSuccess);
 			} else {
-				HEtcMng.I.SendResponseMessage (TowerCommon.PGameNetworkingMessage.ACCOUNT_LOGOUT_NG);
+				HEtcMng.I.SendResponseMessage (TowerCommon.PGameNetworkingMessage.OnLogoutFail);
 			}
 		}
 	}
@@ -181,9 +181,9 @@ public class PAccountResponse
 			
 			total_count += _info_nodeList.Count;
 			if (total_count == success_count) {
-				HEtcMng.I.SendResponseMessage (TowerCommon.PGameNetworkingMessage.ACCOUNT_REGISTER_OK);
+				HEtcMng.I.SendResponseMessage (TowerCommon.PGameNetworkingMessage.OnRegisterSuccess);
 			} else {
-				HEtcMng.I.SendResponseMessage (TowerCommon.PGameNetworkingMessage.ACCOUNT_REGISTER_NG, failed_reason);
+				HEtcMng.I.SendResponseMessage (TowerCommon.PGameNetworkingMessage.OnRegisterFail, failed_reason);
 			}
 		}
 	}
@@ -211,7 +211,7 @@ public class PAccountResponse
 			XmlNodeList _overlap_nodeList = _xmlDocument.SelectNodes ("server/overlap");
 			foreach (XmlNode overlap_node in _overlap_nodeList) {
 				if (Convert.ToInt64 (overlap_node ["ret"].InnerText) == -5) {
-					HEtcMng.I.SendResponseMessage (TowerCommon.PGameNetworkingMessage.ACCOUNT_MOVE_OTHERDEVICE);
+					HEtcMng.I.SendResponseMessage (TowerCommon.PGameNetworkingMessage.OnOverlapAccess);
 					return;
 				}
 			}
@@ -227,9 +227,9 @@ public class PAccountResponse
 			
 			total_count += _info_nodeList.Count;
 			if (total_count == success_count) {
-				HEtcMng.I.SendResponseMessage (TowerCommon.PGameNetworkingMessage.ACCOUNT_GAMERESET_OK);
+				HEtcMng.I.SendResponseMessage (TowerCommon.PGameNetworkingMessage.OnGameResetSuccess);
 			} else {
-				HEtcMng.I.SendResponseMessage (TowerCommon.PGameNetworkingMessage.ACCOUNT_GAMERESET_NG);
+				HEtcMng.I.SendResponseMessage (TowerCommon.PGameNetworkingMessage.OnGameResetFail);
 			}
 		}
 	}
@@ -287,9 +287,9 @@ public class PAccountResponse
 			
 			total_count += _info_nodeList.Count;
 			if (total_count == success_count) {
-				HEtcMng.I.SendResponseMessage (TowerCommon.PGameNetworkingMessage.ACCOUNT_GUESTLOGIN_OK);
+				HEtcMng.I.SendResponseMessage (TowerCommon.PGameNetworkingMessage.OnGuestLoginOK);
 			} else {
-				HEtcMng.I.SendResponseMessage (TowerCommon.PGameNetworkingMessage.ACCOUNT_GUESTLOGIN_NG);
+				HEtcMng.I.SendResponseMessage (TowerCommon.PGameNetworkingMessage.OnGuestLoginFail);
 			}
 		}
 	}
@@ -363,9 +363,9 @@ public class PAccountResponse
 			
 			total_count += _info_nodeList.Count;
 			if (total_count == success_count) {
-				HEtcMng.I.SendResponseMessage (TowerCommon.PGameNetworkingMessage.ACCOUNT_GUESTREGISTER_OK);
+				HEtcMng.I.SendResponseMessage (TowerCommon.PGameNetworkingMessage.OnGuestRegisterSuccess);
 			} else {
-				HEtcMng.I.SendResponseMessage (TowerCommon.PGameNetworkingMessage.ACCOUNT_GUESTREGISTER_NG,failed_reason);
+				HEtcMng.I.SendResponseMessage (TowerCommon.PGameNetworkingMessage.OnGuestRegisterFail,failed_reason);
 			}
 		}
 	}
@@ -401,9 +401,9 @@ public class PAccountResponse
 			
 			total_count += _info_nodeList.Count;
 			if (total_count == success_count) {
-				HEtcMng.I.SendResponseMessage (TowerCommon.PGameNetworkingMessage.ACCOUNT_GUESTBINDFACEBOOK_OK);
+				HEtcMng.I.SendResponseMessage (TowerCommon.PGameNetworkingMessage.OnFacebookBindSuccess);
 			} else {
-				HEtcMng.I.SendResponseMessage (TowerCommon.PGameNetworkingMessage.ACCOUNT_GUESTBINDFACEBOOK_NG);
+				HEtcMng.I.SendResponseMessage (TowerCommon.PGameNetworkingMessage.OnFacebookBindFail);
 			}
 		}
 	}
@@ -428,15 +428,15 @@ public class PAccountResponse
 			XmlNodeList _overlap_nodeList = _xmlDocument.SelectNodes ("server/overlap");
 			foreach (XmlNode overlap_node in _overlap_nodeList) {
 				if (Convert.ToInt64 (overlap_node ["ret"].InnerText) == -5) {
-					HEtcMng.I.SendResponseMessage (TowerCommon.PGameNetworkingMessage.ACCOUNT_MOVE_OTHERDEVICE);
+					HEtcMng.I.SendResponseMessage (TowerCommon.PGameNetworkingMessage.OnOverlapAccess);
 					return;
 				}
 			}
 
 			if (total_count == success_count) {
-				HEtcMng.I.SendResponseMessage (TowerCommon.PGameNetworkingMessage.ACCOUNT_HEARTSEND_OK);
+				HEtcMng.I.SendResponseMessage (TowerCommon.PGameNetworkingMessage.OnHeartSendSuccess);
 			} else {
-				HEtcMng.I.SendResponseMessage (TowerCommon.PGameNetworkingMessage.ACCOUNT_HEARTSEND_NG);
+				HEtcMng.I.SendResponseMessage (TowerCommon.PGameNetworkingMessage.OnHeartSendFail);
 			}
 		}
 	}

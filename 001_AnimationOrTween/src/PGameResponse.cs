@@ -51,7 +51,7 @@ public class PGameResponse : MonoBehaviour
                 long result = Convert.ToInt64( node[ "ret" ].InnerText );
                 if ( result == -5 ) // 중복 접속
                 {
-                    HSingleton<HEtcMng>.I.SendResponseMessage( PGameNetworkingMessage.E_RESPONSE_OVERLAP_GAME, new object[ 0 ] );
+                    HSingleton<HEtcMng>.I.SendResponseMessage( PGameNetworkingMessage.OnOverlapAccess, new object[ 0 ] );
                     return;
                 }
             }
@@ -81,9 +81,9 @@ public class PGameResponse : MonoBehaviour
             nCheckCount += infoList.Count;
 
             if ( nCheckCount == nSuccessCount )
-                HSingleton<HEtcMng>.I.SendResponseMessage( PGameNetworkingMessage.E_RESPONSE_GAME_START_SUCCESS, new object[ 0 ] );
+                HSingleton<HEtcMng>.I.SendResponseMessage( PGameNetworkingMessage.OnGameStartSuccess, new object[ 0 ] );
             else
-                HSingleton<HEtcMng>.I.SendResponseMessage( PGameNetworkingMessage.E_RESPONSE_GAME_START_FAIL, new object[ 1 ] { retValue } );
+                HSingleton<HEtcMng>.I.SendResponseMessage( PGameNetworkingMessage.OnGameStartFail, new object[ 1 ] { retValue } );
         }
     }
 
@@ -125,7 +125,7 @@ public class PGameResponse : MonoBehaviour
                 long result = Convert.ToInt64(node["ret"].InnerText);
                 if (result == -5) // 중복 접속
                 {
-                    HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.E_RESPONSE_OVERLAP_GAME, new object[0]);
+                    HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnOverlapAccess, new object[0]);
                     return;
                 }
             }
@@ -255,9 +255,9 @@ public class PGameResponse : MonoBehaviour
             nCheckCount += stageList.Count;
 
             if (nCheckCount == nSuccessCount)
-                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.E_RESPONSE_GAME_UPDATE_GAMERESULT_SUCCESS, new object[] { });
+                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnGameResultSuccessSuccess, new object[] { });
             else
-                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.E_RESPONSE_GAME_UPDATE_GAMERESULT_FAIL, new object[] { });
+                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnGameResultSuccessFail, new object[] { });
         }
     }
 
@@ -294,7 +294,7 @@ public class PGameResponse : MonoBehaviour
                 long result = Convert.ToInt64(node["ret"].InnerText);
                 if (result == -5) // 중복 접속
                 {
-                    HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.E_RESPONSE_OVERLAP_GAME, new object[0]);
+                    HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnOverlapAccess, new object[0]);
                     return;
                 }
             }
@@ -328,9 +328,9 @@ public class PGameResponse : MonoBehaviour
             nCheckCount += infoList.Count;
 
             if (nCheckCount == nSuccessCount)
-                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.E_RESPONSE_GAME_UPDATE_HEART_SUCCESS, new object[] { });
+                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnGameResultFailSuccess, new object[] { });
             else
-                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.E_RESPONSE_GAME_UPDATE_HEART_FAIL, new object[] { });
+                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnGameResultFailFail, new object[] { });
         }
     }
 
@@ -366,7 +366,7 @@ public class PGameResponse : MonoBehaviour
                 long result = Convert.ToInt64(node["ret"].InnerText);
                 if (result == -5) // 중복 접속
                 {
-                    HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.E_RESPONSE_OVERLAP_GAME, new object[0]);
+                    HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnOverlapAccess, new object[0]);
                     return;
                 }
             }
@@ -394,9 +394,9 @@ public class PGameResponse : MonoBehaviour
             nCheckCount += skillList.Count;
 
             if (nCheckCount == nSuccessCount)
-                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.E_RESPONSE_GAME_SKILL_SUCCESS, new object[] { });
+                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnGameSkillSuccess, new object[] { });
             else
-                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.E_RESPONSE_GAME_SKILL_FAIL, new object[] { });
+                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnGameSkillFail, new object[] { });
         }
     }
 }

@@ -222,9 +222,9 @@ public class PInfoResponse : MonoBehaviour
             nCheckCount += friendInviteInfoList.Count;
 
             if (nCheckCount == nSuccessCount)
-                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.E_RESPONSE_INFO_ALL_SUCCESS, new object[] { });
+                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnInfoAllSuccess, new object[] { });
             else
-                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.E_RESPONSE_INFO_ALL_FAIL, new object[] { });
+                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnInfoAllFail, new object[] { });
         }
     }
 
@@ -434,9 +434,9 @@ public class PInfoResponse : MonoBehaviour
             nCheckCount += promotionList.Count;
 
             if (nCheckCount == nSuccessCount)
-                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.E_RESPONSE_INFO_SHOP_SUCCESS, new object[] { });
+                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnInfoShopSuccess, new object[] { });
             else
-                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.E_RESPONSE_INFO_SHOP_FAIL, new object[] { });
+                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnInfoShopFail, new object[] { });
         }
     }
 }

@@ -56,7 +56,7 @@ public class PShopResponse : MonoBehaviour {
         // Code -5 sends the game back through MSG_STARTGAME instead of reporting a result for the
         // purchase.
         if(System.Convert.ToInt64(item["ret"].InnerText) == -5) {
-          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.MSG_STARTGAME, new object[0]);		
+          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnOverlapAccess, new object[0]);		
           return;
         }
       }
@@ -83,12 +83,12 @@ public class PShopResponse : MonoBehaviour {
       
       // When no info node is present, both counts are 0, and an empty reply reports success.
       if(nRetCheckCnt == nRetResultCnt) {
-          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.MSG_CLEANUP_FOR_SHOP_CHARACTERCHANGE, new object[0]);
+          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnCharacterChangeSuccess, new object[0]);
       }
       else {
           // Values written by earlier accepted nodes stay in place even though failure is
           // reported.
-          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.MSG_FAIL_FOR_SHOP_CHARACTERCHANGE, new object[0]);      
+          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnCharacterChangeFail, new object[0]);      
       }
                  
 		}
@@ -123,7 +123,7 @@ public class PShopResponse : MonoBehaviour {
       XmlNodeList xmlList2	    = xmlDoc.SelectNodes("server/overlap");      
       foreach(XmlNode item in xmlList2) {      
         if(System.Convert.ToInt64(item["ret"].InnerText) == -5) {
-          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.MSG_STARTGAME, new object[0]);		
+          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnOverlapAccess, new object[0]);		
           return;
         }
       }
@@ -170,11 +170,11 @@ public class PShopResponse : MonoBehaviour {
       // For success, every info node and every char node must be accepted. With both lists empty,
       // 0 == 0 also counts as success.
       if(nRetCheckCnt == nRetResultCnt) {
-          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.MSG_CLEANUP_FOR_SHOP_CHARACTERBUY, new object[0]);
+          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnCharacterBuySuccess, new object[0]);
       }
       else {
           // A gem update from an accepted info node is kept even when a char node fails.
-          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.MSG_FAIL_FOR_SHOP_CHARACTERBUY, new object[0]);
+          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnCharacterBuyFail, new object[0]);
       }
                  
 		}
@@ -210,7 +210,7 @@ public class PShopResponse : MonoBehaviour {
       XmlNodeList xmlList2	    = xmlDoc.SelectNodes("server/overlap");      
       foreach(XmlNode item in xmlList2) {      
         if(System.Convert.ToInt64(item["ret"].InnerText) == -5) {
-          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.MSG_STARTGAME, new object[0]);		
+          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnOverlapAccess, new object[0]);		
           return;
         }
       }
@@ -235,10 +235,10 @@ public class PShopResponse : MonoBehaviour {
                       
       // An empty char list reports success, because both counts are 0.
       if(nRetCheckCnt == nRetResultCnt) {
-          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.MSG_CLEANUP_FOR_SHOP_CHARACTERBUYCASH, new object[0]);
+          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnCharacterBuyCashSuccess, new object[0]);
       }
       else {
-          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.MSG_FAIL_FOR_SHOP_CHARACTERBUYCASH, new object[0]);
+          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnCharacterBuyCashFail, new object[0]);
       }
                     
 		}
@@ -273,7 +273,7 @@ public class PShopResponse : MonoBehaviour {
       XmlNodeList xmlList2	    = xmlDoc.SelectNodes("server/overlap");      
       foreach(XmlNode item in xmlList2) {      
         if(System.Convert.ToInt64(item["ret"].InnerText) == -5) {
-          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.MSG_STARTGAME, new object[0]);		
+          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnOverlapAccess, new object[0]);		
           return;
         }
       }
@@ -311,10 +311,10 @@ public class PShopResponse : MonoBehaviour {
       
       // This success check follows the same count rule as the other handlers.
       if(nRetCheckCnt == nRetResultCnt) {
-          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.MSG_CLEANUP_FOR_SHOP_HEARTBUY, new object[0]);
+          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnHeartBuySuccess, new object[0]);
       }
       else {
-          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.MSG_FAIL_FOR_SHOP_HEARTBUY, new object[0]);      
+          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnHeartBuyFail, new object[0]);      
       }
              
 		}
@@ -349,7 +349,7 @@ public class PShopResponse : MonoBehaviour {
       XmlNodeList xmlList2	    = xmlDoc.SelectNodes("server/overlap");      
       foreach(XmlNode item in xmlList2) {      
         if(System.Convert.ToInt64(item["ret"].InnerText) == -5) {
-          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.MSG_STARTGAME, new object[0]);		
+          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnOverlapAccess, new object[0]);		
           return;
         }
       }
@@ -382,10 +382,10 @@ public class PShopResponse : MonoBehaviour {
       nRetCheckCnt += xmlList3.Count;
       
       if(nRetCheckCnt == nRetResultCnt) {
-          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.MSG_CLEANUP_FOR_SHOP_HEARTBUYCASH, new object[0]);
+          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnHeartBuyCashSuccess, new object[0]);
       }
       else {
-          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.MSG_FAIL_FOR_SHOP_HEARTBUYCASH, new object[0]);
+          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnHeartBuyCashFail, new object[0]);
       }
              
 		}
@@ -420,7 +420,7 @@ public class PShopResponse : MonoBehaviour {
       XmlNodeList xmlList2	    = xmlDoc.SelectNodes("server/overlap");      
       foreach(XmlNode item in xmlList2) {      
         if(System.Convert.ToInt64(item["ret"].InnerText) == -5) {
-          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.MSG_STARTGAME, new object[0]);		
+          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnOverlapAccess, new object[0]);		
           return;
         }
       }
@@ -466,10 +466,10 @@ public class PShopResponse : MonoBehaviour {
       // Success needs every info node and every skill node accepted. Partial writes from accepted
       // nodes remain on failure.
       if(nRetCheckCnt == nRetResultCnt) {
-          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.MSG_CLEANUP_FOR_SHOP_SKILLBUY, new object[0]);
+          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnSkillBuySuccess, new object[0]);
       }
       else {
-          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.MSG_FAIL_FOR_SHOP_SKILLBUY, new object[0]);
+          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnSkillBuyFail, new object[0]);
       }
                  
 		}
@@ -504,7 +504,7 @@ public class PShopResponse : MonoBehaviour {
       XmlNodeList xmlList2	    = xmlDoc.SelectNodes("server/overlap");      
       foreach(XmlNode item in xmlList2) {      
         if(System.Convert.ToInt64(item["ret"].InnerText) == -5) {
-          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.MSG_STARTGAME, new object[0]);		
+          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnOverlapAccess, new object[0]);		
           return;
         }
       }
@@ -546,10 +546,10 @@ public class PShopResponse : MonoBehaviour {
       
       // An empty reply with no info and no skill nodes reports success.
       if(nRetCheckCnt == nRetResultCnt) {
-          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.MSG_CLEANUP_FOR_SHOP_SKILLSETBUY, new object[0]);
+          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnSkillSetBuySuccess, new object[0]);
       }
       else {
-          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.MSG_FAIL_FOR_SHOP_SKILLSETBUY, new object[0]);
+          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnSkillSetBuyFail, new object[0]);
       }
              
 		}
@@ -584,7 +584,7 @@ public class PShopResponse : MonoBehaviour {
       XmlNodeList xmlList2	    = xmlDoc.SelectNodes("server/overlap");      
       foreach(XmlNode item in xmlList2) {      
         if(System.Convert.ToInt64(item["ret"].InnerText) == -5) {
-          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.MSG_STARTGAME, new object[0]);		
+          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnOverlapAccess, new object[0]);		
           return;
         }
       }
@@ -608,10 +608,10 @@ public class PShopResponse : MonoBehaviour {
       // The count rule matches the other handlers: any info node with ret of zero or below reports
       // failure.
       if(nRetCheckCnt == nRetResultCnt) {
-          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.MSG_CLEANUP_FOR_SHOP_GEMBUY, new object[0]);
+          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnGemBuySuccess, new object[0]);
       }
       else {
-          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.MSG_FAIL_FOR_SHOP_GEMBUY, new object[0]);
+          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnGemBuyFail, new object[0]);
       } 
                  
 		}
@@ -646,7 +646,7 @@ public class PShopResponse : MonoBehaviour {
       XmlNodeList xmlList2	    = xmlDoc.SelectNodes("server/overlap");      
       foreach(XmlNode item in xmlList2) {      
         if(System.Convert.ToInt64(item["ret"].InnerText) == -5) {
-          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.MSG_STARTGAME, new object[0]);		
+          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnOverlapAccess, new object[0]);		
           return;
         }
       }
@@ -705,10 +705,10 @@ public class PShopResponse : MonoBehaviour {
       // The promotion succeeds only if every info node and every skill node in the reply was
       // accepted.
       if(nRetCheckCnt == nRetResultCnt) {
-          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.MSG_CLEANUP_FOR_SHOP_PROMOTION, new object[0]);
+          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnPromotionSuccess, new object[0]);
       }
       else {
-          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.MSG_FAIL_FOR_SHOP_PROMOTION, new object[0]);
+          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnPromotionFail, new object[0]);
       }
       
 		}
@@ -743,7 +743,7 @@ public class PShopResponse : MonoBehaviour {
       XmlNodeList xmlList2	    = xmlDoc.SelectNodes("server/overlap");      
       foreach(XmlNode item in xmlList2) {      
         if(System.Convert.ToInt64(item["ret"].InnerText) == -5) {
-          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.MSG_STARTGAME, new object[0]);		
+          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnOverlapAccess, new object[0]);		
           return;
         }
       }
@@ -773,10 +773,10 @@ public class PShopResponse : MonoBehaviour {
       // With no stage node present, the reply is reported as a success without any stagelock
       // change.
       if(nRetCheckCnt == nRetResultCnt) {
-          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.MSG_CLEANUP_FOR_SHOP_STAGELOCKBUYCASH, new object[0]);
+          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnStageLockBuyCashSuccess, new object[0]);
       }
       else {
-          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.MSG_FAIL_FOR_SHOP_STAGELOCKBUYCASH, new object[0]);
+          HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnStageLockBuyCashFail, new object[0]);
       }
                  
 		}

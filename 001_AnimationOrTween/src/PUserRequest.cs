@@ -124,7 +124,7 @@ public class PUserRequest : MonoBehaviour {
 	/// receives no user, deviceid or fbid fields with it.
 	/// </summary>
 	public void SendFriendAdd() {
-		string friendList = HSingleton<YLoginMng>.I.InstalledFriendList;
+		string friendList = JsonFx.Json.JsonWriter.Serialize(HSingleton<YLoginMng>.I.InstalledFriendList);
 		
 		HSingleton<DNetworkMng>.I.SendData(HSingleton<DSharePrefMng>.I.AES_encrypt(friendList), "user/friend_add.php", "OnFriendAdd", PUserResponse.ReceiveFriendAdd, true);
 	}

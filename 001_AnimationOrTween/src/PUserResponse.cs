@@ -168,10 +168,10 @@ public class PUserResponse : MonoBehaviour {
 
             // XML의 수와 성공 수가 같으면 성공처리
             if (infoReceiveCount == infoCheckCount) {
-                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.E_PACKET_325_USER_INFO_SUCCESS);
+                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnUserInfoSuccess);
             }
             else {
-                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.E_PACKET_326_USER_INFO_FAIL);
+                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnUserInfoFail);
             }
         }
     }
@@ -208,7 +208,7 @@ public class PUserResponse : MonoBehaviour {
                 // info below is applied.
                 if (Convert.ToInt64(xn["ret"].InnerText) == -5) {
                     // 다른 서버에서 통신이 오고 있으면 자동으로 로그인해야함
-                    HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.E_PACKET_261_AUTO_LOGIN);
+                    HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnOverlapAccess);
                     return;
                 }
             }
@@ -236,10 +236,10 @@ public class PUserResponse : MonoBehaviour {
 
             // XML의 수와 성공 수가 같으면 성공처리
             if (infoReceiveCount == infoCheckCount) {
-                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.E_PACKET_331_HEART_UPDATE_SUCCESS);
+                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnHeartUpdateSuccess);
             }
             else {
-                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.E_PACKET_332_HEART_UPDATE_FAIL);
+                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnHeartUpdateFail);
             }
         }
     }
@@ -270,7 +270,7 @@ public class PUserResponse : MonoBehaviour {
             foreach (XmlNode xn in overlapNode) {
                 if (Convert.ToInt64(xn["ret"].InnerText) == -5) {
                     // 다른 서버에서 통신이 오고 있으면 자동으로 로그인해야함
-                    HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.E_PACKET_261_AUTO_LOGIN);
+                    HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnOverlapAccess);
                     return;
                 }
             }
@@ -299,10 +299,10 @@ public class PUserResponse : MonoBehaviour {
 
             // XML의 수와 성공 수가 같으면 성공처리
             if (infoReceiveCount == infoCheckCount) {
-                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.E_PACKET_347_HEART_INFO_SUCCESS);
+                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnHeartInfoSuccess);
             }
             else {
-                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.E_PACKET_348_HEART_INFO_FAIL);
+                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnHeartInfoFail);
             }
         }
     }
@@ -333,10 +333,10 @@ public class PUserResponse : MonoBehaviour {
 
             // XML의 수와 성공 수가 같으면 성공처리
             if (infoReceiveCount == infoCheckCount) {
-                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.E_PACKET_337_STAGE_LOCK_SUCCESS);
+                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnStageLockSuccess);
             }
             else {
-                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.E_PACKET_338_STAGE_LOCK_FAIL);
+                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnStageLockFail);
             }
         }
     }
@@ -367,7 +367,7 @@ public class PUserResponse : MonoBehaviour {
             foreach (XmlNode xn in overlapNode) {
                 if (Convert.ToInt64(xn["ret"].InnerText) == -5) {
                     // 다른 서버에서 통신이 오고 있으면 자동으로 로그인해야함
-                    HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.E_PACKET_261_AUTO_LOGIN);
+                    HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnOverlapAccess);
                     return;
                 }
             }
@@ -401,10 +401,10 @@ public class PUserResponse : MonoBehaviour {
 
             // XML의 수와 성공 수가 같으면 성공처리
             if (infoReceiveCount == infoCheckCount) {
-                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.E_PACKET_437_MAIL_IMPORT_SUCCESS);
+                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnMailImportSuccess);
             }
             else {
-                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.E_PACKET_438_MAIL_IMPORT_FAIL);
+                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnMailImportFail);
             }
         }
         
@@ -438,7 +438,7 @@ public class PUserResponse : MonoBehaviour {
             foreach (XmlNode xn in overlapNode) {
                 if (Convert.ToInt64(xn["ret"].InnerText) == -5) {
                     // 다른 서버에서 통신이 오고 있으면 자동으로 로그인해야함
-                    HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.E_PACKET_261_AUTO_LOGIN);
+                    HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnOverlapAccess);
                     return;
                 }
             }
@@ -489,10 +489,10 @@ public class PUserResponse : MonoBehaviour {
 
             // XML의 수와 성공 수가 같으면 성공처리
             if (infoReceiveCount == infoCheckCount) {
-                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.E_PACKET_442_MAIL_RECEIVE_SUCCESS);
+                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnMailReceiveSuccess);
             }
             else {
-                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.E_PACKET_443_MAIL_RECEIVE_FAIL);
+                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnMailReceiveFail);
             }
         }
     }
@@ -520,7 +520,7 @@ public class PUserResponse : MonoBehaviour {
             foreach (XmlNode xn in overlapNode) {
                 if (Convert.ToInt64(xn["ret"].InnerText) == -5) {
                     // 다른 서버에서 통신이 오고 있으면 자동으로 로그인해야함
-                    HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.E_PACKET_261_AUTO_LOGIN);
+                    HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnOverlapAccess);
                     return;
                 }
             }
@@ -539,10 +539,10 @@ public class PUserResponse : MonoBehaviour {
 
             // XML의 수와 성공 수가 같으면 성공처리
             if (infoReceiveCount == infoCheckCount) {
-                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.E_PACKET_442_MAIL_RECEIVE_SUCCESS);
+                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnFriendInviteSuccess);
             }
             else {
-                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.E_PACKET_443_MAIL_RECEIVE_FAIL);
+                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnFriendInviteFail);
             }
         }
     }
@@ -641,7 +641,7 @@ public class PUserResponse : MonoBehaviour {
             foreach (XmlNode xn in overlapNode) {
                 if (Convert.ToInt64(xn["ret"].InnerText) == -5) {
                     // 다른 서버에서 통신이 오고 있으면 자동으로 로그인해야함
-                    HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.E_PACKET_261_AUTO_LOGIN);
+                    HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnOverlapAccess);
                     return;
                 }
             }
@@ -680,10 +680,10 @@ public class PUserResponse : MonoBehaviour {
 
             // XML의 수와 성공 수가 같으면 성공처리
             if (infoReceiveCount == infoCheckCount) {
-                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.E_PACKET_445_FRIEND_INFO_SUCCESS);
+                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnFriendInfoSuccess);
             }
             else {
-                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.E_PACKET_446_FRIEND_INFO_FAIL);
+                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnFriendInfoFail);
             }
         }
     }
@@ -741,11 +741,11 @@ public class PUserResponse : MonoBehaviour {
             // XML의 수와 성공 수가 같으면 성공처리
             if (infoReceiveCount == infoCheckCount) {
                 Debug.Log("SUCCESS");
-                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.E_PACKET_421_FRIEND_ADD_SUCCESS);
+                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnFriendAddSuccess);
             }
             else {
                 Debug.Log("FAIL");
-                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.E_PACKET_422_FRIEND_ADD_FAIL);
+                HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnFriendAddFail);
             }
         }
     }

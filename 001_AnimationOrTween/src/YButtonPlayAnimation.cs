@@ -76,7 +76,7 @@ public class YButtonPlayAnimation : MonoBehaviour {
         HSingleton<HPrefabMng>.I.CreateMessagePopupPrefab(
                     "PopupOffset", "DCancelBtn",
                     Vector3.zero,
-                    HSingleton<HConfigMng>.I.GetMultiLanguageText(E_H_MULTILANGUAGE_KIND.E_MESSAGE, (int)E_H_MSG_MULTILANGUAGE_MODE.E_KAKAOSENDREQUEST), string.Empty,
+                    HSingleton<HConfigMng>.I.GetMultiLanguageText(E_H_MULTILANGUAGE_KIND.E_MESSAGE, (int)E_H_MULTILANGUAGE_MESSAGE.KAKAO_SEND_REQUEST), string.Empty,
                     false, E_H_POPUPWINDOWTYPE.E_OK);
     }
 

@@ -4,7 +4,6 @@ using System.Text;
 
 using UnityEngine;
 
-using DownloadTexture;
 
 /// <summary>
 /// E_MAX marks the end of the valid values and is never handled as a ranking mode.

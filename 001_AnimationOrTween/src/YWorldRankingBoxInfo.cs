@@ -1,5 +1,4 @@
 using UnityEngine;
-using DownloadTexture;
 
 /// <summary>
 /// Holds the label and sprite references that YRankingMng fills in for one world-ranking row; it

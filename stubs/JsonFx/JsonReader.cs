@@ -15,6 +15,12 @@ namespace JsonFx.Json
 			}
 		}
 
+		// Into a class of the caller's: its public fields are read by name.
+		public static T Deserialize<T>(string value)
+		{
+			return JsonSerializer.Deserialize<T>(value, new JsonSerializerOptions { IncludeFields = true });
+		}
+
 		static object ToValue(JsonElement pElement)
 		{
 			switch (pElement.ValueKind)

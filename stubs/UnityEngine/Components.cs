@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine's audio, animation, particle and 2D physics components: plain components that keep the state the scripts set.
 using System.Collections.Generic;
+using System.Globalization;
 
 namespace UnityEngine
 {
@@ -21,10 +22,39 @@ namespace UnityEngine
 	// No clip data exists here, so a played animation ends at once: isPlaying is false after Play.
 	public class Animation : Behaviour
 	{
-		public bool isPlaying { get { return false; } }
-		public bool Play() { return true; }
-		public bool Play(string animation) { return true; }
-		public bool IsPlaying(string name) { return false; }
+		// There is no clip data: a clip that is played runs for one second of game time.
+		const float c_fClipLength = 1.0f;
+		string m_sClip;
+		float m_fEndTime = -1.0f;
+
+		public bool isPlaying { get { return Time.time < m_fEndTime; } }
+		public bool Play() { return Play(""); }
+		public bool Play(string animation)
+		{
+			m_sClip = animation;
+			m_fEndTime = Time.time + c_fClipLength;
+			return true;
+		}
+		public bool IsPlaying(string name) { return isPlaying && m_sClip == name; }
+
+		// The events of the clip that plays by itself, as "time FunctionName": once that much game time has passed
+		// the function is sent to the object by name, as a clip's animation events are.
+		public List<string> events = new List<string>();
+		int m_nFired;
+		float m_fStartTime = -1.0f;
+
+		internal void FireDueEvents()
+		{
+			if (events.Count == 0) return;
+			if (m_fStartTime < 0.0f) m_fStartTime = Time.time;
+			while (m_nFired < events.Count)
+			{
+				string[] parts = events[m_nFired].Split(' ');
+				if (Time.time - m_fStartTime < float.Parse(parts[0], CultureInfo.InvariantCulture)) break;
+				m_nFired++;
+				gameObject.SendMessage(parts[1], null, SendMessageOptions.DontRequireReceiver);
+			}
+		}
 	}
 
 	public class Animator : Behaviour

@@ -56,6 +56,10 @@ namespace UnityEngine
 
 			RunInvokes();
 			RunCoroutines(false);
+			foreach (GameObject go in s_listObjects.ToArray())
+				if (!go.m_bDestroyed && go.activeInHierarchy)
+					foreach (Animation anim in go.m_listComponents.OfType<Animation>().ToArray())
+						anim.FireDueEvents();
 
 			foreach (MonoBehaviour mb in s_listBehaviours.ToArray())
 				if (mb.m_bStarted && IsRunning(mb)) CallCallback(mb, "LateUpdate");
@@ -91,6 +95,7 @@ namespace UnityEngine
 		internal static Component AddComponent(GameObject go, Type type)
 		{
 			Component c = (Component)CreateInstance(type);
+			if (c is MonoBehaviour) FillSerializedDefaults(c, 0);
 			c.m_gameObject = go;
 			go.m_listComponents.Add(c);
 			if (go.m_bInScene && c is MonoBehaviour mb)
@@ -99,6 +104,41 @@ namespace UnityEngine
 				if (go.activeInHierarchy) Awaken(mb);
 			}
 			return c;
+		}
+
+		// As the engine's serializer does for a script it adds: a serialized field (public or [SerializeField]) that is
+		// still null gets an empty string, list or array, or a new instance of its [Serializable] class.
+		static void FillSerializedDefaults(object target, int nDepth)
+		{
+			for (Type t = target.GetType(); t != null && t != typeof(MonoBehaviour) && t != typeof(object); t = t.BaseType)
+				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+				{
+					if ((!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) || f.IsDefined(typeof(NonSerializedAttribute)) || f.IsInitOnly || f.GetValue(target) != null)
+						continue;
+					Type ft = f.FieldType;
+					if (ft == typeof(string)) f.SetValue(target, "");
+					else if (ft.IsArray) f.SetValue(target, Array.CreateInstance(ft.GetElementType(), 0));
+					else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(target, Activator.CreateInstance(ft));
+					else if (ft.IsClass && ft.IsDefined(typeof(SerializableAttribute), false) && !typeof(Object).IsAssignableFrom(ft) && nDepth < 3
+						&& ft.GetConstructor(Type.EmptyTypes) != null)
+					{
+						object value = Activator.CreateInstance(ft);
+						FillSerializedDefaults(value, nDepth + 1);
+						f.SetValue(target, value);
+					}
+				}
+		}
+
+		// A touch: the first mouse button is down during the next frame.
+		public static void Touch() { Input.s_nPressFrame = Time.s_nFrameCount + 1; }
+
+		// Builds a scene's objects from text in the prefab format (see Assets.cs) and puts them in the scene, awake.
+		public static GameObject BuildFromText(string sName, string sText)
+		{
+			GameObject template = PrefabLoader.Parse(sText.Split('\n'), sName);
+			GameObject go = (GameObject)Object.Instantiate(template);
+			go.name = template.name;
+			return go;
 		}
 
 		// Engine components are built with their constructor; a script without a parameterless one is built blank.

@@ -141,6 +141,7 @@ namespace UnityEngine
 		public Transform transform { get { return m_transform; } }
 
 		public bool activeSelf { get { return m_bActiveSelf; } }
+		public bool active { get { return activeSelf; } set { SetActive(value); } }
 
 		public Collider collider { get { return GetComponent<Collider>(); } }
 		public Animation animation { get { return GetComponent<Animation>(); } }

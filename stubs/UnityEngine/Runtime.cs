@@ -62,9 +62,11 @@ namespace UnityEngine
 		public static Vector3 mousePosition { get { return Vector3.zero; } }
 		public static Touch GetTouch(int index) { throw new ArgumentOutOfRangeException("index", "Index out of bounds."); }
 		public static bool GetKey(KeyCode key) { return false; }
-		public static bool GetMouseButton(int button) { return false; }
-		public static bool GetMouseButtonDown(int button) { return false; }
-		public static bool GetMouseButtonUp(int button) { return false; }
+		// A touch from the player presses the first button for one frame and lifts it the frame after.
+		internal static int s_nPressFrame = -1;
+		public static bool GetMouseButton(int button) { return button == 0 && Time.s_nFrameCount == s_nPressFrame; }
+		public static bool GetMouseButtonDown(int button) { return GetMouseButton(button); }
+		public static bool GetMouseButtonUp(int button) { return button == 0 && Time.s_nFrameCount == s_nPressFrame + 1; }
 	}
 
 	public static class SleepTimeout
