@@ -272,7 +272,8 @@ public class DSharePrefMng : HSingleton<DSharePrefMng>
         CryptoStream cryptoStream = new CryptoStream(memoryStream, cDes.CreateDecryptor(), CryptoStreamMode.Read);
         StreamReader reader = new StreamReader(cryptoStream);
 
-        return reader.ReadToEnd();
+        // Zero padding stays on the decrypted text: it is cut off so the saved value comes back as it was.
+        return reader.ReadToEnd().TrimEnd('\0');
     }
 
     //=============================================

@@ -129,6 +129,25 @@ namespace UnityEngine
 				}
 		}
 
+		// A fresh start for another run in the same process (tests run one after another): every object goes, with
+		// the work still pending, the loaded prefabs and the prefs kept in memory.
+		public static void Reset()
+		{
+			foreach (GameObject go in s_listObjects.ToArray())
+				if (!go.m_bDestroyed && go.transform.parent == null) DestroyNow(go);
+			s_listObjects.Clear();
+			s_listBehaviours.Clear();
+			s_listDestroys.Clear();
+			s_listInvokes.Clear();
+			s_listCoroutines.Clear();
+			s_sPendingLevel = null;
+			s_bQuitRequested = false;
+			Application.s_sLoadedLevelName = "";
+			Resources.s_dicLoaded.Clear();
+			PlayerPrefs.SetFile(null);
+			Input.s_nPressFrame = -1;
+		}
+
 		// A touch: the first mouse button is down during the next frame.
 		public static void Touch() { Input.s_nPressFrame = Time.s_nFrameCount + 1; }
 
