@@ -7,7 +7,7 @@ public class StartTests
 	[Fact]
 	public void BootReachesTheLoginSceneWithItsTitleStateEntered()
 	{
-		EngineLoop.Reset();
+		TestGame.Reset();
 		Player.Boot(null);
 		Assert.Equal("1_CutScene", Application.loadedLevelName);
 

@@ -1,5 +1,7 @@
+using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Runtime.CompilerServices;
 using UnityEngine;
 
 // Runs the game as the player does, in this process: a fresh engine, a server stand-in of its own, the same commands.
@@ -16,10 +18,17 @@ static class TestGame
 		return "http://127.0.0.1:" + nPort + "/game/";
 	}
 
+	// A fresh engine that reads the prefabs of this checkout, wherever the tests were built.
+	public static void Reset([CallerFilePath] string sThisFile = "")
+	{
+		EngineLoop.Reset();
+		EngineLoop.ResourcesRoot = Path.GetDirectoryName(Path.GetDirectoryName(sThisFile));
+	}
+
 	// Boots the player with the cut scene already seen, and runs to the login scene's buttons.
 	public static void BootToLogin(string sServer)
 	{
-		EngineLoop.Reset();
+		Reset();
 		PlayerPrefs.SetInt("CutScene", 1);
 		Player.Boot(sServer);
 		Player.Frames(90);
