@@ -1,3 +1,4 @@
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -17,5 +18,68 @@ public class LoginTests
 		Assert.True(HSingleton<DValueTableMng>.I.StageInfoDic.ContainsKey("Stage1"));
 		Assert.NotEqual("5", PlayerPrefs.GetString("heart"));
 		Assert.Equal(5, HSingleton<DSharePrefMng>.I.GetIntData("heart"));
+	}
+
+	[Fact]
+	public void ASecondRunWithTheSamePrefsFileFindsTheSavedUser()
+	{
+		string sServer = TestGame.StartServer();
+		string sPrefs = Path.GetTempFileName();
+		File.Delete(sPrefs);
+
+		TestGame.Reset();
+		EngineLoop.PrefsFile = sPrefs;
+		Player.Boot(sServer);
+		Player.Frames(320 + 90);
+		Player.Click("YGuestModeLoginBtn");
+		Player.Frames(200);
+		long nUser = HSingleton<HMng>.I.UserTable.user;
+
+		TestGame.Reset();
+		EngineLoop.PrefsFile = sPrefs;
+		Player.Boot(sServer);
+		Player.Frames(10);
+		Assert.Equal("2_FBLoginScene", Application.loadedLevelName);
+		Assert.Equal(LOGIN_METHOD.E_2_GUEST, HSingleton<YLoginMng>.I.LoginMethod);
+		Player.Frames(80);
+		Player.Click("YGuestModeLoginBtn");
+		Player.Frames(200);
+		Assert.Equal(nUser, HSingleton<HMng>.I.UserTable.user);
+		Player.Click("DGuestLoginBtn");
+		Player.Frames(60);
+
+		Assert.Equal("3_StageSelectScene", Application.loadedLevelName);
+		File.Delete(sPrefs);
+	}
+
+	[Fact]
+	public void SavedValuesComeBackAsTheyWereAndAMissingOneReadsAsTheErrorValue()
+	{
+		TestGame.GuestToStageSelect(TestGame.StartServer());
+		DSharePrefMng pPrefs = HSingleton<DSharePrefMng>.I;
+
+		pPrefs.SaveData("hearttimetemp", "20261213101500");
+		pPrefs.SaveData("gem", "42");
+
+		Assert.Equal("20261213101500", pPrefs.GetStringData("hearttimetemp"));
+		Assert.Equal(42, pPrefs.GetIntData("gem"));
+		Assert.Equal(pPrefs.ERROR_INT, pPrefs.GetIntData("no such key"));
+		Assert.Equal(string.Empty, pPrefs.GetStringData("no such key"));
+	}
+
+	[Fact]
+	public void TextsComeInTheSavedLanguageAndInEnglishWhenNoneIsSaved()
+	{
+		TestGame.Reset();
+		Player.Boot(null);
+		HConfigMng pConfig = HSingleton<HConfigMng>.I;
+		Assert.Equal(string.Empty, pConfig.language);
+		string sEnglish = pConfig.GetMultiLanguageText(E_H_MULTILANGUAGE_KIND.E_MESSAGE, 13);
+		Assert.Equal(pConfig.LocalizeLanguage["English"][E_H_MULTILANGUAGE_KIND.E_MESSAGE][13], sEnglish);
+
+		pConfig.language = "Korean";
+		Assert.Equal("Korean", PlayerPrefs.GetString("Language"));
+		Assert.Equal(pConfig.LocalizeLanguage["Korean"][E_H_MULTILANGUAGE_KIND.E_MESSAGE][13], pConfig.GetMultiLanguageText(E_H_MULTILANGUAGE_KIND.E_MESSAGE, 13));
+		Assert.Equal(string.Empty, pConfig.GetMultiLanguageText(E_H_MULTILANGUAGE_KIND.E_MESSAGE, 10000));
 	}
 }
