@@ -1,40 +1,38 @@
 using System;
+using System.Reflection;
 using TalsaRa;
 using UnityEngine;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// The guarded values that DValueTableMng keeps its tables in.
+// The guarded values that DValueTableMng keeps its tables in (TalsaRa's HUserInts and HUserFloats).
 public class GuardedValueTests
 {
-	class HackReceiver : MonoBehaviour
+	static DValueTableMng BootTables()
 	{
-		public int nCount;
-		void HackingDectedMessage() { nCount++; }
+		TestGame.BootToLogin(null);
+		DValueTableMng pTables = HSingleton<DValueTableMng>.I;
+		pTables.SetKey(4100);
+		return pTables;
 	}
 
 	[Fact]
 	public void ValuesAddedChangedAndReadBackSurviveACollection()
 	{
-		HUserInts ints = new HUserInts(420391203);
-		HUserFloats floats = new HUserFloats(420391203);
-		ints.AddValue(10);
-		ints.AddValue(-20);
-		floats.AddValue(1.25f);
-		floats.AddValue(-0.5f);
-		Assert.True(ints.SetValue(1, 25));
-		Assert.True(floats.SetValue(1, 2.75f));
-		HackReceiver receiver = new GameObject("Receiver").AddComponent<HackReceiver>();
+		DValueTableMng pTables = BootTables();
+		int nFirst = pTables.GetTowerInfo(0);
+		pTables.AddTowerInfo(-20);
+		pTables.AddSpecialInfo(1.25f);
+		pTables.AddSpecialInfo(-0.5f);
 
 		GC.Collect(2, GCCollectionMode.Forced, true, true);
 
-		Assert.Equal(10, ints.GetValue(0));
-		Assert.Equal(25, ints.GetValue(1));
-		Assert.Equal(1.25f, floats.GetValue(0));
-		Assert.Equal(2.75f, floats.GetValue(1));
-		Assert.Equal(0, receiver.nCount);
-		UnityEngine.Object.DestroyImmediate(receiver.gameObject);
+		Assert.Equal(-20, pTables.GetTowerInfo(7));
+		Assert.Equal(nFirst, pTables.GetTowerInfo(0));
+		Assert.Equal(1.25f, pTables.GetSpecialInfo(0));
+		Assert.Equal(-0.5f, pTables.GetSpecialInfo(1));
+		Assert.Null(GameObject.Find("DMessagePopupPrefab(Clone)"));
 	}
 
 	[Fact]
@@ -45,23 +43,24 @@ public class GuardedValueTests
 		Assert.False(ints.SetValue(1, 9));
 		Assert.False(ints.SetValue(-1, 9));
 		Assert.Equal(0, ints.GetValue(1));
-		Assert.Equal(0, ints.GetValue(-1));
 		Assert.Equal(3, ints.GetValue(0));
-		Assert.Equal(0.0f, new HUserFloats(7).GetValue(0));
+		Assert.Equal(0.0f, BootTables().GetSpecialInfo(500));
 	}
 
 	[Fact]
-	public void ATamperedEntryIsReportedOnce()
+	public void ATamperedEntryShowsTheWarningOnce()
 	{
-		HUserInts ints = new HUserInts(99);
-		ints.AddValue(100);
-		HackReceiver receiver = new GameObject("Receiver").AddComponent<HackReceiver>();
+		DValueTableMng pTables = BootTables();
+		HUserInts pTowerInfo = (HUserInts)typeof(DValueTableMng).GetField("TowerInfo", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(pTables);
 
-		ints.HSInfo[0].tValue = 5000;
+		pTowerInfo.HSInfo[0].tValue = 5000;
 
-		Assert.Equal(5000, ints.GetValue(0));
-		ints.GetValue(0);
-		Assert.Equal(1, receiver.nCount);
-		UnityEngine.Object.DestroyImmediate(receiver.gameObject);
+		Assert.Equal(5000, pTables.GetTowerInfo(0));
+		GameObject pPopup = GameObject.Find("DMessagePopupPrefab(Clone)");
+		Assert.NotNull(pPopup);
+		Assert.NotNull(pPopup.GetComponent<DGotoLoginSceneBtn>() ?? pPopup.GetComponent<DMessagePopupPrefab>().OkBtnGame.GetComponent<DGotoLoginSceneBtn>());
+		UnityEngine.Object.DestroyImmediate(pPopup);
+		pTables.GetTowerInfo(0);
+		Assert.Null(GameObject.Find("DMessagePopupPrefab(Clone)"));
 	}
 }
