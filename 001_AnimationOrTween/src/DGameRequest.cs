@@ -131,6 +131,7 @@ public class DGameRequest : MonoBehaviour
 		{
 			// First record for this stage, so every mission reported as 1 pays its reward.
 			stagetemp.rank = int.Parse(rank);
+			HSingleton< DSharePrefMng >.I.SaveData( "rank"+HSingleton< HMng >.I.UserTable.stage, stagetemp.rank.ToString() );
 			
 			if(stagetemp.rank == 3)
 			{
@@ -187,6 +188,8 @@ public class DGameRequest : MonoBehaviour
 		}
 		finally
 		{
+			// The clear popup and stage select read the stage's record here, as the server's reply sets it.
+			HSingleton< HMng >.I.StageDataDic[int.Parse(stage)] = stagetemp;
 			//get
 			HSingleton< HMng >.I.UserTable.AchieveData.object_ += int.Parse(objectcount);
 			// Together with the object count above, these run totals are added on every success,

@@ -155,9 +155,10 @@ public class DNetworkMng : HSingleton<DNetworkMng> {
 					
 					if(www != null)
 					{
-						if(TempData.ContainsKey(www.url))
+						// TempData is keyed by the path wwwdata was given, without the host and the random query.
+						if(TempData.ContainsKey(www.url.Substring(sHost.Length).Split('?')[0]))
 						{
-							url = www.url;
+							url = www.url.Substring(sHost.Length).Split('?')[0];
 							data = TempData[url];
 						}
 					}
@@ -182,8 +183,8 @@ public class DNetworkMng : HSingleton<DNetworkMng> {
 				else
 				{
 					// erase
-					if(TempData.ContainsKey(www.url))
-						TempData.Remove(www.url);
+					if(TempData.ContainsKey(www.url.Substring(sHost.Length).Split('?')[0]))
+						TempData.Remove(www.url.Substring(sHost.Length).Split('?')[0]);
 
 					www.Dispose();
 					www = null;

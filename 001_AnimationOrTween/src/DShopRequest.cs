@@ -16,13 +16,13 @@ public class DShopRequest : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Character prices are consecutive enum values starting at E_D_CARROT_1_PRICE, one per
+	/// Each character has four entries from E_D_CARROT_1_PRICE, so its price is four steps per
 	/// character index.
 	/// </summary>
 	public void SendCharacterBuy(string num)
 	{
 		int indexcalc = HSingleton< HMng >.I.GetIntentionIndexCalc(int.Parse(num));
-		HSingleton< HMng >.I.UserTable.gem -= HSingleton<DValueTableMng>.I.GetCharacterInfo(E_D_CHARACTER_INFO.E_D_CARROT_1_PRICE + indexcalc);
+		HSingleton< HMng >.I.UserTable.gem -= HSingleton<DValueTableMng>.I.GetCharacterInfo(E_D_CHARACTER_INFO.E_D_CARROT_1_PRICE + indexcalc * 4);
 
 		HSingleton< DSharePrefMng >.I.SaveData( "gem", HSingleton< HMng >.I.UserTable.gem.ToString() );
 		HSingleton< HMng >.I.bHaveChar[indexcalc] = true;

@@ -32,8 +32,8 @@ public class DStarBoardOffset : MonoBehaviour
 
             long lModTicks = HSingleton<HMng>.I.GetLeftTime();
 
-            // -9999 from GetLeftTime means no refill is pending at start.
-            if (lModTicks == -9999)
+            // 4000 from GetLeftTime means no refill is pending at start.
+            if (lModTicks == 4000)
             {
                 FiveStarUp();
             }

@@ -153,6 +153,7 @@ public class DUserRequest : MonoBehaviour
 				HSingleton< DSharePrefMng >.I.SaveData( "heart", HSingleton< HMng >.I.UserTable.heart.ToString() );
 
 				HSingleton< HMng >.I.fStarCoolTime = Time.time;
+				HSingleton< HMng >.I.UserTable.hearttime = HSingleton< HMng >.I.HeartTime[HSingleton< HMng >.I.UserTable.heart];
 				HSingleton< DSharePrefMng >.I.SaveData( "hearttime", HSingleton< HMng >.I.HeartTime[HSingleton< HMng >.I.UserTable.heart].ToString() );
 			}
 			HSingleton< DSharePrefMng >.I.SaveData( "heartinfinitetime", "0" );

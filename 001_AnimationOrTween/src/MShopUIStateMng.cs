@@ -47,7 +47,7 @@ public class MShopUIStateMng : HSingletonScene<MShopUIStateMng>
         bChkTapstate[2] = false;
 
         // Starts on state 0 before any tab key has been pressed.
-        ChangeScene(nTapStateTableArray[0, 0]);
+        ChangeScene(nTapStateTableArray[0, 3]);
     }
 
     void Start()
@@ -104,7 +104,7 @@ public class MShopUIStateMng : HSingletonScene<MShopUIStateMng>
             }
         }
 
-        ChangeScene(nTapStateTableArray[0, 0]);
+        ChangeScene(nTapStateTableArray[0, 3]);
     }
 
     /// <summary>

@@ -109,7 +109,7 @@ public class MTutorialUIStateMng : HSingletonScene<MTutorialUIStateMng>
         }
         
         // 아무런 키를 안누르면 처음 상태
-        ChangeScene((int)nTapStateTableArray[0, 0]);
+        ChangeScene((int)nTapStateTableArray[0, nTableColCount - 1]);
     }
     /// <summary>
     /// Raises the selected tab's button and text above the others; unselected tabs go to depth -1

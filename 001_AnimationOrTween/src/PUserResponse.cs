@@ -720,6 +720,7 @@ public class PUserResponse : MonoBehaviour {
                     pFriend.mission = Convert.ToInt32(xn["mission"].InnerText);
                     Debug.Log("object_ : " + xn["object"].InnerText);
                     pFriend.object_ = Convert.ToInt32(xn["object"].InnerText);
+                    pFriend.stage = Convert.ToInt32(xn["stage"].InnerText);
 
                     // Appends to the existing list without clearing it, unlike ReceiveFriendInfo.
                     HSingleton<HMng>.I.UserTable.FriendData.Add(pFriend);

@@ -186,6 +186,8 @@ public class YLoginMng : HSingleton<YLoginMng>
 		EveryPlayerInfoList.Add(MyInfo);
 		EveryPlayerInfoList.AddRange(MyFriendsInfo);
 		nInstalledFriendsCount = EveryPlayerInfoList.Count;
+		// With the world ranking's flag, opens the ranking popup on the first stage select.
+		HSingleton<HMng>.I.bTempAskRankingFirstTimeFromFB = false;
 
 		Facebook.instance.graphRequest("me/invitable_friends", GetInvitable_friends);
 		AfterGettingFriendsInfo();

@@ -29,6 +29,8 @@ public abstract class UITweener : MonoBehaviour
 	// Told by SendMessage(callWhenFinished) when the tween ends.
 	public GameObject eventReceiver;
 	public string callWhenFinished;
+	// Turned off when the tween ends (an onFinished that the editor set to that object's SetActive(false)).
+	public GameObject hideWhenFinished;
 
 	List<Action> listOnFinished = new List<Action>();
 	float fFactor = 0f;		// 0 at the start value, 1 at the end value
@@ -99,6 +101,7 @@ public abstract class UITweener : MonoBehaviour
 			foreach (Action pCallback in listOnFinished.ToArray()) pCallback();
 			if (eventReceiver != null && !string.IsNullOrEmpty(callWhenFinished))
 				eventReceiver.SendMessage(callWhenFinished, this, SendMessageOptions.DontRequireReceiver);
+			if (hideWhenFinished != null) hideWhenFinished.SetActive(false);
 			return;
 		}
 		Sample(fFactor);

@@ -30,8 +30,9 @@ public static class Player
     ProgressBarSprite UISprite
     ProgressBarLabel UILabel
   MTouchScreenToStart MTouchScreenToStart Animation
+  YFacebookLogin YFacebookLoginBtn Animation
   LoginBtnGroup
-    YFacebookLoginBtn YFacebookLoginBtn BoxCollider Animation UIButtonMessage
+    YFacebookLoginBtn BoxCollider UIButtonMessage
     YFacebookBackground UISprite
     YGuestModeLoginBtn YGuestModeLoginBtn UIButtonMessage
     DGuestLoginBtn DGuestLoginBtn
@@ -40,10 +41,142 @@ SceneMng/HFBLoginSceneMng.pProgressBarGame = ProgressBar
 SceneMng/HFBLoginSceneMng.pProgressBarSprite = ProgressBar/ProgressBarSprite
 SceneMng/HFBLoginSceneMng.pProgressBarLabel = ProgressBar/ProgressBarLabel
 SceneMng/HFBLoginSceneMng.pTouchScreenToStart_Game = MTouchScreenToStart
+LoginBtnGroup/YFacebookLoginBtn/UIButtonMessage.target = YFacebookLogin
 LoginBtnGroup/YFacebookLoginBtn/UIButtonMessage.functionName = ""ClickFacebookLoginBtn""
 LoginBtnGroup/YGuestModeLoginBtn/UIButtonMessage.functionName = ""ClickLoginBtn""
 ",
+		["3_StageSelectScene"] = @"
+3_StageSelectScene
+  SceneMng HMenuSceneMng HMenuScene YRankingMng
+  Etc
+  PopupOffset
+  Camera Camera
+  ""2D Camera"" Camera
+  ClickParticle
+  YRoadingScene YRoadingScene
+  MVersionFont MVersionFont UILabel
+  RankingBtn UISprite BoxCollider MPriseBtn Animation
+  DSettingBtn DSettingBtn Animation
+  StarBoardOffset DStarBoardOffset
+    Star1 UISprite
+    Star2 UISprite
+    Star3 UISprite
+    Star4 UISprite
+    Star5 UISprite
+    Font UILabel
+    InfiniteSprite
+    MStarEnenoughBtn MStarEnenoughBtn Animation UIButtonMessage
+  MShopBtn MShopBtn Animation
+  DMailBtn DMailBtn Animation
+    MailHaveSprite UISprite
+  MCouponBtn MCouponBtn UIButtonMessage
+  MEventBtn MEventBtn
+  DHelpBtn DHelpBtn Animation
+DHelpBtn/DHelpBtn.Touch_Anim = DHelpBtn
+  DPromotionBtn DPromotionBtn Animation
+    Icon UISprite
+DPromotionBtn/DPromotionBtn.Touch_Anim = DPromotionBtn
+DPromotionBtn/DPromotionBtn.pIconSprite = DPromotionBtn/Icon
+MShopBtn/MShopBtn.Touch_Anim = MShopBtn
+DMailBtn/DMailBtn.Touch_Anim = DMailBtn
+DMailBtn/DMailBtn.MailHaveSprite = DMailBtn/MailHaveSprite
+MCouponBtn/UIButtonMessage.functionName = ""OnBtnRelease""
+  CC_ScrollViewPanal UIPanel
+    YChapter
+SceneMng/HMenuSceneMng.SceneList = SceneMng/HMenuScene
+SceneMng/HMenuScene.Roading_Screen = YRoadingScene
+SceneMng/HMenuScene.ScrollViewPanel = CC_ScrollViewPanal
+SceneMng/HMenuScene.YChapterTrans = CC_ScrollViewPanal/YChapter
+SceneMng/HMenuScene.pChapter_GameObject = CC_ScrollViewPanal/Chapter1, CC_ScrollViewPanal/Chapter2, CC_ScrollViewPanal/Chapter3, CC_ScrollViewPanal/Chapter4, CC_ScrollViewPanal/Chapter5, CC_ScrollViewPanal/Chapter6
+SceneMng/HMenuScene.pChapterCloudState_GameObject = CC_ScrollViewPanal/Chapter1/Cloud, CC_ScrollViewPanal/Chapter2/Cloud, CC_ScrollViewPanal/Chapter3/Cloud, CC_ScrollViewPanal/Chapter4/Cloud, CC_ScrollViewPanal/Chapter5/Cloud, CC_ScrollViewPanal/Chapter6/Cloud
+SceneMng/HMenuScene.RankingBtnSprite = RankingBtn
+SceneMng/HMenuScene.RankingBtnCollider = RankingBtn
+RankingBtn/MPriseBtn.OptionSprite = RankingBtn
+RankingBtn/MPriseBtn.Touch_Anim = RankingBtn
+DSettingBtn/DSettingBtn.Touch_Anim = DSettingBtn
+SceneMng/HMenuScene.Particle_Effect = ClickParticle
+SceneMng/HMenuScene.Particle_Cam = Camera
+ClickParticle/GameObject.active = false
+MVersionFont/MVersionFont.pVersion_Font = MVersionFont
+StarBoardOffset/DStarBoardOffset.StarSprite = StarBoardOffset/Star1, StarBoardOffset/Star2, StarBoardOffset/Star3, StarBoardOffset/Star4, StarBoardOffset/Star5
+StarBoardOffset/DStarBoardOffset.StarEnenoughGame = StarBoardOffset/MStarEnenoughBtn
+StarBoardOffset/DStarBoardOffset.pLabel = StarBoardOffset/Font
+StarBoardOffset/DStarBoardOffset.FontGame = StarBoardOffset/Font
+StarBoardOffset/DStarBoardOffset.SpriteGame = StarBoardOffset/InfiniteSprite
+StarBoardOffset/MStarEnenoughBtn/GameObject.active = false
+StarBoardOffset/MStarEnenoughBtn/MStarEnenoughBtn.Touch_Anim = StarBoardOffset/MStarEnenoughBtn
+StarBoardOffset/MStarEnenoughBtn/UIButtonMessage.functionName = ""OnStarClick""
+" + StageMap(),
+		["4_GameScene"] = @"
+4_GameScene
+  SceneMng HGameSceneMng HGameScene DGameTimer
+  Camera Camera
+  Etc
+  GameSound DGameSoundManager
+    Sound00 AudioSource
+    Sound01 AudioSource
+    Sound02 AudioSource
+    Sound03 AudioSource
+    Sound04 AudioSource
+    Sound05 AudioSource
+    Sound06 AudioSource
+    Sound07 AudioSource
+    Sound08 AudioSource
+    Sound09 AudioSource
+    Sound10 AudioSource
+    Sound11 AudioSource
+    Sound12 AudioSource
+    Sound13 AudioSource
+    Sound14 AudioSource
+    Sound15 AudioSource
+    Sound16 AudioSource
+    Sound17 AudioSource
+    Sound18 AudioSource
+    Sound19 AudioSource
+    Sound20 AudioSource
+    Sound21 AudioSource
+    Sound22 AudioSource
+  SoundBGM AudioSource
+  BackImgOffset
+  CC_Offset
+  EffectOffset
+  TopLeftUIOffset
+  TopUIOffset
+  TopRightUIOffset
+  DBottomLeftUIOffset
+  DBottomCenterUIOffset
+  DBottomRightUIOffset
+  DNotBuildUIOffset
+  PopupOffset
+  PopupOffset_II
+  PopupOffset_III
+  UIPanel
+SceneMng/HGameSceneMng.SceneList = SceneMng/HGameScene
+SceneMng/HGameSceneMng.EffectOffset = EffectOffset
+Camera/GameObject.tag = ""MainCamera""
+",
 	};
+
+	// 3_StageSelectScene's map, under CC_ScrollViewPanal: a chapter a theme (its stages end at 15, 30, 50, 65, 80, 100),
+	// each with its cloud and, a stage, the offset the scroll reads and the stage's button ("UIStage07Btn").
+	static string StageMap()
+	{
+		int[] nLastStage = { 0, 15, 30, 50, 65, 80, 100 };
+		System.Text.StringBuilder sb = new System.Text.StringBuilder();
+		for (int c = 1; c < nLastStage.Length; c++)
+		{
+			string sChapter = "CC_ScrollViewPanal/Chapter" + c;
+			sb.Append("    Chapter" + c + "\n      Cloud\n");
+			for (int n = nLastStage[c - 1] + 1; n <= nLastStage[c]; n++)
+			{
+				string sOffset = sChapter + "/UIStage" + n + "Offset", sBtn = sOffset + "/UIStage" + n.ToString("00") + "Btn";
+				sb.Append("      UIStage" + n + "Offset\n        UIStage" + n.ToString("00") + "Btn MStageBtn UISprite Animation\n");
+				sb.Append(sOffset + "/Transform.localPosition = (" + ((n - nLastStage[c - 1] - 1) * 70 - 500) + ", 0)\n");
+				sb.Append(sBtn + "/MStageBtn.pBtn_Sprite = " + sBtn + "\n" + sBtn + "/MStageBtn.Touch_Anim = " + sBtn + "\n");
+			}
+		}
+		return sb.ToString();
+	}
 
 	static readonly string[] Managers = { "HMng", "HConfigMng", "DSharePrefMng", "DValueTableMng", "HPrefabMng", "HEtcMng",
 		"DNetworkMng", "YLoginMng", "DObjPoolMng", "DAudioManager" };
@@ -77,6 +210,12 @@ LoginBtnGroup/YGuestModeLoginBtn/UIButtonMessage.functionName = ""ClickLoginBtn"
 		UnityEngine.Object.DontDestroyOnLoad(mngs);
 		foreach (string sManager in Managers)
 			mngs.AddComponent(Type.GetType(sManager + ", AnimationOrTween"));
+		// The pool template that 0_Mngs' DObjPoolMng copies for each kind of pooled object.
+		mngs.GetComponent<DObjPoolMng>().ObjPool = (GameObject)Resources.Load("0_Mngs/DObjPool", typeof(GameObject));
+		// The size 0_Mngs' HMng has in the scene: a flag a chapter.
+		mngs.GetComponent<HMng>().bChapterUnLockState = new bool[6];
+		// And a flag a skill.
+		mngs.GetComponent<HMng>().bSkillUnlock = new bool[5];
 		if (sServer != null)
 			mngs.GetComponent<DNetworkMng>().sHost = sServer;
 		Application.LoadLevel("1_CutScene");
@@ -120,6 +259,9 @@ LoginBtnGroup/YGuestModeLoginBtn/UIButtonMessage.functionName = ""ClickLoginBtn"
 	public static void Click(string sName)
 	{
 		GameObject target = GameObject.Find(sName);
+		// A name with '/' in it (made from a prefab path) is a name, not a path.
+		if (target == null)
+			target = UnityEngine.Object.FindObjectsOfType(typeof(GameObject)).Cast<GameObject>().FirstOrDefault(go => go.name == sName);
 		if (target == null)
 			target = UnityEngine.Object.FindObjectsOfType(typeof(MonoBehaviour)).Cast<MonoBehaviour>()
 				.Where(mb => mb.GetType().Name == sName && mb.gameObject.activeInHierarchy).Select(mb => mb.gameObject).FirstOrDefault();
@@ -128,8 +270,16 @@ LoginBtnGroup/YGuestModeLoginBtn/UIButtonMessage.functionName = ""ClickLoginBtn"
 			Console.WriteLine("click: no active " + sName);
 			return;
 		}
+		// NGUI's camera and the 2D rays only find a collider that is on; the touch lands on its middle.
+		Collider collider = target.GetComponent<Collider>();
+		if (collider != null && !collider.enabled)
+		{
+			Console.WriteLine("click: " + target.name + " can't be touched now");
+			return;
+		}
 		Console.WriteLine("click " + target.name);
-		EngineLoop.Touch();
+		BoxCollider2D box = target.GetComponent<BoxCollider2D>();
+		EngineLoop.Touch(target.transform.position + (box != null ? new Vector3(box.offset.x, box.offset.y, 0f) : Vector3.zero));
 		target.SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
 		Frames(1);
 	}

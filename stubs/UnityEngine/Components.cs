@@ -37,8 +37,8 @@ namespace UnityEngine
 		}
 		public bool IsPlaying(string name) { return isPlaying && m_sClip == name; }
 
-		// The events of the clip that plays by itself, as "time FunctionName": once that much game time has passed
-		// the function is sent to the object by name, as a clip's animation events are.
+		// The events of the clip that plays by itself, as "time FunctionName [argument]": once that much game time has
+		// passed the function is sent to the object by name (with its int or string argument), as a clip's events are.
 		public List<string> events = new List<string>();
 		int m_nFired;
 		float m_fStartTime = -1.0f;
@@ -52,14 +52,26 @@ namespace UnityEngine
 				string[] parts = events[m_nFired].Split(' ');
 				if (Time.time - m_fStartTime < float.Parse(parts[0], CultureInfo.InvariantCulture)) break;
 				m_nFired++;
-				gameObject.SendMessage(parts[1], null, SendMessageOptions.DontRequireReceiver);
+				object arg = parts.Length < 3 ? null : int.TryParse(parts[2], out int n) ? n : (object)parts[2];
+				gameObject.SendMessage(parts[1], arg, SendMessageOptions.DontRequireReceiver);
 			}
 		}
 	}
 
+	// No clip data: playing a state does nothing, except for the states the prefab lists as ending with the object
+	// turned off (a clip that keys the object's active state): a clip runs one second of game time, then the object goes off.
 	public class Animator : Behaviour
 	{
-		public void Play(string stateName) { }
+		public List<string> hideStates = new List<string>();
+		float m_fHideTime = -1.0f;
+		public void Play(string stateName) { m_fHideTime = hideStates.Contains(stateName) ? Time.time + 1.0f : -1.0f; }
+
+		internal void HideWhenDone()
+		{
+			if (m_fHideTime < 0.0f || Time.time < m_fHideTime) return;
+			m_fHideTime = -1.0f;
+			gameObject.SetActive(false);
+		}
 	}
 
 	public class ParticleEmitter : Component
@@ -84,6 +96,7 @@ namespace UnityEngine
 	public class BoxCollider2D : Collider2D
 	{
 		public Vector2 size = new Vector2(1f, 1f);
+		public Vector2 offset = Vector2.zero;
 	}
 
 	// Nothing collides here; the type names a message's parameter.
@@ -96,10 +109,21 @@ namespace UnityEngine
 		public Collider2D collider;
 	}
 
-	// No physics world runs here: rays hit nothing.
+	// No physics world runs here: a ray hits the enabled box colliders of active objects whose box (the object's
+	// position plus offset, unscaled) holds its origin, in scene order.
 	public static class Physics2D
 	{
-		public static RaycastHit2D[] RaycastAll(Vector2 origin, Vector2 direction) { return new RaycastHit2D[0]; }
+		public static RaycastHit2D[] RaycastAll(Vector2 origin, Vector2 direction)
+		{
+			List<RaycastHit2D> hits = new List<RaycastHit2D>();
+			foreach (BoxCollider2D box in Object.FindObjectsOfType(typeof(BoxCollider2D)))
+			{
+				Vector3 vCenter = box.transform.position + new Vector3(box.offset.x, box.offset.y, 0f);
+				if (box.enabled && Mathf.Abs(origin.x - vCenter.x) <= box.size.x / 2f && Mathf.Abs(origin.y - vCenter.y) <= box.size.y / 2f)
+					hits.Add(new RaycastHit2D { collider = box });
+			}
+			return hits.ToArray();
+		}
 	}
 
 	public struct LayerMask

@@ -58,8 +58,12 @@ namespace UnityEngine
 			RunCoroutines(false);
 			foreach (GameObject go in s_listObjects.ToArray())
 				if (!go.m_bDestroyed && go.activeInHierarchy)
+				{
 					foreach (Animation anim in go.m_listComponents.OfType<Animation>().ToArray())
 						anim.FireDueEvents();
+					foreach (Animator animator in go.m_listComponents.OfType<Animator>().ToArray())
+						animator.HideWhenDone();
+				}
 
 			foreach (MonoBehaviour mb in s_listBehaviours.ToArray())
 				if (mb.m_bStarted && IsRunning(mb)) CallCallback(mb, "LateUpdate");
@@ -146,10 +150,15 @@ namespace UnityEngine
 			Resources.s_dicLoaded.Clear();
 			PlayerPrefs.SetFile(null);
 			Input.s_nPressFrame = -1;
+			Input.s_vMousePosition = Vector3.zero;
+			Random.s_random = new System.Random(0);
+			Time.s_nFrameCount = 0;
 		}
 
 		// A touch: the first mouse button is down during the next frame.
 		public static void Touch() { Input.s_nPressFrame = Time.s_nFrameCount + 1; }
+		// A touch at a point of the screen (screen and world points are the same here).
+		public static void Touch(Vector3 vPosition) { Input.s_vMousePosition = vPosition; Touch(); }
 
 		// Builds a scene's objects from text in the prefab format (see Assets.cs) and puts them in the scene, awake.
 		public static GameObject BuildFromText(string sName, string sText)

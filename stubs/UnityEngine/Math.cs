@@ -52,7 +52,7 @@ namespace UnityEngine
 	// A generator with a fixed seed, so runs repeat exactly.
 	public static class Random
 	{
-		static readonly System.Random s_random = new System.Random(0);
+		internal static System.Random s_random = new System.Random(0);
 
 		// min inclusive, max exclusive (min when max <= min).
 		public static int Range(int min, int max) { return max <= min ? min : s_random.Next(min, max); }

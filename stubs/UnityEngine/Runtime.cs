@@ -54,12 +54,13 @@ namespace UnityEngine
 		public TouchPhase phase;
 	}
 
-	// No touches, no keys, the mouse fixed at the origin.
+	// No touches, no keys; the mouse stands where the player's last touch was.
 	public static class Input
 	{
 		public static bool multiTouchEnabled = true;
 		public static int touchCount { get { return 0; } }
-		public static Vector3 mousePosition { get { return Vector3.zero; } }
+		internal static Vector3 s_vMousePosition = Vector3.zero;
+		public static Vector3 mousePosition { get { return s_vMousePosition; } }
 		public static Touch GetTouch(int index) { throw new ArgumentOutOfRangeException("index", "Index out of bounds."); }
 		public static bool GetKey(KeyCode key) { return false; }
 		// A touch from the player presses the first button for one frame and lifts it the frame after.

@@ -1,0 +1,173 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+// Playing a stage: the board built from stage 1's data, the countdown and the waves, a SeedShooter built beside the
+// road killing monsters for money, the carrot's life, the missions, and the end in a clear or a fail.
+public class PlayStageTests
+{
+	[Fact]
+	public void ATowerBuiltBesideTheRoadKillsTheFirstMonsterAndTheKillPays()
+	{
+		DCurStageMng pStage = StartStage();
+		int nMoney = pStage.nMoney;
+
+		Build("207");
+		Assert.Single(pStage.CreateTowerList);
+		Assert.Equal(nMoney - HSingleton<DValueTableMng>.I.GetTowerInfo(E_D_TOWER_INFO.E_D_BASICTOWER_BUY_MONEY), pStage.nMoney);
+
+		nMoney = pStage.nMoney;
+		Assert.True(RunUntil(() => pStage.nMonsterKillCount == 1, 900), "the first monster never died");
+		Assert.Equal(nMoney + 10, pStage.nMoney);
+		Assert.Empty(pStage.MonsterList);
+		Assert.Equal(10, pStage.nCarrotLife);
+	}
+
+	[Fact]
+	public void EachMissileHitTakesTheTowersDamageOffTheMonster()
+	{
+		DCurStageMng pStage = StartStage();
+		Build("207");
+		DTowerBaseController pTower = pStage.CreateTowerList[0];
+		Assert.True(RunUntil(() => pStage.MonsterList.Count == 1 && pStage.MonsterList[0].nHP < pStage.MonsterList[0].nMaxHP, 900), "no hit");
+
+		DMonsterStateControl pMonster = pStage.MonsterList[0];
+		Assert.Equal(pMonster.nMaxHP - pTower.nTowerBaseAttackDamage, pMonster.nHP);
+		Assert.Equal("SeedShooter", pMonster.sLastHitMissileName);
+	}
+
+	[Fact]
+	public void AMonsterThatReachesTheCarrotTakesOneLifeWithoutTheTamperWarning()
+	{
+		DCurStageMng pStage = StartStage();
+		Assert.True(RunUntil(() => pStage.nCarrotLife < 10, 1500), "no monster reached the carrot");
+		Player.Frames(2);
+
+		Assert.Equal(9, pStage.nCarrotLife);
+		Assert.Empty(pStage.MonsterList);
+		Assert.True(pStage.bIsHeartDiscount);
+		Assert.Null(GameObject.Find("DMessagePopupPrefab(Clone)"));
+	}
+
+	[Fact]
+	public void ClearingEveryWaveShowsTheClearAndSavesTheResultOnTheDevice()
+	{
+		DCurStageMng pStage = StartStage();
+		foreach (string sTile in new[] { "207", "404", "408" })
+			Build(sTile);
+
+		Assert.True(RunUntil(() => UnityEngine.Object.FindObjectOfType(typeof(DStageClearPrefab)) != null, 6000), "no clear");
+		Assert.True(DStaticResult.bIsGameClear);
+		Assert.Equal(15, DStaticResult.nCurStageMaxWave);
+		Assert.Equal(1, HSingleton<HMng>.I.UserTable.stage);
+		Assert.Equal(1, HSingleton<DSharePrefMng>.I.GetIntData("stage"));
+		Assert.Equal(3, HSingleton<DSharePrefMng>.I.GetIntData("rank1"));
+		Assert.Equal(3, HSingleton<HMng>.I.GetStageAchieveData(1)[0]);
+		Assert.Equal(5, HSingleton<HMng>.I.UserTable.heart);
+	}
+
+	[Fact]
+	public void LosingTheCarrotsLifeShowsTheFailAndCostsAHeart()
+	{
+		DCurStageMng pStage = StartStage();
+
+		Assert.True(RunUntil(() => UnityEngine.Object.FindObjectOfType(typeof(YMissionFailedPrefab)) != null, 9000), "no fail");
+		Assert.False(DStaticResult.bIsGameClear);
+		Assert.False(pStage.bIsGameStart);
+		Assert.Equal(4, HSingleton<HMng>.I.UserTable.heart);
+		Assert.Equal(4, HSingleton<DSharePrefMng>.I.GetIntData("heart"));
+		Assert.Equal(0, HSingleton<HMng>.I.UserTable.stage);
+		Assert.Null(HSingleton<HMng>.I.GetStageAchieveData(1));
+	}
+
+	[Fact]
+	public void MissionsCountBuildsKillsAndTheObjectBrokenOnTheTowersForcedTarget()
+	{
+		DCurStageMng pStage = StartStage();
+		Build("207");
+		Assert.Equal(1, pStage.TowerBuildMissionDic["SeedShooter"]);
+
+		// The mushroom beside the tower is touched: the tower shoots it until it breaks, and mission 3 is cleared.
+		int nMoney = pStage.nMoney;
+		Player.Click("D1x1_ObjMushroomPrefab");
+		Player.Frames(2);
+		Assert.Equal("D1x1_ObjMushroomPrefab", pStage.CompulsionTargetObj.transform.parent.name);
+		Assert.True(RunUntil(() => pStage.CrashObjectMissionDic["mushroom"] == 1, 1500), "the mushroom never broke");
+		Player.Frames(2);
+		Assert.Equal(1, pStage.MissionOffset.MissionCommon[2].nIsClear);
+		Assert.True(pStage.nMoney >= nMoney + 50);
+		Assert.NotNull(GameObject.Find("DBlankObjPrefab106(Clone)"));
+
+		Assert.True(RunUntil(() => pStage.nMonsterKillCount == 2, 1500), "no kills");
+		Assert.Equal(2, pStage.TowerKillCountMissionDic["SeedShooter"]);
+		Assert.Equal(0, pStage.MissionOffset.MissionCommon[1].nIsClear);
+	}
+
+	[Fact]
+	public void ATowerTheMoneyCantPayIsNotBuilt()
+	{
+		DCurStageMng pStage = StartStage();
+		pStage.nMoney = 50;
+		Player.Click("DBlankObjPrefab207(Clone)");
+		Player.Frames(2);
+		Player.Click("SeedShooter(Clone)");
+		Player.Frames(2);
+
+		Assert.Empty(pStage.CreateTowerList);
+		Assert.Equal(50, pStage.nMoney);
+		Assert.Equal(0, pStage.TowerBuildMissionDic["SeedShooter"]);
+	}
+
+	[Fact]
+	public void AStatThatDoesNotMatchTheTableShowsTheWarning()
+	{
+		DCurStageMng pStage = StartStage();
+		Build("207");
+		Assert.Null(GameObject.Find("DMessagePopupPrefab(Clone)"));
+
+		pStage.CreateTowerList[0].nTowerBaseAttackDamage = 1000;
+		Player.Frames(2);
+		Assert.NotNull(GameObject.Find("DMessagePopupPrefab(Clone)"));
+	}
+
+	[Fact]
+	public void ACarrotLifeChangedOutsideTheGameShowsTheWarning()
+	{
+		DCurStageMng pStage = StartStage();
+		pStage.nCarrotLife = 20;
+		Player.Frames(2);
+		Assert.NotNull(GameObject.Find("DMessagePopupPrefab(Clone)"));
+	}
+
+	// The guest reaches stage select, stage 1 starts as the stage popup's start button does it (the tutorial already
+	// seen), and the countdown runs to the start.
+	static DCurStageMng StartStage()
+	{
+		string sServer = TestGame.StartServer();
+		TestGame.GuestToStageSelect(sServer);
+		HSingleton<DSharePrefMng>.I.SaveData("Tutorial", "1");
+		HSingleton<HMng>.I.nPlayingStage = 1;
+		HSingleton<HEtcMng>.I.LoadLevelAsync("4_GameScene");
+		Assert.True(RunUntil(() => HSingleton<DCurStageMng>.I != null && HSingleton<DCurStageMng>.I.bIsGameStart, 300), "the stage never started");
+		return HSingleton<DCurStageMng>.I;
+	}
+
+	// A touch on the tile's build slot opens the menu; a touch on the SeedShooter button builds it there.
+	static void Build(string sTile)
+	{
+		Player.Click("DBlankObjPrefab" + sTile + "(Clone)");
+		Player.Frames(2);
+		Player.Click("SeedShooter(Clone)");
+		Player.Frames(40);
+	}
+
+	static bool RunUntil(Func<bool> bDone, int nMaxFrames)
+	{
+		for (int n = 0; n < nMaxFrames; n++)
+		{
+			if (bDone()) return true;
+			Player.Frames(1);
+		}
+		return bDone();
+	}
+}
