@@ -245,15 +245,17 @@ public class InStageControlsTests
 	{
 		StartStage();
 		DCurStageMng pFirst = HSingleton<DCurStageMng>.I;
+		WaitForMonsters(1);
 		Player.Click("DPausePopupBtn");
 		Player.Click("DRestartBtn");
 		Player.Frames(60);
 		Assert.Equal("4_GameScene", Application.loadedLevelName);
 		Assert.True(HSingleton<HMng>.I.bIsRestart);
 		Assert.NotSame(pFirst, HSingleton<DCurStageMng>.I);
-
+		// The replayed stage's waves come again.
 		Player.Frames(90);
 		Assert.True(HSingleton<DCurStageMng>.I.bIsGameStart);
+		WaitForMonsters(1);
 		Build("SeedShooter", 1, 1);
 		int nHeart = HSingleton<HMng>.I.UserTable.heart;
 		Player.Click("DPausePopupBtn");

@@ -64,6 +64,12 @@ public class PlayStageTests
 		Assert.Equal(3, HSingleton<DSharePrefMng>.I.GetIntData("rank1"));
 		Assert.Equal(3, HSingleton<HMng>.I.GetStageAchieveData(1)[0]);
 		Assert.Equal(5, HSingleton<HMng>.I.UserTable.heart);
+
+		// The clear's next stage button starts stage 2.
+		Player.Click("DNextStageBtn");
+		Player.Frames(5);
+		Assert.Equal(2, HSingleton<HMng>.I.nPlayingStage);
+		Assert.Equal(20, HSingleton<DCurStageMng>.I.nMaxWave);
 	}
 
 	[Fact]

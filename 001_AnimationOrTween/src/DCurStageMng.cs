@@ -1419,8 +1419,9 @@ public class DCurStageMng : HSingleton<DCurStageMng>
 				nCrashObjCount.ToString(), nGetMoney.ToString(), nDiamondCount.ToString(), nMonsterKillCount.ToString());
 		}
 
-		// Setting this blocks a second send until a server callback resets it.
-		bIsClearSend = true;
+		// Setting this blocks a second send until a server callback resets it; a guest's result is saved at once and
+		// waits for no reply, so the popup's buttons stay free.
+		bIsClearSend = !HSingleton<HMng>.I.bIsGuestMode;
 
 		DGameTimer.I.Pause();
 	}

@@ -112,6 +112,7 @@ StarBoardOffset/MStarEnenoughBtn/UIButtonMessage.functionName = ""OnStarClick""
   SceneMng HGameSceneMng HGameScene DGameTimer
   Camera Camera
   Etc
+  ObjPoolMng DObjPoolMng
   GameSound DGameSoundManager
     Sound00 AudioSource
     Sound01 AudioSource
@@ -179,7 +180,7 @@ Camera/GameObject.tag = ""MainCamera""
 	}
 
 	static readonly string[] Managers = { "HMng", "HConfigMng", "DSharePrefMng", "DValueTableMng", "HPrefabMng", "HEtcMng",
-		"DNetworkMng", "YLoginMng", "DObjPoolMng", "DAudioManager" };
+		"DNetworkMng", "YLoginMng", "DAudioManager" };
 
 	public static int Main(string[] args)
 	{
@@ -210,8 +211,6 @@ Camera/GameObject.tag = ""MainCamera""
 		UnityEngine.Object.DontDestroyOnLoad(mngs);
 		foreach (string sManager in Managers)
 			mngs.AddComponent(Type.GetType(sManager + ", AnimationOrTween"));
-		// The pool template that 0_Mngs' DObjPoolMng copies for each kind of pooled object.
-		mngs.GetComponent<DObjPoolMng>().ObjPool = (GameObject)Resources.Load("0_Mngs/DObjPool", typeof(GameObject));
 		// The size 0_Mngs' HMng has in the scene: a flag a chapter.
 		mngs.GetComponent<HMng>().bChapterUnLockState = new bool[6];
 		// And a flag a skill.
@@ -227,6 +226,10 @@ Camera/GameObject.tag = ""MainCamera""
 		Console.WriteLine("scene " + sScene);
 		if (Scenes.TryGetValue(sScene, out string sText))
 			EngineLoop.BuildFromText(sScene, sText);
+		// The pool template that the scene's DObjPoolMng copies for each kind of pooled object (its pools hold this
+		// scene's objects, so the manager goes with the scene).
+		foreach (DObjPoolMng pPoolMng in UnityEngine.Object.FindObjectsOfType(typeof(DObjPoolMng)))
+			pPoolMng.ObjPool = (GameObject)Resources.Load("0_Mngs/DObjPool", typeof(GameObject));
 	}
 
 	// Runs frames; a frame waits for the requests still on their way, as the real time between frames would.
