@@ -157,6 +157,8 @@ public class InStageControlsTests
 
 		// Heal: a heart flies to the carrot and adds a life.
 		pStage.nCarrotLife = 5;
+		pStage.bIsChangeHP = true;
+		Player.Frames(1);
 		Player.Click("Skill2Btn");
 		Player.Frames(60);
 		Assert.Equal(6, pStage.nCarrotLife);
