@@ -68,6 +68,21 @@ public class LoginTests
 	}
 
 	[Fact]
+	public void AGuestsSkillsUnlockAtTheirOwnStages()
+	{
+		TestGame.GuestToStageSelect(TestGame.StartServer());
+		DValueTableMng pTables = HSingleton<DValueTableMng>.I;
+		int nSkill2Stage = pTables.GetStageInfo(E_D_STAGE_INFO.E_D_SKILL2_UNLOCK_STAGE);
+		Assert.True(nSkill2Stage < pTables.GetStageInfo(E_D_STAGE_INFO.E_D_SKILL3_UNLOCK_STAGE));
+
+		HSingleton<DSharePrefMng>.I.SaveData("stage", nSkill2Stage.ToString());
+		HSingleton<HEtcMng>.I.dUserRequest.SendUserInfo();
+
+		Assert.True(HSingleton<HMng>.I.bSkillUnlock[1]);
+		Assert.False(HSingleton<HMng>.I.bSkillUnlock[2]);
+	}
+
+	[Fact]
 	public void TextsComeInTheSavedLanguageAndInEnglishWhenNoneIsSaved()
 	{
 		TestGame.Reset();

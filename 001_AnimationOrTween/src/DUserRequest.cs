@@ -80,13 +80,13 @@ public class DUserRequest : MonoBehaviour
 		}
 			
 		HSingleton< HMng >.I.UserTable.stage = HSingleton< DSharePrefMng >.I.GetIntData( "stage" );
-		// Unlock stages are consecutive enum values from E_D_SKILL1_UNLOCK_STAGE. A skill unlocks
-		// once the saved highest stage reaches its value. Flags are cleared first, so a lower
-		// saved stage relocks them.
+		// Unlock stages sit every second entry from E_D_SKILL1_UNLOCK_STAGE, between the prices. A
+		// skill unlocks once the saved highest stage reaches its value. Flags are cleared first, so
+		// a lower saved stage relocks them.
 		for(int i = 0; i < HSingleton< HMng >.I.bSkillUnlock.Length; i++)
 		{
 			HSingleton< HMng >.I.bSkillUnlock[i] = false;
-			if(HSingleton< DValueTableMng >.I.GetStageInfo(E_D_STAGE_INFO.E_D_SKILL1_UNLOCK_STAGE + i) <= HSingleton< HMng >.I.UserTable.stage)
+			if(HSingleton< DValueTableMng >.I.GetStageInfo(E_D_STAGE_INFO.E_D_SKILL1_UNLOCK_STAGE + i * 2) <= HSingleton< HMng >.I.UserTable.stage)
 			{
 				HSingleton< HMng >.I.bSkillUnlock[i] = true;
 			}
