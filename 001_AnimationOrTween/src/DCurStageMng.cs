@@ -1052,7 +1052,7 @@ public class DCurStageMng : HSingleton<DCurStageMng>
 
 		for(int i = 0; i < MonsterList.Count; i++)
 		{
-			// Monster types from FOURTYEAR upward get the last SetFreeze argument set to true.
+			// Monster types from NORMALBIG upward get the last SetFreeze argument set to true.
 			MonsterList[i].SetFreeze(fFreezingTime, "DCreamerFreezeEffectPrefab", (MonsterList[i].eMonsterType >= E_D_MONSTER_TYPE.E_D_MONSTER_NORMALBIG));
 		}
 
