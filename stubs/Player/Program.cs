@@ -290,6 +290,13 @@ Camera/GameObject.tag = ""MainCamera""
 	static void PrintScene()
 	{
 		Console.WriteLine("loaded scene: " + Application.loadedLevelName);
+		foreach (MonoBehaviour mb in UnityEngine.Object.FindObjectsOfType(typeof(MonoBehaviour)).Cast<MonoBehaviour>())
+		{
+			// A scene manager's state machine: the state it is in.
+			System.Reflection.FieldInfo f = mb.GetType().GetField("cSceneCurrent");
+			if (f != null && typeof(HState).IsAssignableFrom(f.FieldType) && f.GetValue(mb) is HState state && state != null)
+				Console.WriteLine("state of " + mb.GetType().Name + ": " + state.GetClassName());
+		}
 		foreach (GameObject root in EngineLoop.RootObjects)
 			Print(root.transform, 1);
 	}
