@@ -83,6 +83,28 @@ public class FriendsAndSettingsTests
 	}
 
 	[Fact]
+	public void TheCutScenePlaysAgainFromSettingsOverTheMenuAndPausesItsMusic()
+	{
+		TestGame.GuestToStageSelect(TestGame.StartServer());
+		AudioSource pBgm = HSingletonScene<HMenuSceneMng>.I.SoundBGMSource;
+		pBgm.loop = true;
+		pBgm.Play();
+		Player.Click("DSettingBtn");
+		Player.Frames(5);
+		Player.Click("CutInBtn");
+		Player.Click("OkBtn");
+
+		Assert.NotNull(UnityEngine.Object.FindObjectOfType(typeof(MCutScene)));
+		Assert.False(pBgm.isPlaying);
+		Player.Frames(400);
+
+		Assert.Null(UnityEngine.Object.FindObjectOfType(typeof(MCutScene)));
+		Assert.Null(UnityEngine.Object.FindObjectOfType(typeof(MChangeScene)));
+		Assert.True(pBgm.isPlaying);
+		Assert.Equal("3_StageSelectScene", Application.loadedLevelName);
+	}
+
+	[Fact]
 	public void ResetInGuestPlayClearsTheSavedProgressAndGoesBackToLogin()
 	{
 		TestGame.GuestToStageSelect(TestGame.StartServer());

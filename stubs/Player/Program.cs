@@ -47,7 +47,7 @@ LoginBtnGroup/YGuestModeLoginBtn/UIButtonMessage.functionName = ""ClickLoginBtn"
 ",
 		["3_StageSelectScene"] = @"
 3_StageSelectScene
-  SceneMng HMenuSceneMng HMenuScene YRankingMng
+  SceneMng HMenuSceneMng HMenuScene YRankingMng AudioSource
   Etc
   PopupOffset
   Camera Camera
@@ -84,6 +84,7 @@ MCouponBtn/UIButtonMessage.functionName = ""OnBtnRelease""
   CC_ScrollViewPanal UIPanel
     YChapter
 SceneMng/HMenuSceneMng.SceneList = SceneMng/HMenuScene
+SceneMng/HMenuSceneMng.SoundBGMSource = SceneMng
 SceneMng/HMenuScene.Roading_Screen = YRoadingScene
 SceneMng/HMenuScene.ScrollViewPanel = CC_ScrollViewPanal
 SceneMng/HMenuScene.YChapterTrans = CC_ScrollViewPanal/YChapter
