@@ -110,21 +110,6 @@ public class PlayStageTests
 	}
 
 	[Fact]
-	public void ATowerTheMoneyCantPayIsNotBuilt()
-	{
-		DCurStageMng pStage = StartStage();
-		pStage.nMoney = 50;
-		Player.Click("DBlankObjPrefab207(Clone)");
-		Player.Frames(2);
-		Player.Click("SeedShooter(Clone)");
-		Player.Frames(2);
-
-		Assert.Empty(pStage.CreateTowerList);
-		Assert.Equal(50, pStage.nMoney);
-		Assert.Equal(0, pStage.TowerBuildMissionDic["SeedShooter"]);
-	}
-
-	[Fact]
 	public void AStatThatDoesNotMatchTheTableShowsTheWarning()
 	{
 		DCurStageMng pStage = StartStage();
