@@ -3,28 +3,12 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Singleton that lives in its own scene and runs that scene's HState machine. The instance goes
-/// with the scene: once its object is destroyed it compares equal to null, so the next access
-/// finds the new scene's one. Subclasses fill cSceneList from SceneList in their Awake and call
+/// with the scene: once its object is destroyed it compares equal to null, so HSingleton's I finds
+/// the new scene's one. Subclasses fill cSceneList from SceneList in their Awake and call
 /// base.Update() when they declare their own Update.
 /// </summary>
-public class HSingletonScene<T> : MonoBehaviour where T : MonoBehaviour
+public class HSingletonScene<T> : HSingleton<T> where T : MonoBehaviour
 {
-	protected static T m_Instance;
-
-	public static T I
-	{
-		get
-		{
-			if(null == m_Instance)
-			{
-				// A missing object returns null, which is not cached, so later calls search again.
-				m_Instance = FindObjectOfType(typeof(T)) as T;
-			}
-
-			return m_Instance;
-		}
-	}
-
 	public HState cSceneCurrent;
 	public List<HState> SceneList;
 	/// <summary>
