@@ -56,13 +56,11 @@ namespace UnityEngine
 
 			RunInvokes();
 			RunCoroutines(false);
-			foreach (GameObject go in s_listObjects.ToArray())
-				if (!go.m_bDestroyed && go.activeInHierarchy)
+			foreach (Behaviour clip in s_listClips.ToArray())
+				if (!clip.m_bDestroyed && clip.gameObject.activeInHierarchy)
 				{
-					foreach (Animation anim in go.m_listComponents.OfType<Animation>().ToArray())
-						anim.FireDueEvents();
-					foreach (Animator animator in go.m_listComponents.OfType<Animator>().ToArray())
-						animator.HideWhenDone();
+					if (clip is Animation anim) anim.FireDueEvents();
+					else ((Animator)clip).HideWhenDone();
 				}
 
 			foreach (MonoBehaviour mb in s_listBehaviours.ToArray())
@@ -84,6 +82,8 @@ namespace UnityEngine
 
 		static readonly List<GameObject> s_listObjects = new List<GameObject>();
 		static readonly List<MonoBehaviour> s_listBehaviours = new List<MonoBehaviour>();
+		// The Animation and Animator components in the scene, whose clips' timed work runs each frame.
+		static readonly List<Behaviour> s_listClips = new List<Behaviour>();
 
 		internal static IEnumerable<GameObject> SceneObjects { get { return s_listObjects.ToArray(); } }
 
@@ -102,6 +102,7 @@ namespace UnityEngine
 			if (c is MonoBehaviour) FillSerializedDefaults(c, 0);
 			c.m_gameObject = go;
 			go.m_listComponents.Add(c);
+			if (go.m_bInScene && (c is Animation || c is Animator)) s_listClips.Add((Behaviour)c);
 			if (go.m_bInScene && c is MonoBehaviour mb)
 			{
 				s_listBehaviours.Add(mb);
@@ -141,6 +142,7 @@ namespace UnityEngine
 				if (!go.m_bDestroyed && go.transform.parent == null) DestroyNow(go);
 			s_listObjects.Clear();
 			s_listBehaviours.Clear();
+			s_listClips.Clear();
 			s_listDestroys.Clear();
 			s_listInvokes.Clear();
 			s_listCoroutines.Clear();
@@ -187,7 +189,10 @@ namespace UnityEngine
 				go.m_bInScene = true;
 				s_listObjects.Add(go);
 				foreach (Component c in go.m_listComponents)
+				{
 					if (c is MonoBehaviour mb) s_listBehaviours.Add(mb);
+					else if (c is Animation || c is Animator) s_listClips.Add((Behaviour)c);
+				}
 			}
 			foreach (GameObject go in all)
 				if (go.activeInHierarchy)
@@ -319,6 +324,8 @@ namespace UnityEngine
 				s_listInvokes.RemoveAll(inv => inv.owner == mb);
 				s_listBehaviours.Remove(mb);
 			}
+			else if (c is Animation || c is Animator)
+				s_listClips.Remove((Behaviour)c);
 			c.m_bDestroyed = true;
 		}
 
