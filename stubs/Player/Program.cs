@@ -291,24 +291,25 @@ Camera/GameObject.tag = ""MainCamera""
 	static void PrintScene()
 	{
 		Console.WriteLine("loaded scene: " + Application.loadedLevelName);
-		foreach (MonoBehaviour mb in UnityEngine.Object.FindObjectsOfType(typeof(MonoBehaviour)).Cast<MonoBehaviour>())
+		MonoBehaviour[] scripts = UnityEngine.Object.FindObjectsOfType(typeof(MonoBehaviour)).Cast<MonoBehaviour>().ToArray();
+		foreach (MonoBehaviour mb in scripts)
 		{
 			// A scene manager's state machine: the state it is in.
 			System.Reflection.FieldInfo f = mb.GetType().GetField("cSceneCurrent");
 			if (f != null && typeof(HState).IsAssignableFrom(f.FieldType) && f.GetValue(mb) is HState state && state != null)
 				Console.WriteLine("state of " + mb.GetType().Name + ": " + state.GetClassName());
 		}
+		ILookup<GameObject, string> scriptsOf = scripts.ToLookup(mb => mb.gameObject, mb => mb.GetType().Name);
 		foreach (GameObject root in EngineLoop.RootObjects)
-			Print(root.transform, 1);
+			Print(root.transform, 1, scriptsOf);
 	}
 
-	static void Print(Transform t, int nDepth)
+	static void Print(Transform t, int nDepth, ILookup<GameObject, string> scriptsOf)
 	{
-		string sScripts = string.Join(" ", UnityEngine.Object.FindObjectsOfType(typeof(MonoBehaviour)).Cast<MonoBehaviour>()
-			.Where(mb => mb.gameObject == t.gameObject).Select(mb => mb.GetType().Name));
+		string sScripts = string.Join(" ", scriptsOf[t.gameObject]);
 		Console.WriteLine(new string(' ', nDepth * 2) + t.name + (t.gameObject.activeSelf ? "" : " (inactive)") + (sScripts.Length > 0 ? " [" + sScripts + "]" : ""));
 		for (int i = 0; i < t.childCount; i++)
-			Print(t.GetChild(i), nDepth + 1);
+			Print(t.GetChild(i), nDepth + 1, scriptsOf);
 	}
 
 	static int Quit()
