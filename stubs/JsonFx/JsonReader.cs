@@ -16,9 +16,11 @@ namespace JsonFx.Json
 		}
 
 		// Into a class of the caller's: its public fields are read by name.
+		static readonly JsonSerializerOptions pOptions = new JsonSerializerOptions { IncludeFields = true };
+
 		public static T Deserialize<T>(string value)
 		{
-			return JsonSerializer.Deserialize<T>(value, new JsonSerializerOptions { IncludeFields = true });
+			return JsonSerializer.Deserialize<T>(value, pOptions);
 		}
 
 		static object ToValue(JsonElement pElement)
