@@ -68,13 +68,40 @@ public class ShopMailTests
 		Assert.Equal(nMails - 1, HSingleton<HMng>.I.MailInfoList.Count);
 	}
 
-	// Guest play to stage select with that many gems saved on this device (once the login has given it its key).
-	static void GuestWithGems(string sServer, int nGem)
+	[Fact]
+	public void AGuestBuysSkillsAPackAndHeartsAndChoosesACharacterOnThisDevice()
+	{
+		GuestWithGems(TestGame.StartServer(), 100, 10, 6);
+
+		BuyCharacter("Slot2Btn");
+		Player.Click("Slot2Btn");
+		Player.Click("Tap1Btn");
+		Player.Click("Item3BuyBtn");
+		Player.Click("Tap2Btn");
+		Player.Click("SetLeftBuyBtn");
+		Assert.Equal("3", GameObject.Find("SetSlot3").transform.Find("Count").GetComponent<UILabel>().text);
+		Player.Click("MStarEnenoughBtn");
+		Player.Click("PaymentBtnHeart");
+
+		// Rolf 30, Haste 4, the silver pack 20 (two of each skill), five hearts 10; then a reload from this device.
+		HSingleton<HEtcMng>.I.dUserRequest.SendUserInfo();
+		TowerCommon.PTypes_User pUser = HSingleton<HMng>.I.UserTable;
+		Assert.Equal(100 - 30 - 4 - 20 - 10, pUser.gem);
+		Assert.Equal(101, pUser.character);
+		Assert.Equal(new[] { 2, 2, 3, 2, 2 }, pUser.SkillSlot);
+		Assert.Equal(6 + 5, pUser.heart);
+	}
+
+	// Guest play to stage select with that many gems, that stage reached and that many hearts saved on this device
+	// (once the login has given it its key).
+	static void GuestWithGems(string sServer, int nGem, int nStage = 0, int nHeart = 5)
 	{
 		TestGame.BootToLogin(sServer);
 		Player.Click("YGuestModeLoginBtn");
 		Player.Frames(200);
 		HSingleton<DSharePrefMng>.I.SaveData("gem", nGem.ToString());
+		HSingleton<DSharePrefMng>.I.SaveData("stage", nStage.ToString());
+		HSingleton<DSharePrefMng>.I.SaveData("heart", nHeart.ToString());
 		Player.Click("DGuestLoginBtn");
 		Player.Frames(60);
 	}

@@ -62,8 +62,9 @@ public class DShopRequest : MonoBehaviour
 	public void SendSkillBuy(string user, string num)
 	{
 		int indexcalc = HSingleton< HMng >.I.GetIntentionIndexCalc(int.Parse(num));
-		// Skill prices are consecutive enum values from E_D_SKILL1_ITEM_BUY_MONEY, one per skill.
-		HSingleton< HMng >.I.UserTable.gem -= HSingleton< DValueTableMng >.I.GetStageInfo(E_D_STAGE_INFO.E_D_SKILL1_ITEM_BUY_MONEY + indexcalc);
+		// Each skill has a price and an unlock stage from E_D_SKILL1_ITEM_BUY_MONEY, so its price is two
+		// steps per skill index.
+		HSingleton< HMng >.I.UserTable.gem -= HSingleton< DValueTableMng >.I.GetStageInfo(E_D_STAGE_INFO.E_D_SKILL1_ITEM_BUY_MONEY + indexcalc * 2);
 		HSingleton< HMng >.I.UserTable.SkillSlot[indexcalc] ++;
 		
 		HSingleton< DSharePrefMng >.I.SaveData( "gem", HSingleton< HMng >.I.UserTable.gem.ToString() );
@@ -72,15 +73,17 @@ public class DShopRequest : MonoBehaviour
 
 	public void SendSkillSetBuy(string user, string num)
 	{
-		int indexcalc = HSingleton< HMng >.I.GetIntentionIndexCalc(int.Parse(num));
-		// Each set spans 6 consecutive shop enum entries, so set index 1 reads THUNDER_CNT + 6,
-		// and so on for the other counts.
+		// The packs are skill numbers 50 and 51. Each set spans 6 consecutive shop enum entries, so
+		// the second reads PRICE + 6, THUNDER_CNT + 6, and so on for the other counts.
+		int indexcalc = HSingleton< HMng >.I.GetIntentionIndexCalc(int.Parse(num)) - 50;
+		HSingleton< HMng >.I.UserTable.gem -= HSingleton<DValueTableMng>.I.GetShopInfo(E_D_SHOP_INFO.E_D_SKILL_SET_1_PRICE + indexcalc*6);
 		HSingleton< HMng >.I.UserTable.SkillSlot[0] += HSingleton<DValueTableMng>.I.GetShopInfo(E_D_SHOP_INFO.E_D_SKILL_SET_1_THUNDER_CNT + indexcalc*6); 
 		HSingleton< HMng >.I.UserTable.SkillSlot[1] += HSingleton<DValueTableMng>.I.GetShopInfo(E_D_SHOP_INFO.E_D_SKILL_SET_1_HEAL_CNT + indexcalc*6);
 		HSingleton< HMng >.I.UserTable.SkillSlot[2] += HSingleton<DValueTableMng>.I.GetShopInfo(E_D_SHOP_INFO.E_D_SKILL_SET_1_HASTE_CNT + indexcalc*6);
 		HSingleton< HMng >.I.UserTable.SkillSlot[3] += HSingleton<DValueTableMng>.I.GetShopInfo(E_D_SHOP_INFO.E_D_SKILL_SET_1_FREEZE_CNT + indexcalc*6);
 		HSingleton< HMng >.I.UserTable.SkillSlot[4] += HSingleton<DValueTableMng>.I.GetShopInfo(E_D_SHOP_INFO.E_D_SKILL_SET_1_SLOW_CNT + indexcalc*6);
 
+		HSingleton< DSharePrefMng >.I.SaveData( "gem", HSingleton< HMng >.I.UserTable.gem.ToString() );
 		for(int i = 0; i < 5; i++)
 		{
 			HSingleton< DSharePrefMng >.I.SaveData("slot"+(i+1), HSingleton< HMng >.I.UserTable.SkillSlot[i].ToString());

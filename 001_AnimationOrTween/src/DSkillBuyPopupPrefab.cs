@@ -80,7 +80,12 @@ public class DSkillBuyPopupPrefab : MonoBehaviour {
         // With enough gems the buy request is sent; otherwise the gem charge popup opens.
         if (HSingleton<HMng>.I.UserTable.gem >= HSingleton<DValueTableMng>.I.GetStageInfo(E_D_STAGE_INFO.E_D_SKILL1_ITEM_BUY_MONEY + nSkillIndex * 2))
         {
-            HSingleton<HEtcMng>.I.ShopRequest.SendSkillBuy(HSingleton<HMng>.I.UserTable.user.ToString(), HSingleton<HMng>.I.GetIntentionCalc(E_D_INTENTION_INFO.E_D_INTENTION_SKILL, nSkillIndex).ToString());
+            string sNum = HSingleton<HMng>.I.GetIntentionCalc(E_D_INTENTION_INFO.E_D_INTENTION_SKILL, nSkillIndex).ToString();
+            // Guest play buys on this device; Update shows the new counts.
+            if (HSingleton<HMng>.I.bIsGuestMode)
+                HSingleton<HEtcMng>.I.dShopRequest.SendSkillBuy(HSingleton<HMng>.I.UserTable.user.ToString(), sNum);
+            else
+                HSingleton<HEtcMng>.I.ShopRequest.SendSkillBuy(HSingleton<HMng>.I.UserTable.user.ToString(), sNum);
         }
         else
         {

@@ -238,7 +238,15 @@ public class MShopFirstTapState : HState
 		if(HSingleton<HMng>.I.UserTable.SkillSlot[nId] < MaximumNumberofItem)
 		{
 			ItemBtnAnimation[nId].Play("MButton_Click");
-			HSingleton<HEtcMng>.I.ShopRequest.SendSkillBuy(HSingleton<HMng>.I.UserTable.user.ToString(), HSingleton<HMng>.I.GetIntentionCalc(E_D_INTENTION_INFO.E_D_INTENTION_SKILL, nId).ToString());
+			string sNum = HSingleton<HMng>.I.GetIntentionCalc(E_D_INTENTION_INFO.E_D_INTENTION_SKILL, nId).ToString();
+			// Guest play buys on this device and redraws the counts at once; others wait for OnSkillBuySuccess.
+			if(HSingleton<HMng>.I.bIsGuestMode)
+			{
+				HSingleton<HEtcMng>.I.dShopRequest.SendSkillBuy(HSingleton<HMng>.I.UserTable.user.ToString(), sNum);
+				ItemValueInit();
+			}
+			else
+				HSingleton<HEtcMng>.I.ShopRequest.SendSkillBuy(HSingleton<HMng>.I.UserTable.user.ToString(), sNum);
 		}
 		else
 		{

@@ -182,9 +182,8 @@ public class MShopSecondTapState : HState
                     if(nCount != 1)
                     ItemBtnAnimation[nCount].animation.Play();
                 }
-                // The buy request carries intention index 50 for the left pack; the reply arrives
-                // through OnSkillSetBuySuccess or OnSkillSetBuyFail.
-                HSingleton<HEtcMng>.I.ShopRequest.SendSkillSetBuy(HSingleton<HMng>.I.UserTable.user.ToString(), HSingleton<HMng>.I.GetIntentionCalc(E_D_INTENTION_INFO.E_D_INTENTION_SKILL, 50).ToString());
+                // The buy request carries intention index 50 for the left pack.
+                SendSkillSetBuy(50);
             }
             else
             {
@@ -237,7 +236,7 @@ public class MShopSecondTapState : HState
                     ItemBtnAnimation[nCount].animation.Play();
                 }
                 Debug.Log("인덱스 번호 : " + HSingleton<HMng>.I.GetIntentionCalc(E_D_INTENTION_INFO.E_D_INTENTION_SKILL, 11).ToString());
-                HSingleton<HEtcMng>.I.ShopRequest.SendSkillSetBuy(HSingleton<HMng>.I.UserTable.user.ToString(), HSingleton<HMng>.I.GetIntentionCalc(E_D_INTENTION_INFO.E_D_INTENTION_SKILL, 51).ToString());
+                SendSkillSetBuy(51);
             }
             else
             {
@@ -251,15 +250,38 @@ public class MShopSecondTapState : HState
     }
 
     /// <summary>
-    /// Called on a successful buy; it refreshes the five slot labels from the updated user table
-    /// and logs with code "3".
+    /// Guest play buys the pack on this device and shows the new counts at once; other players ask
+    /// the server, whose reply arrives through OnSkillSetBuySuccess or OnSkillSetBuyFail.
     /// </summary>
-    private void OnSkillSetBuySuccess()
+    void SendSkillSetBuy(int nSet)
+    {
+        string sNum = HSingleton<HMng>.I.GetIntentionCalc(E_D_INTENTION_INFO.E_D_INTENTION_SKILL, nSet).ToString();
+        if (HSingleton<HMng>.I.bIsGuestMode)
+        {
+            HSingleton<HEtcMng>.I.dShopRequest.SendSkillSetBuy(HSingleton<HMng>.I.UserTable.user.ToString(), sNum);
+            SetSlotLabel();
+        }
+        else
+            HSingleton<HEtcMng>.I.ShopRequest.SendSkillSetBuy(HSingleton<HMng>.I.UserTable.user.ToString(), sNum);
+    }
+
+    /// <summary>
+    /// Refreshes the five slot labels from the updated user table.
+    /// </summary>
+    void SetSlotLabel()
     {
         for (int Count = 0; Count < 5; Count++)
         {
             pLabel_UILabel[Count].text = HSingleton<HMng>.I.UserTable.SkillSlot[Count].ToString();
         }
+    }
+
+    /// <summary>
+    /// Called on a successful buy; it refreshes the slot labels and logs with code "3".
+    /// </summary>
+    private void OnSkillSetBuySuccess()
+    {
+        SetSlotLabel();
 
         Dictionary<string, string> dic = new Dictionary<string, string>();
         // The logged id is the Facebook id for Facebook logins and the other stored id for every

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 /// <summary>
 /// Character tab: unlocks characters by stage, buys unowned unlocked ones through a popup and
-/// selects owned ones with a server request.
+/// selects owned ones, on this device in guest play and with a server request otherwise.
 /// </summary>
 public class MShopThirdTapState : HState
 {
@@ -206,7 +206,7 @@ public class MShopThirdTapState : HState
             return;
         }
 
-        HSingleton<HEtcMng>.I.ShopRequest.SendCharacterChange(HSingleton<HMng>.I.UserTable.user.ToString(), HSingleton<HMng>.I.GetIntentionCalc(E_D_INTENTION_INFO.E_D_INTENTION_CHARACTER, 0).ToString());
+        SendCharacterChange(0);
     }
 
     public void Slot2Btn()
@@ -228,7 +228,7 @@ public class MShopThirdTapState : HState
         else if (bBuyChar[1] && HSingleton<HMng>.I.bHaveChar[1])
         {
             Debug.Log("Character2Buy");
-            HSingleton<HEtcMng>.I.ShopRequest.SendCharacterChange(HSingleton<HMng>.I.UserTable.user.ToString(), HSingleton<HMng>.I.GetIntentionCalc(E_D_INTENTION_INFO.E_D_INTENTION_CHARACTER, 1).ToString());
+            SendCharacterChange(1);
         }
     }
 
@@ -247,7 +247,7 @@ public class MShopThirdTapState : HState
         }
         else if (bBuyChar[2] && HSingleton<HMng>.I.bHaveChar[2])
         {
-            HSingleton<HEtcMng>.I.ShopRequest.SendCharacterChange(HSingleton<HMng>.I.UserTable.user.ToString(), HSingleton<HMng>.I.GetIntentionCalc(E_D_INTENTION_INFO.E_D_INTENTION_CHARACTER, 2).ToString());
+            SendCharacterChange(2);
         }
     }
 
@@ -266,8 +266,21 @@ public class MShopThirdTapState : HState
         }
         else if (bBuyChar[3] && HSingleton<HMng>.I.bHaveChar[3])
         {
-            HSingleton<HEtcMng>.I.ShopRequest.SendCharacterChange(HSingleton<HMng>.I.UserTable.user.ToString(), HSingleton<HMng>.I.GetIntentionCalc(E_D_INTENTION_INFO.E_D_INTENTION_CHARACTER, 3).ToString());
+            SendCharacterChange(3);
         }
+    }
+
+    /// <summary>
+    /// Guest play chooses on this device, shown by Execute's next redraw; other players ask the
+    /// server, whose reply arrives through OnCharacterChangeSuccess or OnCharacterChangeFail.
+    /// </summary>
+    void SendCharacterChange(int nSlot)
+    {
+        string sNum = HSingleton<HMng>.I.GetIntentionCalc(E_D_INTENTION_INFO.E_D_INTENTION_CHARACTER, nSlot).ToString();
+        if (HSingleton<HMng>.I.bIsGuestMode)
+            HSingleton<HEtcMng>.I.dShopRequest.SendCharacterChange(sNum);
+        else
+            HSingleton<HEtcMng>.I.ShopRequest.SendCharacterChange(HSingleton<HMng>.I.UserTable.user.ToString(), sNum);
     }
     #endregion
 

@@ -90,6 +90,9 @@ public class MStarPopupPrefab : MonoBehaviour {
             HSingletonScene<HMenuSceneMng>.I.nChargeState = 2;
             HSingleton<HPrefabMng>.I.CreatePopupPrefab("PopupOffset", E_H_RESOURCELOAD.E_3_StageSelectScene, "MChargeMoneyPopupPrefab", string.Empty, string.Empty);
         }
+        // Guest play buys on this device; Update shows the new gem count and the star board its hearts.
+        else if (HSingleton<HMng>.I.bIsGuestMode)
+            HSingleton<HEtcMng>.I.dShopRequest.SendHeartBuy(HSingleton<HMng>.I.UserTable.user + "");
         else
             HSingleton<HEtcMng>.I.ShopRequest.SendHeartBuy(HSingleton<HMng>.I.UserTable.user + "");
     }
