@@ -92,6 +92,18 @@ public class ShopMailTests
 		Assert.Equal(6 + 5, pUser.heart);
 	}
 
+	[Fact]
+	public void ALockedSkillCannotBeBought()
+	{
+		GuestWithGems(TestGame.StartServer(), 100);
+		Player.Click("MShopBtn");
+
+		Player.Click("Item1BuyBtn");
+
+		Assert.Equal(100, HSingleton<HMng>.I.UserTable.gem);
+		Assert.Equal(0, HSingleton<HMng>.I.UserTable.SkillSlot[0]);
+	}
+
 	// Guest play to stage select with that many gems, that stage reached and that many hearts saved on this device
 	// (once the login has given it its key).
 	static void GuestWithGems(string sServer, int nGem, int nStage = 0, int nHeart = 5)
