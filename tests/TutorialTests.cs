@@ -130,10 +130,20 @@ public class TutorialTests
 		Player.Frames(2);
 		Assert.True(HasChild("UIObject2Offset", "MUITargetPrefab"));
 		Assert.True(HasChild("UITitleImgOffset", "MUITitleImg2Prefab"));
+		// Its title tells that tower's name, price and comment from the tables.
+		DUITitleImgPrefab pTitle = (DUITitleImgPrefab)Object.FindObjectOfType(typeof(DUITitleImgPrefab));
+		Assert.Equal("StarAngel", pTitle.TowerNameLabel.text);
+		Assert.Equal(HSingleton<DValueTableMng>.I.GetTowerInfo(E_D_TOWER_INFO.E_D_BASICTOWER_BUY_MONEY + 18).ToString(), pTitle.TowerPriceLabel.text);
+		Assert.Equal(HSingleton<HConfigMng>.I.GetMultiLanguageText(E_H_MULTILANGUAGE_KIND.E_TOWER_MESSAGE, 2), pTitle.TowerCommentLabel.text);
 
 		Player.Click("FirstTapBtn");
 		Player.Frames(2);
 		Assert.Equal("MTutorialFirstTapState", MTutorialUIStateMng.I.cSceneCurrent.GetClassName());
+
+		// The exit button closes the popup.
+		Player.Click("MExitBtn");
+		Player.Frames(2);
+		Assert.Null(GameObject.Find("DUIHelpPrefab(Clone)"));
 	}
 
 	// A new guest reaches stage select and starts the first stage from its popup.
