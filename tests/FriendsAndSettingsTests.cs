@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// Friends' and world rankings after a Facebook login, and the settings popup: sound kept, reset, logout.
+// Friends' and world rankings after a Facebook login, the invite list, and the settings popup: sound kept, reset, logout.
 public class FriendsAndSettingsTests
 {
 	// A Facebook login through the sign-in stand-in and the server, to stage select.
@@ -45,6 +45,21 @@ public class FriendsAndSettingsTests
 		// A heart goes to a friend, not to the player's own row.
 		Assert.True(FriendRow(1).LifeObject.enabled);
 		Assert.False(FriendRow(3).LifeObject.enabled);
+	}
+
+	[Fact]
+	public void AnInviteListOfOnePageHidesItsEmptySlots()
+	{
+		FacebookToStageSelect(TestGame.StartServer());
+		Player.Click("YFriendsInvitationButton");
+		Player.Frames(10);
+
+		// The profile's three invitable friends fill three of the eight slots; the others take no touch.
+		Assert.NotNull(GameObject.Find("InviteFriend3"));
+		Assert.Null(GameObject.Find("InviteFriend4"));
+		Assert.Null(GameObject.Find("InviteGreen8"));
+		Player.Click("InviteFriend3");
+		Assert.Equal("1/10", GameObject.Find("GreenMarkLabel").GetComponent<UILabel>().text);
 	}
 
 	[Fact]

@@ -62,13 +62,13 @@ public class YInviteFriendsPopUpPrefab : MonoBehaviour
             nExtraPage = 0;
         }
         
-        // A single page matches this first branch, so the right button and HideInfoBox are not
-        // handled there.
+        // The first page has no left button; a single page is also the last, so its right button
+        // and its empty slots are hidden as well.
         if (HSingleton<YLoginMng>.I.nInvitePage == 1)
         {
             LeftRightButton[0].SetActive(false);
         }
-        else if (HSingleton<YLoginMng>.I.nInvitePage == (HSingleton<YLoginMng>.I.nInvitableFriendsCount / MaxInvaluableNumber) + nExtraPage)
+        if (HSingleton<YLoginMng>.I.nInvitePage == (HSingleton<YLoginMng>.I.nInvitableFriendsCount / MaxInvaluableNumber) + nExtraPage)
         {
             LeftRightButton[1].SetActive(false);
 
@@ -78,7 +78,7 @@ public class YInviteFriendsPopUpPrefab : MonoBehaviour
             }
         }
         
-        else
+        else if (HSingleton<YLoginMng>.I.nInvitePage > 1)
         {
             LeftRightButton[0].SetActive(true);
             LeftRightButton[1].SetActive(true);
