@@ -130,6 +130,8 @@ public class FriendsAndSettingsTests
 		Player.Click("DSettingBtn");
 		Player.Click("MResetBtn");
 		Player.Click("MResetPopup");
+		// The question closes: only the "all data is deleted" popup is left.
+		Assert.Single(Object.FindObjectsOfType(typeof(DMessagePopupPrefab)));
 		Assert.Equal(0, HSingleton<DSharePrefMng>.I.GetIntData("stage"));
 		Assert.Equal(0, HSingleton<DSharePrefMng>.I.GetIntData("goldstage"));
 		Assert.Equal(0, HSingleton<DSharePrefMng>.I.GetIntData("rank3"));

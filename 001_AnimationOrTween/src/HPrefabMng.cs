@@ -207,9 +207,20 @@ public class HPrefabMng : HSingleton<HPrefabMng>
 		Destroy(pGame);
 	}
 
+	/// <summary>
+	/// A name found on a part of a kept object (a popup's button) destroys that kept object.
+	/// </summary>
 	public void DestroyPrefab(string sName)
 	{
-		DestroyPrefab(FindByName(sName));
+		GameObject pGame = FindByName(sName);
+		Transform pKept = pGame == null ? null : pGame.transform;
+
+		while(pKept != null && m_PrefabList.Contains(pKept.gameObject) == false)
+		{
+			pKept = pKept.parent;
+		}
+
+		DestroyPrefab(pKept == null ? pGame : pKept.gameObject);
 	}
 
 	public void DestroyPrefab(GameObject pGame)
