@@ -6,7 +6,7 @@ using Xunit;
 public class FriendsAndSettingsTests
 {
 	// A Facebook login through the sign-in stand-in and the server, to stage select.
-	static void FacebookToStageSelect(string sServer)
+	internal static void FacebookToStageSelect(string sServer)
 	{
 		FacebookAndroid.logout();
 		Facebook.pProfile = new FacebookProfile();

@@ -270,12 +270,43 @@ public class InStageControlsTests
 		Assert.Equal(nHeart - 1, HSingleton<HMng>.I.UserTable.heart);
 	}
 
-	// The guest reaches stage select with that many of each skill (all unlocked), then stage 1 starts as the stage
-	// popup's start button does it, and runs past the countdown.
+	// A Facebook player's heart is taken by the server, also past five: here ten, with the heart pack bought with a
+	// mail's gems.
+	[Fact]
+	public void HomeAfterABuildCostsAServerHeartPastFive()
+	{
+		FriendsAndSettingsTests.FacebookToStageSelect(TestGame.StartServer());
+		Player.Click("DMailBtn");
+		Player.Frames(10);
+		Player.Click("MailReceiveBtn");
+		Player.Frames(10);
+		HSingleton<HEtcMng>.I.ShopRequest.SendHeartBuy(HSingleton<HMng>.I.UserTable.user.ToString());
+		Player.Frames(10);
+		Assert.Equal(10, HSingleton<HMng>.I.UserTable.heart);
+
+		PlayStage1();
+		WaitForMonsters(1);
+		Build("SeedShooter", 1, 1);
+		Player.Click("DPausePopupBtn");
+		Player.Click("DHomeBtn");
+		Player.Click("OkBtn");
+		Player.Frames(60);
+		Assert.Equal("3_StageSelectScene", Application.loadedLevelName);
+		Assert.Equal(9, HSingleton<HMng>.I.UserTable.heart);
+	}
+
+	// The guest reaches stage select, then plays stage 1.
 	static void StartStage(int nSkills = 2)
 	{
 		string sServer = TestGame.StartServer();
 		TestGame.GuestToStageSelect(sServer);
+		PlayStage1(nSkills);
+	}
+
+	// With that many of each skill (all unlocked), stage 1 starts as the stage popup's start button does it, and runs
+	// past the countdown.
+	static void PlayStage1(int nSkills = 2)
+	{
 		HSingleton<DSharePrefMng>.I.SaveData("Tutorial", "1");
 		for (int i = 0; i < 5; i++)
 		{

@@ -490,7 +490,7 @@ class DServerHandlers
 		if (Endless(u) == false && u.heart > 0)
 		{
 			u.heart--;
-			u.hearttime = DServerStore.HeartTime[u.heart];
+			u.hearttime = u.heart >= 5 ? 0 : DServerStore.HeartTime[u.heart];
 		}
 		return Node("info", "ret", 1, HeartPairs(u));
 	}
