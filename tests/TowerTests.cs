@@ -39,6 +39,20 @@ public class TowerTests
 		Assert.Equal("", sMissed);
 	}
 
+	// A Pumpkin anchor that hits a monster throws its split shots, and they fly to tiles and hit them.
+	[Fact]
+	public void PumpkinsSplitShotsFlyToTilesAndHitThem()
+	{
+		StartStage();
+		HSingleton<DCurStageMng>.I.nMoney = 100000;
+		DMonsterStateControl pMonster = PlaceMonster(5, 2);
+		Build("Pumpkin", 4, 2);
+		for (int f = 0; f < 400 && !HSingleton<DCurStageMng>.I.TileList.Exists(t => t.sLastHitMissileName == "PumpkinSemi"); f++)
+			Player.Frames(1);
+		Assert.True(pMonster.nHP < c_nLife);
+		Assert.Contains(HSingleton<DCurStageMng>.I.TileList, t => t.sLastHitMissileName == "PumpkinSemi" && t.nHP < 400);
+	}
+
 	[Fact]
 	public void ATileThatTakesNoTowerShowsNotBuildAndABuildTheMoneyCantPayTakesNoTouch()
 	{

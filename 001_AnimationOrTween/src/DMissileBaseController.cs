@@ -11,7 +11,8 @@ public class DMissileBaseController : MonoBehaviour
 	public List<DState> SceneList;
 	protected Dictionary<string, DState> cSceneList;
 
-	// The state the missile first entered; SetMissileSetting goes back to it for every new shot.
+	// The state the missile first entered; SetMissileSetting goes back to it for every new shot, or
+	// to the first of SceneList when the missile never entered one.
 	private string sStartSceneName;
 
 	public DObjectState m_TargetTrans;
@@ -73,8 +74,8 @@ public class DMissileBaseController : MonoBehaviour
 
 	/// <summary>
 	/// Fires the missile: sets the damage, shows the missile again (the hit states hide it) and
-	/// returns it to the state it started in. Target, position and angle are set by the tower
-	/// before this call.
+	/// returns it to the state it started in, or to the first of SceneList if it never started.
+	/// Target, position and angle are set by the tower before this call.
 	/// </summary>
 	public void SetMissileSetting(int _nBasicAttack)
 	{
@@ -82,10 +83,7 @@ public class DMissileBaseController : MonoBehaviour
 
 		transform.parent.gameObject.SetActive(true);
 
-		if(sStartSceneName != null)
-		{
-			ChangeScene(sStartSceneName);
-		}
+		ChangeScene(sStartSceneName != null ? sStartSceneName : GetClassName(SceneList[0].ToString()));
 	}
 
 	/// <summary>
