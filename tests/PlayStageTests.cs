@@ -6,6 +6,33 @@ using Xunit;
 // road killing monsters for money, the carrot's life, the missions, and the end in a clear or a fail.
 public class PlayStageTests
 {
+	// The countdown shows 3, 2, 1, Go and plays each step's sound (the scene's sounds, by E_D_SOUND_GAME).
+	[Fact]
+	public void TheCountdownShowsEachStepAndPlaysItsSound()
+	{
+		TestGame.GuestToStageSelect(TestGame.StartServer());
+		HSingleton<DSharePrefMng>.I.SaveData("Tutorial", "1");
+		HSingleton<HMng>.I.nPlayingStage = 1;
+		HSingleton<HEtcMng>.I.LoadLevelAsync("4_GameScene");
+		Assert.True(RunUntil(() => GameObject.Find("GameSound") != null, 100), "no game scene");
+		Transform pSounds = GameObject.Find("GameSound").transform;
+		for (int n = 0; n < 4; n++)
+			pSounds.GetChild(n).gameObject.SetActive(false);
+
+		string sSteps = "";
+		RunUntil(() =>
+		{
+			for (int n = 0; n < 4; n++)
+			{
+				if (!pSounds.GetChild(n).gameObject.activeSelf) continue;
+				pSounds.GetChild(n).gameObject.SetActive(false);
+				sSteps += ((DCountDown3Go)UnityEngine.Object.FindObjectOfType(typeof(DCountDown3Go))).pCountDownSprite.spriteName + ":" + n + " ";
+			}
+			return HSingleton<DCurStageMng>.I.bIsGameStart;
+		}, 300);
+		Assert.Equal("IGT3Sprite:3 IGT2Sprite:2 IGT1Sprite:1 IGTGoSprite:0 ", sSteps);
+	}
+
 	[Fact]
 	public void ATowerBuiltBesideTheRoadKillsTheFirstMonsterAndTheKillPays()
 	{

@@ -38,7 +38,8 @@ namespace UnityEngine
 		public bool IsPlaying(string name) { return isPlaying && m_sClip == name; }
 
 		// The events of the clip that plays by itself, as "time FunctionName [argument]": once that much game time has
-		// passed the function is sent to the object by name (with its int or string argument), as a clip's events are.
+		// passed the function is sent to the object by name (with its argument, a number or text as the function takes it),
+		// as a clip's events are.
 		public List<string> events = new List<string>();
 		int m_nFired;
 		float m_fStartTime = -1.0f;

@@ -516,6 +516,8 @@ namespace UnityEngine
 			if (ps.Length == 0) return SafeInvoke(mb, m, null);
 			object arg = value;
 			if (arg == null && ps[0].ParameterType.IsValueType) arg = Activator.CreateInstance(ps[0].ParameterType);
+			// A number for a string parameter (an animation event's "SetText 3") arrives as its text, as a clip's string parameter.
+			if (arg is int && ps[0].ParameterType == typeof(string)) arg = arg.ToString();
 			return SafeInvoke(mb, m, new object[] { arg });
 		}
 
