@@ -48,7 +48,7 @@ public class FriendsAndSettingsTests
 	}
 
 	[Fact]
-	public void ASoundSwitchedOffIsSavedOnExitAndReadBackOnTheNextRun()
+	public void ASoundSwitchedOffIsSavedOnExitAndReadBackAndAppliedOnTheNextRun()
 	{
 		string sServer = TestGame.StartServer();
 		string sPrefs = Path.GetTempFileName();
@@ -79,6 +79,12 @@ public class FriendsAndSettingsTests
 		Assert.Equal(1.0f, DAudioManager.I.fVolumeEffect);
 		Assert.NotNull(GameObject.Find("BGSoundOff"));
 		Assert.Null(GameObject.Find("BGSoundOn"));
+		// The menu's music plays at the saved volume, and at 1 once music is on again.
+		AudioSource pBgm = HSingletonScene<HMenuSceneMng>.I.SoundBGMSource;
+		Assert.Equal(0.0f, pBgm.volume);
+		Player.Click("MBGSoundBtn");
+		Player.Frames(1);
+		Assert.Equal(1.0f, pBgm.volume);
 		File.Delete(sPrefs);
 	}
 

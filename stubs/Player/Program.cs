@@ -47,7 +47,7 @@ LoginBtnGroup/YGuestModeLoginBtn/UIButtonMessage.functionName = ""ClickLoginBtn"
 ",
 		["3_StageSelectScene"] = @"
 3_StageSelectScene
-  SceneMng HMenuSceneMng HMenuScene YRankingMng AudioSource
+  SceneMng HMenuSceneMng HMenuScene YRankingMng AudioSource DSetVolume
   Etc
   PopupOffset
   Camera Camera
@@ -85,6 +85,7 @@ MCouponBtn/UIButtonMessage.functionName = ""OnBtnRelease""
     YChapter
 SceneMng/HMenuSceneMng.SceneList = SceneMng/HMenuScene
 SceneMng/HMenuSceneMng.SoundBGMSource = SceneMng
+SceneMng/DSetVolume.type = E_D_AUDIO_BG
 SceneMng/HMenuScene.Roading_Screen = YRoadingScene
 SceneMng/HMenuScene.ScrollViewPanel = CC_ScrollViewPanal
 SceneMng/HMenuScene.YChapterTrans = CC_ScrollViewPanal/YChapter
@@ -115,30 +116,30 @@ StarBoardOffset/MStarEnenoughBtn/UIButtonMessage.functionName = ""OnStarClick""
   Etc
   ObjPoolMng DObjPoolMng
   GameSound DGameSoundManager
-    Sound00 AudioSource
-    Sound01 AudioSource
-    Sound02 AudioSource
-    Sound03 AudioSource
-    Sound04 AudioSource
-    Sound05 AudioSource
-    Sound06 AudioSource
-    Sound07 AudioSource
-    Sound08 AudioSource
-    Sound09 AudioSource
-    Sound10 AudioSource
-    Sound11 AudioSource
-    Sound12 AudioSource
-    Sound13 AudioSource
-    Sound14 AudioSource
-    Sound15 AudioSource
-    Sound16 AudioSource
-    Sound17 AudioSource
-    Sound18 AudioSource
-    Sound19 AudioSource
-    Sound20 AudioSource
-    Sound21 AudioSource
-    Sound22 AudioSource
-  SoundBGM AudioSource
+    Sound00 AudioSource DSetVolume
+    Sound01 AudioSource DSetVolume
+    Sound02 AudioSource DSetVolume
+    Sound03 AudioSource DSetVolume
+    Sound04 AudioSource DSetVolume
+    Sound05 AudioSource DSetVolume
+    Sound06 AudioSource DSetVolume
+    Sound07 AudioSource DSetVolume
+    Sound08 AudioSource DSetVolume
+    Sound09 AudioSource DSetVolume
+    Sound10 AudioSource DSetVolume
+    Sound11 AudioSource DSetVolume
+    Sound12 AudioSource DSetVolume
+    Sound13 AudioSource DSetVolume
+    Sound14 AudioSource DSetVolume
+    Sound15 AudioSource DSetVolume
+    Sound16 AudioSource DSetVolume
+    Sound17 AudioSource DSetVolume
+    Sound18 AudioSource DSetVolume
+    Sound19 AudioSource DSetVolume
+    Sound20 AudioSource DSetVolume
+    Sound21 AudioSource DSetVolume
+    Sound22 AudioSource DSetVolume
+  SoundBGM AudioSource DSetVolume
   BackImgOffset
   CC_Offset
   EffectOffset
@@ -155,6 +156,30 @@ StarBoardOffset/MStarEnenoughBtn/UIButtonMessage.functionName = ""OnStarClick""
   UIPanel
 SceneMng/HGameSceneMng.SceneList = SceneMng/HGameScene
 SceneMng/HGameSceneMng.EffectOffset = EffectOffset
+GameSound/Sound00/DSetVolume.type = E_D_AUDIO_EFFECT
+GameSound/Sound01/DSetVolume.type = E_D_AUDIO_EFFECT
+GameSound/Sound02/DSetVolume.type = E_D_AUDIO_EFFECT
+GameSound/Sound03/DSetVolume.type = E_D_AUDIO_EFFECT
+GameSound/Sound04/DSetVolume.type = E_D_AUDIO_EFFECT
+GameSound/Sound05/DSetVolume.type = E_D_AUDIO_EFFECT
+GameSound/Sound06/DSetVolume.type = E_D_AUDIO_EFFECT
+GameSound/Sound07/DSetVolume.type = E_D_AUDIO_EFFECT
+GameSound/Sound08/DSetVolume.type = E_D_AUDIO_EFFECT
+GameSound/Sound09/DSetVolume.type = E_D_AUDIO_EFFECT
+GameSound/Sound10/DSetVolume.type = E_D_AUDIO_EFFECT
+GameSound/Sound11/DSetVolume.type = E_D_AUDIO_EFFECT
+GameSound/Sound12/DSetVolume.type = E_D_AUDIO_EFFECT
+GameSound/Sound13/DSetVolume.type = E_D_AUDIO_EFFECT
+GameSound/Sound14/DSetVolume.type = E_D_AUDIO_EFFECT
+GameSound/Sound15/DSetVolume.type = E_D_AUDIO_EFFECT
+GameSound/Sound16/DSetVolume.type = E_D_AUDIO_EFFECT
+GameSound/Sound17/DSetVolume.type = E_D_AUDIO_EFFECT
+GameSound/Sound18/DSetVolume.type = E_D_AUDIO_EFFECT
+GameSound/Sound19/DSetVolume.type = E_D_AUDIO_EFFECT
+GameSound/Sound20/DSetVolume.type = E_D_AUDIO_EFFECT
+GameSound/Sound21/DSetVolume.type = E_D_AUDIO_EFFECT
+GameSound/Sound22/DSetVolume.type = E_D_AUDIO_EFFECT
+SoundBGM/DSetVolume.type = E_D_AUDIO_BG
 Camera/GameObject.tag = ""MainCamera""
 ",
 	};
