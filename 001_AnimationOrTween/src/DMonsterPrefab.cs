@@ -14,7 +14,7 @@ public class DMonsterPrefab : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		// Monster types from E_CASH_FIRE_SLIME1 onward use the size-2 bar.
+		// Monster types from E_D_MONSTER_NORMALBIG onward use the size-2 bar.
 		int nSpriteSize = ObjState.eMonsterType >= E_D_MONSTER_TYPE.E_D_MONSTER_NORMALBIG ? 2 : 1;
 		HpBarProgress = HSingleton<HPrefabMng>.I.CreateOverlapPrefab(transform.FindChild("HPUI").gameObject, E_H_RESOURCELOAD.E_4_GameScene, "5_UI/MonsterHPUI" + nSpriteSize).GetComponent<UIProgressBar>();
 		// Init is deferred through Invoke rather than called directly.

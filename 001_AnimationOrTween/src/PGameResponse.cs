@@ -262,8 +262,8 @@ public class PGameResponse : MonoBehaviour
     }
 
     /// <summary>
-    /// Despite its name, this handler only refreshes heart state after a lost match. Its success
-    /// and fail messages are the heart-update ones.
+    /// Despite its name, this handler only refreshes heart state after a lost match. It answers
+    /// with OnGameResultFailSuccess or OnGameResultFailFail.
     /// </summary>
     public static void ReceiveGameResultFail(string str)
     {

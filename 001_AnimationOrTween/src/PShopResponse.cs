@@ -53,8 +53,7 @@ public class PShopResponse : MonoBehaviour {
       // The duplicate check runs only after the server check has passed. Like that check, it
       // returns before any data is written.
       foreach(XmlNode item in xmlList2) {      
-        // Code -5 sends the game back through MSG_STARTGAME instead of reporting a result for the
-        // purchase.
+        // Code -5 sends OnOverlapAccess instead of reporting a result for the purchase.
         if(System.Convert.ToInt64(item["ret"].InnerText) == -5) {
           HSingleton<HEtcMng>.I.SendResponseMessage(PGameNetworkingMessage.OnOverlapAccess, new object[0]);		
           return;
