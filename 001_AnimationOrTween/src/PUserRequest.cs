@@ -120,11 +120,11 @@ public class PUserRequest : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Sends the installed-friend list string as it is, not wrapped in a map, so the server
+	/// Sends the installed-friend list as it is, not wrapped in a map, so the server
 	/// receives no user, deviceid or fbid fields with it.
 	/// </summary>
 	public void SendFriendAdd() {
-		string friendList = JsonFx.Json.JsonWriter.Serialize(HSingleton<YLoginMng>.I.InstalledFriendList);
+		List<string> friendList = HSingleton<YLoginMng>.I.InstalledFriendList;
 		
 		HSingleton<DNetworkMng>.I.SendData(HSingleton<DSharePrefMng>.I.AES_encrypt(friendList), "user/friend_add.php", "OnFriendAdd", PUserResponse.ReceiveFriendAdd, true);
 	}

@@ -107,9 +107,6 @@ class DServerCrypt : DSharePrefMng
 		// AES_decrypt takes a JSON string; the zero padding of the last block stays on its result.
 		string sJson = AES_decrypt(JsonWriter.Serialize(sBody)).TrimEnd('\0');
 		object pValue = JsonReader.Deserialize(sJson);
-		// The friend add list comes as the JSON text of the list (PUserRequest.SendFriendAdd serializes it twice).
-		if (pValue is string && ((string)pValue).StartsWith("["))
-			pValue = JsonReader.Deserialize((string)pValue);
 		DRequest pRequest = new DRequest();
 		if (pValue is Dictionary<string, object>)
 			pRequest.dicParam = (Dictionary<string, object>)pValue;
