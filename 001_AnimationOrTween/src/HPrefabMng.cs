@@ -13,11 +13,6 @@ public class HPrefabMng : HSingleton<HPrefabMng>
 	/// Objects made by name; DestroyPrefab(string) looks here first.
 	/// </summary>
 	List<GameObject> m_PrefabList = new List<GameObject>();
-	/// <summary>
-	/// Objects many owners make under one name (health bars, split shots). Kept apart so a name
-	/// never finds them, and left out of DestroyPrefabs because they go with their owners.
-	/// </summary>
-	List<GameObject> m_OverlapList = new List<GameObject>();
 
 	GameObject m_MessagePopupGame;
 	GameObject m_LoadingGame;
@@ -185,10 +180,13 @@ public class HPrefabMng : HSingleton<HPrefabMng>
 		m_LoadingGame = null;
 	}
 
+	/// <summary>
+	/// Objects many owners make under one name (health bars, split shots). Not kept, so a name
+	/// never finds them and DestroyPrefabs leaves them to go with their owners.
+	/// </summary>
 	public GameObject CreateOverlapPrefab(GameObject pParent, E_H_RESOURCELOAD eLoad, string sPrefabName)
 	{
 		GameObject pGame = Make(pParent, eLoad, sPrefabName, string.Empty, string.Empty);
-		m_OverlapList.Add(pGame);
 		return pGame;
 	}
 
@@ -197,13 +195,11 @@ public class HPrefabMng : HSingleton<HPrefabMng>
 		GameObject pGame = Make(pParent, eLoad, sPrefabName, sName, sScriptName);
 		pGame.transform.localPosition = vPos;
 		pGame.transform.localScale = vScale;
-		m_OverlapList.Add(pGame);
 		return pGame;
 	}
 
 	public void DestroyOverlapPrefab(GameObject pGame)
 	{
-		m_OverlapList.Remove(pGame);
 		Destroy(pGame);
 	}
 
@@ -219,7 +215,7 @@ public class HPrefabMng : HSingleton<HPrefabMng>
 	}
 
 	/// <summary>
-	/// Destroys every kept object and forgets overlap objects already gone with their owners.
+	/// Destroys every kept object.
 	/// </summary>
 	public void DestroyPrefabs()
 	{
@@ -229,6 +225,5 @@ public class HPrefabMng : HSingleton<HPrefabMng>
 		}
 
 		m_PrefabList.Clear();
-		m_OverlapList.RemoveAll(p => p == null);
 	}
 }

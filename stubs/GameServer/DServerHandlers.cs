@@ -170,7 +170,6 @@ class DServerHandlers
 		DServerUser u = pStore.FindByFbId(p.S("fbid"));
 		if (u == null)
 			return Fail("info", "no account");
-		u.sDeviceId = p.S("deviceid");
 		return AccountNode(u);
 	}
 
@@ -190,7 +189,6 @@ class DServerHandlers
 		u.fbid = p.S("fbid");
 		u.name = Encoding.UTF8.GetString(Convert.FromBase64String(p.S("fbname")));
 		u.email = Encoding.UTF8.GetString(Convert.FromBase64String(p.S("fbemail")));
-		u.sDeviceId = p.S("deviceid");
 		return AccountNode(u);
 	}
 
@@ -199,7 +197,6 @@ class DServerHandlers
 		DServerUser u = pStore.FindByGuestId(p.S("guestid"));
 		if (u == null)
 			return Fail("info", "no account");
-		u.sDeviceId = p.S("deviceid");
 		return AccountNode(u);
 	}
 
@@ -208,7 +205,6 @@ class DServerHandlers
 		if (pStore.FindByGuestId(p.S("guestid")) != null)
 			return Fail("info", "already registered");
 		DServerUser u = pStore.AddUser(string.Empty, p.S("guestid"));
-		u.sDeviceId = p.S("deviceid");
 		return AccountNode(u);
 	}
 

@@ -9,7 +9,6 @@ using TowerCommon;
 class DServerUser : PTypes_User
 {
 	public string sGuestId = string.Empty;
-	public string sDeviceId = string.Empty;
 	public int nAttendanceCount = 0;
 	public DateTime tAttendanceDay = DateTime.MinValue;
 	public HashSet<string> InvitedSet = new HashSet<string>();

@@ -16,8 +16,6 @@ namespace UnityEngine
 		// Called with the scene name when a level loads (after the old scene's objects are gone).
 		public static Action<string> SceneLoader;
 
-		public static string CurrentScene { get { return Application.loadedLevelName; } }
-
 		// Set once a script calls Application.Quit.
 		public static bool QuitRequested { get { return s_bQuitRequested; } }
 		internal static bool s_bQuitRequested;
