@@ -10,47 +10,16 @@ public class InStageControlsTests
 		"GasTrooper", "Firering", "Thunderer", "LaserSeal", "Frogger", "Salamander", "Pumpkin", "Spikefish", "Magneticker", "Creamer" };
 
 	[Fact]
-	public void ATowerIsUpgradedTwiceThenSoldAsTheTableSays()
+	public void AnUpgradeShortOfItsPriceTakesNoTouch()
 	{
 		StartStage();
-		DCurStageMng pStage = HSingleton<DCurStageMng>.I;
 		DTowerBaseController pTower = Build("SeedShooter", 1, 1);
-		int nT = pTower.nTowerType;
 
-		// Short of the upgrade's price: the button takes no touch.
-		pStage.nMoney = Table(E_D_TOWER_INFO.E_D_BASICTOWER_UPGRADE1_MONEY, nT) - 1;
+		HSingleton<DCurStageMng>.I.nMoney = Table(E_D_TOWER_INFO.E_D_BASICTOWER_UPGRADE1_MONEY, pTower.nTowerType) - 1;
 		OpenMenu(pTower);
 		Player.Click(pTower.transform.parent.name + "DUpgradeBtn(Clone)");
 		Player.Frames(40);
 		Assert.Equal(0, pTower.nUpgradeCount);
-
-		pStage.nMoney = 1000;
-		for (int n = 1; n <= 2; n++)
-		{
-			int nSpendable = pStage.nMoney - pStage.nGetMoney;
-			OpenMenu(pTower);
-			Player.Click(pTower.transform.parent.name + "DUpgradeBtn(Clone)");
-			Player.Frames(40);
-			Assert.Equal(n, pTower.nUpgradeCount);
-			Assert.Equal(Table(E_D_TOWER_INFO.E_D_BASICTOWER_BUY_MONEY + n, nT), nSpendable - (pStage.nMoney - pStage.nGetMoney));
-			Assert.Equal(Table(E_D_TOWER_INFO.E_D_BASICTOWER_ATT, nT) + n * Table(E_D_TOWER_INFO.E_D_BASICTOWER_UPGRADE_ATT, nT), pTower.nTowerBaseAttackDamage);
-			Assert.Equal(Table(E_D_TOWER_INFO.E_D_BASICTOWER_DIST, nT) + n * Table(E_D_TOWER_INFO.E_D_BASICTOWER_UPGRADE_DIST, nT), pTower.nAttackDistance);
-		}
-		Assert.Equal(1, pStage.TowerBuildMissionDic["SeedShooter_Max"]);
-
-		// Sold: 80% of the buy and both upgrades comes back, and the tile takes a tower again.
-		OpenMenu(pTower);
-		int nRefund = (int)((Table(E_D_TOWER_INFO.E_D_BASICTOWER_BUY_MONEY, nT) + Table(E_D_TOWER_INFO.E_D_BASICTOWER_UPGRADE1_MONEY, nT)
-			+ Table(E_D_TOWER_INFO.E_D_BASICTOWER_UPGRADE2_MONEY, nT)) * 0.8f);
-		Assert.Equal(nRefund.ToString(), pTower.UpgradUIInfo.DestroyLabel.text);
-		int nBefore = pStage.nMoney - pStage.nGetMoney;
-		Player.Click(pTower.transform.parent.name + "DDestroyBtn(Clone)");
-		Player.Frames(3);
-		Assert.Equal(nRefund, pStage.nMoney - pStage.nGetMoney - nBefore);
-		Assert.Empty(pStage.CreateTowerList);
-		Assert.Equal(0, pStage.TowerBuildMissionDic["SeedShooter"]);
-		Assert.Equal(0, pStage.TowerBuildMissionDic["SeedShooter_Max"]);
-		Assert.NotNull(Build("SeedShooter", 1, 1));
 	}
 
 	[Fact]

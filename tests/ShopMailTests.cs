@@ -41,6 +41,8 @@ public class ShopMailTests
 		Player.Click("MPaymentBtn4");
 		Player.Frames(10);
 
+		// The fourth pack's touch reached the billing call (its currency is noted), which answered unpaid.
+		Assert.Equal(HSingleton<DValueTableMng>.I.GetCurrencyInfo(7 + 3).ToString(), HSingleton<HMng>.I.sLastBuyCurrency);
 		Assert.Equal(10, HSingleton<HMng>.I.UserTable.gem);
 		Assert.Equal(10, HSingleton<DSharePrefMng>.I.GetIntData("gem"));
 	}
