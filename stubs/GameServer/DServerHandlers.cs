@@ -260,7 +260,7 @@ class DServerHandlers
 		{
 			u.tAttendanceDay = DateTime.Today;
 			u.nAttendanceCount = u.nAttendanceCount % pStore.nAttendanceItemArray.Length + 1;
-			pStore.AddMail(u, "Pandaria", "Attendance day " + u.nAttendanceCount, pStore.nAttendanceItemArray[u.nAttendanceCount - 1]);
+			pStore.AddMail(u, "Game", "Attendance day " + u.nAttendanceCount, pStore.nAttendanceItemArray[u.nAttendanceCount - 1]);
 		}
 
 		StringBuilder sBuilder = new StringBuilder();
@@ -335,7 +335,7 @@ class DServerHandlers
 		{
 			for (int i = 0; i < pStore.nInviteRewardArray.GetLength(0); i++)
 				if (pStore.nInviteRewardArray[i, 0] == u.InvitedSet.Count)
-					pStore.AddMail(u, "Pandaria", "Invited " + u.InvitedSet.Count + " friends", pStore.nInviteRewardArray[i, 1]);
+					pStore.AddMail(u, "Game", "Invited " + u.InvitedSet.Count + " friends", pStore.nInviteRewardArray[i, 1]);
 		}
 		return Node("info", "ret", 1, "retmsg", "invited");
 	}

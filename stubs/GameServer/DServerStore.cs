@@ -169,7 +169,7 @@ class DServerStore
 		u.createaccount = DateTime.Now;
 		u.CharacterData.Add(pData.CharacterData[100]);
 		UserDic.Add(u.user, u);
-		AddMail(u, "Pandaria", "Welcome!", 400);
+		AddMail(u, "Game", "Welcome!", 400);
 		return u;
 	}
 
