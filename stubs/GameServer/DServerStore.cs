@@ -9,7 +9,6 @@ using TowerCommon;
 class DServerUser : PTypes_User
 {
 	public string sGuestId = string.Empty;
-	public string sDeviceId = string.Empty;
 	public int nAttendanceCount = 0;
 	public DateTime tAttendanceDay = DateTime.MinValue;
 	public HashSet<string> InvitedSet = new HashSet<string>();
@@ -170,7 +169,7 @@ class DServerStore
 		u.createaccount = DateTime.Now;
 		u.CharacterData.Add(pData.CharacterData[100]);
 		UserDic.Add(u.user, u);
-		AddMail(u, "Pandaria", "Welcome!", 400);
+		AddMail(u, "Game", "Welcome!", 400);
 		return u;
 	}
 
