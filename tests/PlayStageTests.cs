@@ -73,6 +73,36 @@ public class PlayStageTests
 	}
 
 	[Fact]
+	public void AReplayClearsAgainAndNeverLowersTheStagesBestRankOrAWonMission()
+	{
+		StartStage();
+		foreach (string sTile in new[] { "207", "404", "408" })
+			Build(sTile);
+		Assert.True(RunUntil(() => UnityEngine.Object.FindObjectOfType(typeof(DStageClearPrefab)) != null, 6000), "no clear");
+		// A later run finds stage 2 reached.
+		HSingleton<DSharePrefMng>.I.SaveData("stage", "2");
+		HSingleton<HEtcMng>.I.dUserRequest.SendUserInfo();
+
+		// Stage 1 again with two towers, at rank 1: first breaking the mushroom for mission 3, then with it won before.
+		for (int nRun = 0; nRun < 2; nRun++)
+		{
+			LoadStage1();
+			Build("207");
+			if (nRun == 0)
+			{
+				Player.Click("D1x1_ObjMushroomPrefab");
+				Player.Frames(2);
+			}
+			Build("404");
+			Assert.True(RunUntil(() => UnityEngine.Object.FindObjectOfType(typeof(DStageClearPrefab)) != null, 6000), "no clear on replay " + nRun);
+		}
+		Assert.Equal(new[] { 3, 0, 0, 1, 0 }, HSingleton<HMng>.I.GetStageAchieveData(1));
+		Assert.Equal(3, HSingleton<DSharePrefMng>.I.GetIntData("rank1"));
+		Assert.Equal(1, HSingleton<DSharePrefMng>.I.GetIntData("mission31"));
+		Assert.Equal(0, HSingleton<DSharePrefMng>.I.GetIntData("rank2"));
+	}
+
+	[Fact]
 	public void LosingTheCarrotsLifeShowsTheFailAndCostsAHeart()
 	{
 		DCurStageMng pStage = StartStage();
@@ -137,6 +167,12 @@ public class PlayStageTests
 		string sServer = TestGame.StartServer();
 		TestGame.GuestToStageSelect(sServer);
 		HSingleton<DSharePrefMng>.I.SaveData("Tutorial", "1");
+		return LoadStage1();
+	}
+
+	// Stage 1 loads, and the countdown runs to the start.
+	static DCurStageMng LoadStage1()
+	{
 		HSingleton<HMng>.I.nPlayingStage = 1;
 		HSingleton<HEtcMng>.I.LoadLevelAsync("4_GameScene");
 		Assert.True(RunUntil(() => HSingleton<DCurStageMng>.I != null && HSingleton<DCurStageMng>.I.bIsGameStart, 300), "the stage never started");

@@ -27,11 +27,11 @@ public class DGameRequest : MonoBehaviour
 		
 		PStage stagetemp = new PStage();
 		
-		// StageData holds one record per stage. When the index is past its end, the catch branch
-		// builds a fresh record and appends it.
+		// StageDataDic holds the record of each stage cleared, keyed by stage number. A stage with
+		// no record yet throws here, and the catch branch builds a fresh record.
 		try
 		{
-			PStage stagetemp2 = HSingleton< HMng >.I.UserTable.StageData[HSingleton< HMng >.I.UserTable.stage];
+			PStage stagetemp2 = HSingleton< HMng >.I.StageDataDic[int.Parse(stage)];
 			stagetemp = stagetemp2;
 			//rank
 			if(stagetemp2.rank < int.Parse(rank) )
@@ -44,12 +44,12 @@ public class DGameRequest : MonoBehaviour
 					HSingleton< HMng >.I.UserTable.AchieveData.goldstage ++;
 					HSingleton< DSharePrefMng >.I.SaveData( "goldstage", HSingleton< HMng >.I.UserTable.AchieveData.goldstage.ToString() );
 				}
-				HSingleton< DSharePrefMng >.I.SaveData( "rank"+HSingleton< HMng >.I.UserTable.stage, stagetemp.rank.ToString() );
+				HSingleton< DSharePrefMng >.I.SaveData( "rank"+stage, stagetemp.rank.ToString() );
 			}
 			
 			// The third '/'-separated field of a mission line is its gem reward, so a line like
 			// "a/b/20" adds 20 gems.
-			string[] strLine = HSingleton< DValueTableMng >.I.GetMissionInfo(HSingleton< HMng >.I.UserTable.stage, 0).Split('/');
+			string[] strLine = HSingleton< DValueTableMng >.I.GetMissionInfo(int.Parse(stage), 0).Split('/');
 			int achieve = 0;
 			int cleared = 0;
 			//mission1
@@ -60,7 +60,7 @@ public class DGameRequest : MonoBehaviour
 				{
 					achieve++;
 					HSingleton< HMng >.I.UserTable.gem += int.Parse(strLine[2]);
-					HSingleton< DSharePrefMng >.I.SaveData( "mission1"+HSingleton< HMng >.I.UserTable.stage, "1" );
+					HSingleton< DSharePrefMng >.I.SaveData( "mission1"+stage, "1" );
 					HSingleton< DSharePrefMng >.I.SaveData( "gem", HSingleton< HMng >.I.UserTable.gem.ToString() );
 				}
 			}
@@ -69,7 +69,7 @@ public class DGameRequest : MonoBehaviour
 				cleared++;
 			}
 			
-			strLine = HSingleton< DValueTableMng >.I.GetMissionInfo(HSingleton< HMng >.I.UserTable.stage, 1).Split('/');
+			strLine = HSingleton< DValueTableMng >.I.GetMissionInfo(int.Parse(stage), 1).Split('/');
 			//mission2
 			if(stagetemp2.mission2 != 1)
 			{
@@ -78,7 +78,7 @@ public class DGameRequest : MonoBehaviour
 				{
 					achieve++;
 					HSingleton< HMng >.I.UserTable.gem += int.Parse(strLine[2]);
-					HSingleton< DSharePrefMng >.I.SaveData( "mission2"+HSingleton< HMng >.I.UserTable.stage, "1" );
+					HSingleton< DSharePrefMng >.I.SaveData( "mission2"+stage, "1" );
 					HSingleton< DSharePrefMng >.I.SaveData( "gem", HSingleton< HMng >.I.UserTable.gem.ToString() );
 				}
 			}
@@ -87,7 +87,7 @@ public class DGameRequest : MonoBehaviour
 				cleared++;
 			}
 			
-			strLine = HSingleton< DValueTableMng >.I.GetMissionInfo(HSingleton< HMng >.I.UserTable.stage, 2).Split('/');
+			strLine = HSingleton< DValueTableMng >.I.GetMissionInfo(int.Parse(stage), 2).Split('/');
 			//mission3
 			if(stagetemp2.mission3 != 1)
 			{
@@ -96,7 +96,7 @@ public class DGameRequest : MonoBehaviour
 				{
 					achieve++;
 					HSingleton< HMng >.I.UserTable.gem += int.Parse(strLine[2]);
-					HSingleton< DSharePrefMng >.I.SaveData( "mission3"+HSingleton< HMng >.I.UserTable.stage, "1" );
+					HSingleton< DSharePrefMng >.I.SaveData( "mission3"+stage, "1" );
 					HSingleton< DSharePrefMng >.I.SaveData( "gem", HSingleton< HMng >.I.UserTable.gem.ToString() );
 				}
 			}
@@ -123,15 +123,12 @@ public class DGameRequest : MonoBehaviour
 					HSingleton< DSharePrefMng >.I.SaveData( "objectdestroy", HSingleton< HMng >.I.UserTable.AchieveData.objectdestroy.ToString() );
 				}
 			}
-
-			HSingleton< HMng >.I.UserTable.StageData[HSingleton< HMng >.I.UserTable.stage] = stagetemp;
-
 		}
 		catch
 		{
 			// First record for this stage, so every mission reported as 1 pays its reward.
 			stagetemp.rank = int.Parse(rank);
-			HSingleton< DSharePrefMng >.I.SaveData( "rank"+HSingleton< HMng >.I.UserTable.stage, stagetemp.rank.ToString() );
+			HSingleton< DSharePrefMng >.I.SaveData( "rank"+stage, stagetemp.rank.ToString() );
 			
 			if(stagetemp.rank == 3)
 			{
@@ -139,7 +136,7 @@ public class DGameRequest : MonoBehaviour
 				HSingleton< DSharePrefMng >.I.SaveData( "goldstage", HSingleton< HMng >.I.UserTable.AchieveData.goldstage.ToString() );
 			}
 			
-			string[] strLine = HSingleton< DValueTableMng >.I.GetMissionInfo(HSingleton< HMng >.I.UserTable.stage, 0).Split('/');
+			string[] strLine = HSingleton< DValueTableMng >.I.GetMissionInfo(int.Parse(stage), 0).Split('/');
 			int achieve = 0;
 			//mission1
 			stagetemp.mission1 = int.Parse(mission1);
@@ -147,31 +144,31 @@ public class DGameRequest : MonoBehaviour
 			{
 				achieve++;
 				HSingleton< HMng >.I.UserTable.gem += int.Parse(strLine[2]);
-				HSingleton< DSharePrefMng >.I.SaveData( "mission1"+HSingleton< HMng >.I.UserTable.stage, "1" );
+				HSingleton< DSharePrefMng >.I.SaveData( "mission1"+stage, "1" );
 				HSingleton< DSharePrefMng >.I.SaveData( "gem", HSingleton< HMng >.I.UserTable.gem.ToString() );
 			}
 							
 					
-			strLine = HSingleton< DValueTableMng >.I.GetMissionInfo(HSingleton< HMng >.I.UserTable.stage, 1).Split('/');
+			strLine = HSingleton< DValueTableMng >.I.GetMissionInfo(int.Parse(stage), 1).Split('/');
 			//mission2
 			stagetemp.mission2 = int.Parse(mission2);
 			if(stagetemp.mission2 == 1)
 			{
 				achieve++;
 				HSingleton< HMng >.I.UserTable.gem += int.Parse(strLine[2]);
-				HSingleton< DSharePrefMng >.I.SaveData( "mission2"+HSingleton< HMng >.I.UserTable.stage, "1" );
+				HSingleton< DSharePrefMng >.I.SaveData( "mission2"+stage, "1" );
 				HSingleton< DSharePrefMng >.I.SaveData( "gem", HSingleton< HMng >.I.UserTable.gem.ToString() );
 			}
 		
 			
-			strLine = HSingleton< DValueTableMng >.I.GetMissionInfo(HSingleton< HMng >.I.UserTable.stage, 2).Split('/');
+			strLine = HSingleton< DValueTableMng >.I.GetMissionInfo(int.Parse(stage), 2).Split('/');
 			//mission3
 			stagetemp.mission3 = int.Parse(mission3);
 			if(stagetemp.mission3 == 1)
 			{
 				achieve++;
 				HSingleton< HMng >.I.UserTable.gem += int.Parse(strLine[2]);
-				HSingleton< DSharePrefMng >.I.SaveData( "mission3"+HSingleton< HMng >.I.UserTable.stage, "1" );
+				HSingleton< DSharePrefMng >.I.SaveData( "mission3"+stage, "1" );
 				HSingleton< DSharePrefMng >.I.SaveData( "gem", HSingleton< HMng >.I.UserTable.gem.ToString() );
 			}
 			
