@@ -64,6 +64,9 @@ public class PlayStageTests
 		Assert.Equal(3, HSingleton<DSharePrefMng>.I.GetIntData("rank1"));
 		Assert.Equal(3, HSingleton<HMng>.I.GetStageAchieveData(1)[0]);
 		Assert.Equal(5, HSingleton<HMng>.I.UserTable.heart);
+		// A later run loads the kill total that the clear saved.
+		HSingleton<HEtcMng>.I.dUserRequest.SendUserInfo();
+		Assert.Equal(15, HSingleton<HMng>.I.UserTable.AchieveData.monsterkill);
 
 		// The clear's next stage button starts stage 2.
 		Player.Click("DNextStageBtn");

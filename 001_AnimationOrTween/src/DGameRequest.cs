@@ -198,7 +198,7 @@ public class DGameRequest : MonoBehaviour
 			
 			HSingleton< DSharePrefMng >.I.SaveData( "object", HSingleton< HMng >.I.UserTable.AchieveData.object_.ToString() );
 			HSingleton< DSharePrefMng >.I.SaveData( "gold", HSingleton< HMng >.I.UserTable.AchieveData.gold.ToString() );
-			HSingleton< DSharePrefMng >.I.SaveData( "kill", HSingleton< HMng >.I.UserTable.AchieveData.monsterkill.ToString() );
+			HSingleton< DSharePrefMng >.I.SaveData( "monsterkill", HSingleton< HMng >.I.UserTable.AchieveData.monsterkill.ToString() );
 			HSingleton< DSharePrefMng >.I.SaveData( "gem", HSingleton< HMng >.I.UserTable.gem.ToString() );
 		}
 	}
