@@ -83,6 +83,34 @@ public class LoginTests
 	}
 
 	[Fact]
+	public void AReloadCountsTheHeartsTheSavedTimeLeavesAndTakesEachSecondOffOnce()
+	{
+		TestGame.GuestToStageSelect(TestGame.StartServer());
+		DSharePrefMng pPrefs = HSingleton<DSharePrefMng>.I;
+		HMng pMng = HSingleton<HMng>.I;
+
+		// A lost stage left 3 hearts and 480 s until full, 20 s ago: still 3, the next one in 4:40.
+		pPrefs.SaveData("heart", "3");
+		pPrefs.SaveData("hearttime", "480");
+		pPrefs.SaveData("hearttimetemp", System.DateTime.Now.AddSeconds(-20).ToString());
+		HSingleton<HEtcMng>.I.dUserRequest.SendUserInfo();
+		Assert.Equal(3, pMng.UserTable.heart);
+		Assert.InRange(pMng.GetLeftTime(), 279, 280);
+
+		// Reloaded again at once, the same 20 s are not taken off twice.
+		long nTime = pMng.UserTable.hearttime;
+		HSingleton<HEtcMng>.I.dUserRequest.SendHeartInfo();
+		Assert.InRange(pMng.UserTable.hearttime, nTime - 1, nTime);
+
+		// No heart, with 2400 s to wait 20 s ago: still none.
+		pPrefs.SaveData("heart", "0");
+		pPrefs.SaveData("hearttime", "2400");
+		pPrefs.SaveData("hearttimetemp", System.DateTime.Now.AddSeconds(-20).ToString());
+		HSingleton<HEtcMng>.I.dUserRequest.SendHeartInfo();
+		Assert.Equal(0, pMng.UserTable.heart);
+	}
+
+	[Fact]
 	public void TextsComeInTheSavedLanguageAndInEnglishWhenNoneIsSaved()
 	{
 		TestGame.Reset();

@@ -49,13 +49,14 @@ public class DUserRequest : MonoBehaviour
 					// The cast drops fractional seconds, so 1.9 s elapsed removes 1 s.
 					HSingleton< HMng >.I.UserTable.hearttime = HSingleton< HMng >.I.UserTable.hearttime - (long)heartinfiniteday.TotalSeconds;
 					HSingleton< DSharePrefMng >.I.SaveData( "hearttime", HSingleton< HMng >.I.UserTable.hearttime.ToString() );
+					HSingleton< DSharePrefMng >.I.SaveData( "hearttimetemp", DateTime.Now.ToString() );
 					
-					// Picks the first count whose HeartTime fits the remaining time, which relies
-					// on HeartTime descending. If HeartTime were {1200, 900, 600, 300, 0} with 450
-					// s left, heart becomes 3. If none fits, the loaded count stays.
+					// Picks the count i with HeartTime[i] >= hearttime > HeartTime[i+1], which relies
+					// on HeartTime descending. With {2400, 1500, 900, 480, 180, 0} and 459 s left,
+					// heart becomes 3.
 					for(int i = 0; i < 5; i++)
 					{
-						if(HSingleton< HMng >.I.HeartTime[i] <= HSingleton< HMng >.I.UserTable.hearttime)
+						if(HSingleton< HMng >.I.HeartTime[i+1] < HSingleton< HMng >.I.UserTable.hearttime)
 						{
 							HSingleton< HMng >.I.UserTable.heart = i;
 							HSingleton< DSharePrefMng >.I.SaveData( "heart", i+"" );
@@ -200,10 +201,11 @@ public class DUserRequest : MonoBehaviour
 				{
 					HSingleton< HMng >.I.UserTable.hearttime = HSingleton< HMng >.I.UserTable.hearttime - (long)heartinfiniteday.TotalSeconds;
 					HSingleton< DSharePrefMng >.I.SaveData( "hearttime", HSingleton< HMng >.I.UserTable.hearttime.ToString() );
+					HSingleton< DSharePrefMng >.I.SaveData( "hearttimetemp", DateTime.Now.ToString() );
 					
 					for(int i = 0; i < 5; i++)
 					{
-						if(HSingleton< HMng >.I.HeartTime[i] <= HSingleton< HMng >.I.UserTable.hearttime)
+						if(HSingleton< HMng >.I.HeartTime[i+1] < HSingleton< HMng >.I.UserTable.hearttime)
 						{
 							HSingleton< HMng >.I.UserTable.heart = i;
 							HSingleton< DSharePrefMng >.I.SaveData( "heart", i+"" );
