@@ -2,7 +2,8 @@ using UnityEngine;
 using Xunit;
 
 // The tutorial: a new player's first stage walks through preview, build, upgrade, attack, target and untarget, each
-// step waiting for its touch, and is not shown again; the menu's help popup switches its guided tabs.
+// step waiting for its touch, and is shown again on stage 1 until that stage is cleared; the menu's help popup switches
+// its guided tabs.
 public class TutorialTests
 {
 	[Fact]
@@ -80,15 +81,20 @@ public class TutorialTests
 	}
 
 	[Fact]
-	public void DoneIsRemembered()
+	public void ShownAgainUntilTheFirstStageIsCleared()
 	{
 		StartFirstStage();
 		Assert.NotNull(DTutorialStateMng.I);
 
-		// The same new player comes back to the first stage: the countdown, no tutorial.
+		// The same new player comes back to the first stage before clearing it: the tutorial again.
 		HSingleton<HEtcMng>.I.LoadLevelAsync("4_GameScene");
 		Player.Frames(30);
-		Assert.Equal(0, HSingleton<HMng>.I.UserTable.stage);
+		Assert.NotNull(DTutorialStateMng.I);
+
+		// With stage 1 cleared: the countdown, no tutorial.
+		HSingleton<HMng>.I.UserTable.stage = 1;
+		HSingleton<HEtcMng>.I.LoadLevelAsync("4_GameScene");
+		Player.Frames(30);
 		Assert.Null(DTutorialStateMng.I);
 		Player.Frames(200);
 		Assert.True(HSingleton<DCurStageMng>.I.bIsGameStart);

@@ -343,7 +343,7 @@ public class DCurStageMng : HSingleton<DCurStageMng>
 				//튜토리얼
 				HSingleton<HPrefabMng>.I.CreatePopupPrefab(transform.parent.name, E_H_RESOURCELOAD.E_4_GameScene, "9_Tutorial/DTutorialMng", string.Empty, string.Empty);
 				bIsCreateTutorial = true;
-				HSingleton<DSharePrefMng>.I.SaveData("Tutorial", "1");
+				HSingleton<DSharePrefMng>.I.SaveData("Tutorial", "0");
 
 				bIsPlayPauseBtn = true;
 			}
