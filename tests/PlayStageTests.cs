@@ -91,12 +91,45 @@ public class PlayStageTests
 		Assert.Equal(3, HSingleton<DSharePrefMng>.I.GetIntData("rank1"));
 		Assert.Equal(3, HSingleton<HMng>.I.GetStageAchieveData(1)[0]);
 		Assert.Equal(5, HSingleton<HMng>.I.UserTable.heart);
+		// A later run loads the kill total that the clear saved.
+		HSingleton<HEtcMng>.I.dUserRequest.SendUserInfo();
+		Assert.Equal(15, HSingleton<HMng>.I.UserTable.AchieveData.monsterkill);
 
 		// The clear's next stage button starts stage 2.
 		Player.Click("DNextStageBtn");
 		Player.Frames(5);
 		Assert.Equal(2, HSingleton<HMng>.I.nPlayingStage);
 		Assert.Equal(20, HSingleton<DCurStageMng>.I.nMaxWave);
+	}
+
+	[Fact]
+	public void AReplayClearsAgainAndNeverLowersTheStagesBestRankOrAWonMission()
+	{
+		StartStage();
+		foreach (string sTile in new[] { "207", "404", "408" })
+			Build(sTile);
+		Assert.True(RunUntil(() => UnityEngine.Object.FindObjectOfType(typeof(DStageClearPrefab)) != null, 6000), "no clear");
+		// A later run finds stage 2 reached.
+		HSingleton<DSharePrefMng>.I.SaveData("stage", "2");
+		HSingleton<HEtcMng>.I.dUserRequest.SendUserInfo();
+
+		// Stage 1 again with two towers, at rank 1: first breaking the mushroom for mission 3, then with it won before.
+		for (int nRun = 0; nRun < 2; nRun++)
+		{
+			LoadStage1();
+			Build("207");
+			if (nRun == 0)
+			{
+				Player.Click("D1x1_ObjMushroomPrefab");
+				Player.Frames(2);
+			}
+			Build("404");
+			Assert.True(RunUntil(() => UnityEngine.Object.FindObjectOfType(typeof(DStageClearPrefab)) != null, 6000), "no clear on replay " + nRun);
+		}
+		Assert.Equal(new[] { 3, 0, 0, 1, 0 }, HSingleton<HMng>.I.GetStageAchieveData(1));
+		Assert.Equal(3, HSingleton<DSharePrefMng>.I.GetIntData("rank1"));
+		Assert.Equal(1, HSingleton<DSharePrefMng>.I.GetIntData("mission31"));
+		Assert.Equal(0, HSingleton<DSharePrefMng>.I.GetIntData("rank2"));
 	}
 
 	[Fact]
@@ -164,6 +197,12 @@ public class PlayStageTests
 		string sServer = TestGame.StartServer();
 		TestGame.GuestToStageSelect(sServer);
 		HSingleton<DSharePrefMng>.I.SaveData("Tutorial", "1");
+		return LoadStage1();
+	}
+
+	// Stage 1 loads, and the countdown runs to the start.
+	static DCurStageMng LoadStage1()
+	{
 		HSingleton<HMng>.I.nPlayingStage = 1;
 		HSingleton<HEtcMng>.I.LoadLevelAsync("4_GameScene");
 		Assert.True(RunUntil(() => HSingleton<DCurStageMng>.I != null && HSingleton<DCurStageMng>.I.bIsGameStart, 300), "the stage never started");
