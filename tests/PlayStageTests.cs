@@ -130,6 +130,15 @@ public class PlayStageTests
 		Assert.Equal(3, HSingleton<DSharePrefMng>.I.GetIntData("rank1"));
 		Assert.Equal(1, HSingleton<DSharePrefMng>.I.GetIntData("mission31"));
 		Assert.Equal(0, HSingleton<DSharePrefMng>.I.GetIntData("rank2"));
+
+		// A clear that breaks every object counts once for the stage, in this run and after a reload.
+		int nObjectDestroy = HSingleton<HMng>.I.UserTable.AchieveData.objectdestroy;
+		for (int nRun = 0; nRun < 2; nRun++)
+		{
+			HSingleton<HEtcMng>.I.dGameRequest.SendGameResultSuccess("1", "1", "0", "0", "0", "1", "0", "0", "0", "0");
+			HSingleton<HEtcMng>.I.dUserRequest.SendUserInfo();
+		}
+		Assert.Equal(nObjectDestroy + 1, HSingleton<HMng>.I.UserTable.AchieveData.objectdestroy);
 	}
 
 	[Fact]

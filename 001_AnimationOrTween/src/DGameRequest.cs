@@ -121,6 +121,7 @@ public class DGameRequest : MonoBehaviour
 				{
 					HSingleton< HMng >.I.UserTable.AchieveData.objectdestroy += 1;
 					HSingleton< DSharePrefMng >.I.SaveData( "objectdestroy", HSingleton< HMng >.I.UserTable.AchieveData.objectdestroy.ToString() );
+					HSingleton< DSharePrefMng >.I.SaveData( "objectdestroy"+stage, "1" );
 				}
 			}
 		}
@@ -179,6 +180,7 @@ public class DGameRequest : MonoBehaviour
 			{
 				HSingleton< HMng >.I.UserTable.AchieveData.objectdestroy += 1;
 				HSingleton< DSharePrefMng >.I.SaveData( "objectdestroy", HSingleton< HMng >.I.UserTable.AchieveData.objectdestroy.ToString() );
+				HSingleton< DSharePrefMng >.I.SaveData( "objectdestroy"+stage, "1" );
 			}
 			// Inserting at Count appends to the end of StageData.
 			HSingleton< HMng >.I.UserTable.StageData.Insert(HSingleton< HMng >.I.UserTable.StageData.Count, stagetemp);
