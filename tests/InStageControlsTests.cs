@@ -228,7 +228,8 @@ public class InStageControlsTests
 		Assert.True(HSingleton<DCurStageMng>.I.bIsGameStart);
 		WaitForMonsters(1);
 		Build("SeedShooter", 1, 1);
-		int nHeart = HSingleton<HMng>.I.UserTable.heart;
+		// Eight hearts, as after the five-heart pack: the one left behind leaves seven, with no refill pending.
+		HSingleton<HMng>.I.UserTable.heart = 8;
 		Player.Click("DPausePopupBtn");
 		Player.Click("DHomeBtn");
 		Assert.NotNull(Named("DMessagePopupPrefab(Clone)"));
@@ -236,7 +237,8 @@ public class InStageControlsTests
 		Player.Frames(60);
 		Assert.Equal("3_StageSelectScene", Application.loadedLevelName);
 		Assert.False(HSingleton<HMng>.I.bIsRestart);
-		Assert.Equal(nHeart - 1, HSingleton<HMng>.I.UserTable.heart);
+		Assert.Equal(7, HSingleton<HMng>.I.UserTable.heart);
+		Assert.Equal("0", HSingleton<DSharePrefMng>.I.GetStringData("hearttime"));
 	}
 
 	// A Facebook player's heart is taken by the server, also past five: here ten, with the heart pack bought with a

@@ -16,6 +16,8 @@ public class ShopMailTests
 		Assert.True(HSingleton<HMng>.I.bHaveChar[1]);
 		Assert.Equal(70, HSingleton<DSharePrefMng>.I.GetIntData("gem"));
 		Assert.Equal("1", HSingleton<DSharePrefMng>.I.GetStringData("havecharacter1"));
+		// The popup closes on the buy, so no second touch charges again.
+		Assert.Null(GameObject.Find("DCharacterBuyPopup(Clone)"));
 	}
 
 	[Fact]

@@ -46,12 +46,19 @@ public class StageSelectTests
 		pMng.fStarCoolTime = Time.time;
 		Assert.Equal(pMng.HeartTime[3] - pMng.HeartTime[4], pMng.GetLeftTime());
 
+		// The heart was lost ten minutes ago.
+		HSingleton<DSharePrefMng>.I.SaveData("hearttimetemp", System.DateTime.Now.AddSeconds(-600).ToString());
 		pMng.fStarCoolTime = Time.time - (pMng.HeartTime[3] - pMng.HeartTime[4]);
 		Player.Frames(1);
 
 		Assert.Equal(4, pMng.UserTable.heart);
 		Assert.Equal(4, HSingleton<DSharePrefMng>.I.GetIntData("heart"));
 		Assert.Equal(pMng.HeartTime[4], pMng.GetLeftTime());
+
+		// A reload at once counts from the refill, not from the lost heart's time.
+		HSingleton<HEtcMng>.I.dUserRequest.SendHeartInfo();
+		Assert.Equal(4, pMng.UserTable.heart);
+		Assert.InRange(pMng.UserTable.hearttime, pMng.HeartTime[4] - 1, pMng.HeartTime[4]);
 	}
 
 	// Stage 31 waits behind its lock: the unlock offered for cash goes unpaid, and two hours after its first showing it opens.

@@ -78,6 +78,7 @@ public class DCharacterBuyPopup : MonoBehaviour
 			// players send the user id and the computed intention value.
 			if(HSingleton<HMng>.I.bIsGuestMode) {
 				HSingleton<HEtcMng>.I.dShopRequest.SendCharacterBuy(nCharacterNum.ToString());
+				DestroyPrefab();
 			}
 			else {
 				Debug.Log(nCharacterNum);

@@ -206,8 +206,7 @@ public class DGameRequest : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Costs one heart. heart must be at least 1 on entry, because HeartTime is indexed with the
-	/// lowered count.
+	/// Costs one heart. With 5 or more left no refill is pending, as after a heart purchase.
 	/// </summary>
 	public void SendGameResultFail()
 	{
@@ -217,7 +216,8 @@ public class DGameRequest : MonoBehaviour
 		int hearttime = 0;
 		// HeartTime[n] becomes the saved refill time for n remaining hearts. The load code counts
 		// it down in seconds.
-		hearttime = HSingleton< HMng >.I.HeartTime[HSingleton< HMng >.I.UserTable.heart];
+		if(HSingleton< HMng >.I.UserTable.heart < 5)
+			hearttime = HSingleton< HMng >.I.HeartTime[HSingleton< HMng >.I.UserTable.heart];
 		
 		HSingleton< HMng >.I.fStarCoolTime = Time.time;
 		HSingleton< DSharePrefMng >.I.SaveData( "hearttime", hearttime.ToString() );

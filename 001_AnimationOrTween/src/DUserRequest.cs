@@ -156,6 +156,7 @@ public class DUserRequest : MonoBehaviour
 				HSingleton< HMng >.I.fStarCoolTime = Time.time;
 				HSingleton< HMng >.I.UserTable.hearttime = HSingleton< HMng >.I.HeartTime[HSingleton< HMng >.I.UserTable.heart];
 				HSingleton< DSharePrefMng >.I.SaveData( "hearttime", HSingleton< HMng >.I.HeartTime[HSingleton< HMng >.I.UserTable.heart].ToString() );
+				HSingleton< DSharePrefMng >.I.SaveData( "hearttimetemp", DateTime.Now.ToString() );
 			}
 			HSingleton< DSharePrefMng >.I.SaveData( "heartinfinitetime", "0" );
 		}
