@@ -13,7 +13,8 @@ using UnityEngine;
 
 public static class Player
 {
-	// Each scene: one root object named after it, in the prefab text format that Resources.Load reads.
+	// Each scene: one root object named after it, in the prefab text format that Resources.Load reads. 4_GameScene's UI
+	// offsets stand at the edges and corners of the game's 800x480 screen, off the board.
 	static readonly Dictionary<string, string> Scenes = new Dictionary<string, string>
 	{
 		["1_CutScene"] = @"
@@ -181,11 +182,17 @@ GameSound/Sound21/DSetVolume.type = E_D_AUDIO_EFFECT
 GameSound/Sound22/DSetVolume.type = E_D_AUDIO_EFFECT
 SoundBGM/DSetVolume.type = E_D_AUDIO_BG
 Camera/GameObject.tag = ""MainCamera""
+TopLeftUIOffset/Transform.localPosition = (-400, 240)
+TopUIOffset/Transform.localPosition = (0, 240)
+TopRightUIOffset/Transform.localPosition = (400, 240)
+DBottomLeftUIOffset/Transform.localPosition = (-400, -240)
+DBottomCenterUIOffset/Transform.localPosition = (0, -240)
+DBottomRightUIOffset/Transform.localPosition = (400, -240)
 ",
 	};
 
 	// 3_StageSelectScene's map, under CC_ScrollViewPanal: a chapter a theme (its stages end at 15, 30, 50, 65, 80, 100),
-	// each with its cloud and, a stage, the offset the scroll reads and the stage's button ("UIStage07Btn").
+	// each with its cloud (chapter 1's off, as HMenuScene sets only the later ones) and, a stage, the offset the scroll reads and the stage's button ("UIStage07Btn").
 	static string StageMap()
 	{
 		int[] nLastStage = { 0, 15, 30, 50, 65, 80, 100 };
@@ -194,6 +201,8 @@ Camera/GameObject.tag = ""MainCamera""
 		{
 			string sChapter = "CC_ScrollViewPanal/Chapter" + c;
 			sb.Append("    Chapter" + c + "\n      Cloud\n");
+			if (c == 1)
+				sb.Append(sChapter + "/Cloud/GameObject.active = false\n");
 			for (int n = nLastStage[c - 1] + 1; n <= nLastStage[c]; n++)
 			{
 				string sOffset = sChapter + "/UIStage" + n + "Offset", sBtn = sOffset + "/UIStage" + n.ToString("00") + "Btn";
