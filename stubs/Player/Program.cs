@@ -192,7 +192,8 @@ DBottomRightUIOffset/Transform.localPosition = (400, -240)
 	};
 
 	// 3_StageSelectScene's map, under CC_ScrollViewPanal: a chapter a theme (its stages end at 15, 30, 50, 65, 80, 100),
-	// each with its cloud (chapter 1's off, as HMenuScene sets only the later ones) and, a stage, the offset the scroll reads and the stage's button ("UIStage07Btn").
+	// each with its cloud (chapter 1's off, as HMenuScene sets only the later ones) and, a stage, the offset the scroll
+	// reads and the stage's button ("UIStage07Btn").
 	static string StageMap()
 	{
 		int[] nLastStage = { 0, 15, 30, 50, 65, 80, 100 };
