@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -46,11 +47,14 @@ public class TowerTests
 		StartStage();
 		HSingleton<DCurStageMng>.I.nMoney = 100000;
 		DMonsterStateControl pMonster = PlaceMonster(5, 2);
-		Build("Pumpkin", 4, 2);
+		DTowerBaseController pTower = Build("Pumpkin", 4, 2);
+		var nTileHP = HSingleton<DCurStageMng>.I.TileList.ToDictionary(t => t, t => t.nHP);
 		for (int f = 0; f < 400 && !HSingleton<DCurStageMng>.I.TileList.Exists(t => t.sLastHitMissileName == "PumpkinSemi"); f++)
 			Player.Frames(1);
 		Assert.True(pMonster.nHP < c_nLife);
-		Assert.Contains(HSingleton<DCurStageMng>.I.TileList, t => t.sLastHitMissileName == "PumpkinSemi" && t.nHP < 400);
+		// A tile hit once by a split shot has lost that shot's damage, half the Pumpkin's attack, and no more.
+		Assert.Contains(HSingleton<DCurStageMng>.I.TileList, t => t.sLastHitMissileName == "PumpkinSemi"
+			&& t.nHP == nTileHP[t] - pTower.nTowerBaseAttackDamage / 2);
 	}
 
 	[Fact]

@@ -27,8 +27,6 @@ public class DAnchorSemiMissileHitState : DState
 		if (cController == null)
 			cController = GetComponent<DAnchorSemiMissileStateControl>();
 
-		// HP is reduced here directly and the same amount is also passed to HitObject.
-		cController.m_TargetTrans.nHP -= cController.nBasicAttack;
 		cController.m_TargetTrans.HitObject(cController.nBasicAttack, "PumpkinSemi", true);
 
 		transform.parent.gameObject.SetActive(false);
