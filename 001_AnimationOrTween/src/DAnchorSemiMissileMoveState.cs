@@ -58,8 +58,8 @@ public class DAnchorSemiMissileMoveState : DState
 		}
 		else
 		{
-			// Without a target the shot hides only while still within 25 of its start point.
-			if (Vector2.Distance(FirstPosVec3, transform.parent.localPosition) <= 25.0f)
+			// Without a target the shot hides once it has covered the entry distance.
+			if (Vector2.Distance(FirstPosVec3, transform.parent.localPosition) >= fDistance)
 				transform.parent.gameObject.SetActive(false);
 		}
 	}
