@@ -20,7 +20,7 @@ public class DBomb : MonoBehaviour {
     /// How many leading offsets of each pattern are tested. A count above the pattern's length
     /// makes the loop throw, and a smaller count leaves the remaining offsets unused.
     /// </summary>
-    int[] nBombRangeToInt = new int[] { 16, 25, 21, 20, 25, 35, 21, 20, 8 };
+    int[] nBombRangeToInt = new int[] { 16, 25, 21, 24, 25, 35, 21, 20, 8 };
 
     /// <summary>
     /// Each offset is an (x, y) step added to the bomb's own indices. Duplicate offsets only zero
