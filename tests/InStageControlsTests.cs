@@ -47,6 +47,9 @@ public class InStageControlsTests
 				Assert.True(Table(E_D_TOWER_INFO.E_D_BASICTOWER_BUY_MONEY + n, nT) == nSpendable - (pStage.nMoney - pStage.nGetMoney), sTower + " upgrade " + n + " price");
 				Assert.True(Table(E_D_TOWER_INFO.E_D_BASICTOWER_ATT, nT) + n * Table(E_D_TOWER_INFO.E_D_BASICTOWER_UPGRADE_ATT, nT) == pTower.nTowerBaseAttackDamage, sTower + " damage");
 				Assert.True(Table(E_D_TOWER_INFO.E_D_BASICTOWER_DIST, nT) + n * Table(E_D_TOWER_INFO.E_D_BASICTOWER_UPGRADE_DIST, nT) == pTower.nAttackDistance, sTower + " range");
+				// The laser skull adds a beam a level, and every beam shoots with the tower's damage and delay.
+				if (pTower is DLaserSkullStateControl pLaser)
+					Assert.True(pLaser.MissileArray.Take(n + 1).All(b => b.nBasicAttack == pTower.nTowerBaseAttackDamage && b.fHitDelay == pTower.m_fShotDelay), "LaserSkull beams");
 			}
 			Assert.True(1 == pStage.TowerBuildMissionDic[sTower + "_Max"], sTower + " max count");
 

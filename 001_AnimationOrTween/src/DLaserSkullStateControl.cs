@@ -87,11 +87,10 @@ public class DLaserSkullStateControl : DTowerBaseController
         }
         #endregion
                
-        // This loop updates only the beam at nUpgradeCount, once per level, so the other beams
-        // keep their previous attack speed.
+        // This loop updates the attack speed of every beam that exists at the current level.
         for (int n = 0; n < nUpgradeCount + 1; n++)
         {
-            MissileArray[nUpgradeCount].SetAttSpd(nSkillSpeedUp, nUpgradeCount + 1);
+            MissileArray[n].SetAttSpd(nSkillSpeedUp, nUpgradeCount + 1);
         }
 
         base.Update();
@@ -240,9 +239,8 @@ public class DLaserSkullUpgradeState : DState
         cController.m_fShotDelay -= cController.fUpgradeDelay;
         cController.CreateMissile();
 
-        // This loop covers indices 0 to nUpgradeCount - 1, so the beam just added is not
-        // configured here.
-        for (int n = 0; n < cController.nUpgradeCount; n++)
+        // This loop covers indices 0 to nUpgradeCount, so the beam just added is configured too.
+        for (int n = 0; n < cController.nUpgradeCount + 1; n++)
         {
             cController.MissileArray[n].SetMissileSetting(cController.nTowerBaseAttackDamage);            
             cController.MissileArray[n].AttackDelaySetting(cController.m_fShotDelay);
