@@ -57,6 +57,20 @@ public class TowerTests
 			&& t.nHP == nTileHP[t] - pTower.nTowerBaseAttackDamage / 2);
 	}
 
+	// At double speed the magnet's homing shot steps further than its hit window, and it still reaches the monster.
+	[Fact]
+	public void AtDoubleSpeedTheMagnetsHomingShotStillHits()
+	{
+		StartStage();
+		HSingleton<DCurStageMng>.I.nMoney = 100000;
+		DGameTimer.I.nGameSpeed = 2;
+		DMonsterStateControl pMonster = PlaceMonster(2, 2);
+		Build("Magneticker", 4, 2);
+		for (int f = 0; f < 200 && pMonster.nHP == c_nLife; f++)
+			Player.Frames(1);
+		Assert.True(pMonster.nHP < c_nLife);
+	}
+
 	[Fact]
 	public void ATileThatTakesNoTowerShowsNotBuildAndABuildTheMoneyCantPayTakesNoTouch()
 	{

@@ -36,15 +36,16 @@ public class DMagnetMissileMoveState : DState
         cController.vPos = transform.parent.localPosition;
 
         float radian = Mathf.Atan2(cController.m_TargetTrans.getCenPos().y - cController.vPos.y, cController.m_TargetTrans.getCenPos().x - cController.vPos.x);
-        // The step is speed × game speed × frame time. For example, 300 × 2 × 0.016 moves about
-        // 9.6 units per frame.
-        cController.vPos.x += Mathf.Cos(radian) * cController.fMissileSpeed * DGameTimer.I.nGameSpeed * Time.deltaTime;
-        cController.vPos.y += Mathf.Sin(radian) * cController.fMissileSpeed * DGameTimer.I.nGameSpeed * Time.deltaTime;
+        // The step is speed × game speed × frame time, capped at the remaining distance. For example,
+        // 300 × 2 × 0.016 moves about 9.6 units per frame.
+        float fStep = Mathf.Min(cController.fMissileSpeed * DGameTimer.I.nGameSpeed * Time.deltaTime, Vector2.Distance((Vector2)cController.m_TargetTrans.getCenPos(), (Vector2)cController.vPos));
+        cController.vPos.x += Mathf.Cos(radian) * fStep;
+        cController.vPos.y += Mathf.Sin(radian) * fStep;
 
         transform.parent.localPosition = cController.vPos;
 
-        // The hit triggers within 5 units. A single step longer than about 10 units could jump
-        // past this window and overshoot the target.
+        // The hit triggers within 5 units. A single step never goes beyond the target's centre,
+        // so it cannot jump past this window.
         if (Vector2.Distance((Vector2)cController.m_TargetTrans.getCenPos(), (Vector2)transform.parent.localPosition) <= 5)
         {
             cController.ChangeScene("DMagnetMissileHitState");
