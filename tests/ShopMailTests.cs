@@ -70,6 +70,18 @@ public class ShopMailTests
 		Player.Click("MailExitBtn");
 		Player.Frames(10);
 		Assert.Equal(nMails - 1, HSingleton<HMng>.I.MailInfoList.Count);
+
+		// With the rows' mails claimed elsewhere, the claim-all's first claim fails, ends the chain and takes the
+		// loading cover off.
+		Player.Click("DMailBtn");
+		Player.Frames(10);
+		DMailBoxPopupPrefab pPopup = (DMailBoxPopupPrefab)Object.FindObjectOfType(typeof(DMailBoxPopupPrefab));
+		foreach (DMailListItemPrefab pRow in Object.FindObjectsOfType(typeof(DMailListItemPrefab)))
+			HSingleton<HEtcMng>.I.UserRequest.SendMailReceive(HSingleton<HMng>.I.UserTable.user.ToString(), pRow.nListItemIndex.ToString());
+		Player.Frames(10);
+		Player.Click("MailReceiveAllBtn");
+		Player.Frames(20);
+		Assert.False(pPopup.LoadingGame.activeSelf);
 	}
 
 	[Fact]

@@ -228,6 +228,9 @@ public class DMailBoxPopupPrefab : MonoBehaviour
     }
     void OnMailReceiveFail()
     {
+        bIsReceiveAll = false;
+        LoadingGame.SetActive(false);
+
         Dictionary<string, string> request = new Dictionary<string, string>();
         request.Add("user", HSingleton<HMng>.I.UserTable.user.ToString());
         request.Add("id", HSingleton<HMng>.I.sFbId);
