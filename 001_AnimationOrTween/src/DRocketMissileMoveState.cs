@@ -36,6 +36,7 @@ public class DRocketMissileMoveState : DState
     public override void Execute(float dt)
     {
         cController.vPos = transform.parent.localPosition;
+        Vector2 vPrevPos = transform.parent.localPosition;
         // MoveAngle is in radians and the step scales with game speed.
         cController.vPos.x += Mathf.Cos(cController.MoveAngle) * cController.fMissileSpeed * DGameTimer.I.nGameSpeed * Time.deltaTime;
         cController.vPos.y += Mathf.Sin(cController.MoveAngle) * cController.fMissileSpeed * DGameTimer.I.nGameSpeed * Time.deltaTime;
@@ -78,8 +79,9 @@ public class DRocketMissileMoveState : DState
         // controller's timer.
         if (cController.m_TargetTrans != null)
         {
-            // Arrival needs the shot within 5 units of the target's centre.
-            if (Vector2.Distance(cController.m_TargetTrans.getCenPos(), transform.parent.localPosition) <= 5f)
+            // Arrival needs the path travelled this frame to pass within 5 units of the target's
+            // centre.
+            if (DMath.LineToCircle(vPrevPos, transform.parent.localPosition, cController.m_TargetTrans.getCenPos(), 5f))
             {
                 cController.ChangeScene("DRocketMissileHitState");
                 return;
