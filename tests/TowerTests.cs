@@ -71,6 +71,22 @@ public class TowerTests
 		Assert.True(pMonster.nHP < c_nLife);
 	}
 
+	// Two monsters gone in the same frame both leave the tower's targets.
+	[Fact]
+	public void TwoMonstersGoneInOneFrameBothLeaveTheTowersTargets()
+	{
+		StartStage();
+		HSingleton<DCurStageMng>.I.nMoney = 100000;
+		DMonsterStateControl pFirst = PlaceMonster(5, 2);
+		DMonsterStateControl pSecond = PlaceMonster(5, 3);
+		DTowerBaseController pTower = Build("SeedShooter", 4, 2);
+		Assert.Equal(2, pTower.m_TransList.Count);
+		pFirst.transform.parent.gameObject.SetActive(false);
+		pSecond.transform.parent.gameObject.SetActive(false);
+		Player.Frames(1);
+		Assert.Empty(pTower.m_TransList);
+	}
+
 	[Fact]
 	public void ATileThatTakesNoTowerShowsNotBuildAndABuildTheMoneyCantPayTakesNoTouch()
 	{
