@@ -108,7 +108,7 @@ public class DTowerBaseController : MonoBehaviour
 			UpgradUIInfo.transform.localPosition = new Vector3(25, -20, 0);
 
 		// Tower types are spaced nine table entries apart, so the second name in the table gives
-		// nTowerType 9. The loop only exits on a match; past sixteen entries it just logs.
+		// nTowerType 9. The loop exits on a match, or logs and stops after sixteen entries.
 		for(int n = 0; ; n++)
 		{
 			if(sTowerSpriteName == HSingleton<DValueTableMng>.I.GetTowerNameInfo(E_D_TOWER_NAME_IFNO.E_D_BASICTOWER + n))
@@ -120,6 +120,7 @@ public class DTowerBaseController : MonoBehaviour
 			if(n >= 16)
 			{
 				Debug.Log("nTowerType Fuck");
+				break;
 			}
 		}
 		
