@@ -594,6 +594,7 @@ public class HConfigMng : HSingleton<HConfigMng> {
         SettingMessage.Add("Destory Enemy Fortress\nto victory");
         SettingMessage.Add("Random");
         SettingMessage.Add("Create tower randomly\nand Try your Luck");
+        SettingMessage.Add("Earned objects");
 
         /* Tower Messge */
         TowerMessage.Add("This is a basic tower. Max level tower will got extra damage effect.");
@@ -630,6 +631,10 @@ public class HConfigMng : HSingleton<HConfigMng> {
         MissionMessage.Add("Tower is automatically attack enemies within a distance matters");
         MissionMessage.Add("By directly touching the enemies or objects can serve as a force attack target.");
         MissionMessage.Add("If you touch the target again this target can not be activated");
+        MissionMessage.Add("Trophy");
+        MissionMessage.Add("Coin\nMission");
+        MissionMessage.Add("Item");
+        MissionMessage.Add("2x play button\nPause button\nMenu button");
 
         // Same order and count as the English in-game mission list, so mission indexes line up
         // between the two languages.
@@ -964,10 +969,9 @@ public class HConfigMng : HSingleton<HConfigMng> {
         if (sCurLanguage == string.Empty)
         { sCurLanguage = "English"; }
 
-        // The per-language lists are not the same length. Setting text has 18 entries in English
-        // and 17 in Korean. Shop text has 5 in English and 6 in Korean. Mission text has 12 in
-        // English and 8 in Korean. So an index that finds text in one language can come back empty
-        // in the other, for example mission index 9 or shop index 5.
+        // The per-language lists are not all the same length. Shop text has 5 in English and 6 in
+        // Korean. So an index that finds text in one language can come back empty in the other,
+        // for example shop index 5.
         if (nNum >= LocalizeLanguage[sCurLanguage][eKind].Count)
         { return string.Empty; }
 
