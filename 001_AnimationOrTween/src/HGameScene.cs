@@ -37,9 +37,9 @@ public class HGameScene : HState
     {
         if (Application.platform == RuntimePlatform.Android)
         {
-            // GetKey is true on every frame the back key is held, so the Find check keeps a second
+            // GetKey is true on every frame the back key is held, so the popup flag keeps a second
             // pause popup from being created.
-            if (Input.GetKey(KeyCode.Escape) && HSingleton<DCurStageMng>.I.bIsGameStart && GameObject.Find("5_UI/DPausePopupPrefab(Clone)") == null)
+            if (Input.GetKey(KeyCode.Escape) && HSingleton<DCurStageMng>.I.bIsGameStart && !HSingleton<DCurStageMng>.I.bIsCreatePausePopup)
             {
                 HSingleton<HPrefabMng>.I.CreatePrefab("PopupOffset", E_H_RESOURCELOAD.E_4_GameScene, "5_UI/DPausePopupPrefab", -1, string.Empty, string.Empty);
                 HSingleton<DCurStageMng>.I.bIsCreatePausePopup = true;
