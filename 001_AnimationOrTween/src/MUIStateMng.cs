@@ -87,8 +87,8 @@ public class MUIStateMng : HSingletonScene<MUIStateMng>  {
 				}
 			}
 		}
-		// When no row matches, the scene falls back to the value at [0,0].
-		ChangeScene((int)nTapStateTableArray[0, 0]);
+		// When no row matches, the scene falls back to the scene of the first row.
+		ChangeScene((int)nTapStateTableArray[0, nRow - 1]);
 
 	}
 	void ChangeAutoTapState()
