@@ -161,9 +161,9 @@ public class PInfoResponse : MonoBehaviour
                 if (result > 0)
                 {
                     int nSkillIndex = Convert.ToInt32(node["index"].InnerText);
-                    // The parse uses the current culture, so a "1.5" time can parse differently on
+                    // The parse uses the invariant culture, so a "1.5" time parses the same on
                     // locales that use a comma as the decimal separator.
-                    HSingleton<DValueTableMng>.I.AddSpecialInfo(Convert.ToSingle(node["time"].InnerText));
+                    HSingleton<DValueTableMng>.I.AddSpecialInfo(Convert.ToSingle(node["time"].InnerText, System.Globalization.CultureInfo.InvariantCulture));
                     ++nSuccessCount;
                 }
                 else
