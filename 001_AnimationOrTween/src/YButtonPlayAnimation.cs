@@ -50,6 +50,7 @@ public class YButtonPlayAnimation : MonoBehaviour {
         // Capture runs half a second after the popup is destroyed, so the popup is no longer
         // drawn.
         yield return new WaitForSeconds(0.5f);
+        yield return new WaitForEndOfFrame();
         // 스샷 찍기
         var image = new Texture2D(Screen.width, Screen.height, TextureFormat.RGB24, true);
         // Copies the whole screen into the texture, which has mipmaps enabled.
