@@ -176,14 +176,15 @@ public class YRankingMng : HSingleton<YRankingMng>
 		case WHICH_RANKING.E_2_World:
 			bool rankflag = false;
 			
+			int nextrow = 1;
 			// Server ranks can repeat. Each extra player with the same nRank moves down to the
-			// next row, and srank then jumps past the rows used. Ranks 1,1,2 fill rows 1,2,3.
+			// next row, and the next rank starts at the row after the rows used. Ranks 1,1,2 fill rows 1,2,3.
 			for(int srank = 1; srank <= MAX_NUMBER; srank++)
 			{
 				rankflag = false;
 				
 			
-				int squareront = srank;
+				int squareront = nextrow;
 
 				Debug.Log("월드랭킹 수 : " + HSingleton<HMng>.I.WorldRankingInfoList.Count);
 				for(int i = 0; i <  HSingleton<HMng>.I.WorldRankingInfoList.Count; i++)
@@ -231,8 +232,9 @@ public class YRankingMng : HSingleton<YRankingMng>
 						
 					}
 				}
-				// The loop's ++ then continues at the row after the last one filled.
-				srank = squareront;
+				// The next rank then continues at the row after the last one filled.
+				if(rankflag)
+					nextrow = squareront + 1;
 			}
 			break;
 		}
@@ -245,7 +247,7 @@ public class YRankingMng : HSingleton<YRankingMng>
 		int start_number = (int)(GameObject.Find("ScrollViewPanel").transform.localPosition.y/60) + 1;
 		int last_number = (int)((GameObject.Find("ScrollViewPanel").transform.localPosition.y + 240)/60) + 5; // 현재 보고있는것 +총 높이에서 들어갈 값을 몇개나 볼 수 있는가
 		// Caps at 100 rows, because already_get[i-1] and the row names only go that far.
-		if(last_number > 101)
+		if(last_number > 100)
 		{
 			last_number = 100;
 		}
