@@ -98,9 +98,8 @@ public class DWindBusterStateControl : DTowerBaseController {
 				}
 			}
 		}
-		// Removing inside this loop shifts the next entry into slot i, which is then not checked
-		// until the next frame.
-		for (int i = 0; i < m_TransList.Count; i++) {
+		// Runs backwards, so a removal skips no entry.
+		for (int i = m_TransList.Count - 1; i >= 0; i--) {
 
 			if(m_TransList[i] == null)
 			{

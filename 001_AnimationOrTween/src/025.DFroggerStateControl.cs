@@ -85,8 +85,8 @@ public class DFroggerStateControl : DTowerBaseController {
 				}
 			}
 		}
-		// Removing inside this loop skips the entry that shifts into slot i until the next frame.
-		for (int i = 0; i < m_TransList.Count; i++) {
+		// Runs backwards, so a removal skips no entry.
+		for (int i = m_TransList.Count - 1; i >= 0; i--) {
 			
 			if(m_TransList[i] == null)
 			{

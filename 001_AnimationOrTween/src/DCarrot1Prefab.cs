@@ -120,9 +120,8 @@ public class DCarrot1Prefab : HSingletonScene<DCarrot1Prefab>
             }
         }
 
-        // RemoveAt without stepping i back skips the next entry, so that entry is only checked on
-        // the next frame.
-        for (int i = 0; i < m_TransList.Count; i++)
+        // Runs backwards, so a RemoveAt skips no entry.
+        for (int i = m_TransList.Count - 1; i >= 0; i--)
         {
             if (m_TransList[i] == null || m_TransList[i].transform.parent.gameObject.activeInHierarchy == false)
             {

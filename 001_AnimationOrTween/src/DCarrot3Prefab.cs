@@ -112,9 +112,8 @@ public class DCarrot3Prefab : HSingletonScene<DCarrot3Prefab>
             }
         }
 
-        // Drops destroyed or deactivated targets. RemoveAt does not step i back, so the entry that
-        // shifts into slot i is checked only on the next frame.
-        for (int i = 0; i < m_TransList.Count; ++i)
+        // Drops destroyed or deactivated targets, backwards so a RemoveAt skips no entry.
+        for (int i = m_TransList.Count - 1; i >= 0; i--)
         {
             if (null == m_TransList[i] || false == m_TransList[i].transform.parent.gameObject.activeInHierarchy)
             {

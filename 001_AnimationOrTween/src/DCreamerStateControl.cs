@@ -98,7 +98,7 @@ public class DCreamerStateControl : DTowerBaseController
 
         // Drops monsters that were destroyed or whose parent was deactivated, so no shot targets
         // them.
-        for (int i = 0; i < m_TransList.Count; i++)
+        for (int i = m_TransList.Count - 1; i >= 0; i--)
         {
             if (m_TransList[i] == null || !m_TransList[i].transform.parent.gameObject.activeInHierarchy)
             {

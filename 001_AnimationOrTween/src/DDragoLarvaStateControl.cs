@@ -86,8 +86,8 @@ public class DDragoLarvaStateControl : DTowerBaseController
             }
         }
 
-        // A forward RemoveAt skips the next element; anything missed is removed on a later frame.
-        for (int i = 0; i < m_TransList.Count; i++)
+        // Runs backwards, so a RemoveAt skips no entry.
+        for (int i = m_TransList.Count - 1; i >= 0; i--)
         {
             if (m_TransList[i] == null || !m_TransList[i].transform.parent.gameObject.activeInHierarchy)
             {

@@ -80,7 +80,7 @@ public class DGasTrooperStateControl : DTowerBaseController
 			}
 		}
 
-		for (int i = 0; i < m_TransList.Count; i++)																						// 리스트 갯수만큼 돌림
+		for (int i = m_TransList.Count - 1; i >= 0; i--)																						// 리스트 갯수만큼 돌림
 		{
 			if (m_TransList[i] == null || m_TransList[i].transform.parent.gameObject.activeInHierarchy == false)		// 만약 오브젝트가 null 이면 또는 오브젝트 활성화 여부
 			{

@@ -79,10 +79,8 @@ public class DLaserSealStateControl : DTowerBaseController
             }
         }
 
-        for (int i = 0; i < m_TransList.Count; i++)
+        for (int i = m_TransList.Count - 1; i >= 0; i--)
         {
-            // A RemoveAt here shifts the next entry into index i, so that entry is not checked
-            // until the next frame.
             if (m_TransList[i] == null || !m_TransList[i].transform.parent.gameObject.activeInHierarchy)
             {
                 m_TransList.RemoveAt(i);

@@ -78,7 +78,7 @@ public class DLaserSkullStateControl : DTowerBaseController
             }
         }
 
-        for (int n = 0; n < m_TransList.Count; n++)
+        for (int n = m_TransList.Count - 1; n >= 0; n--)
         {
             if (m_TransList[n] == null || m_TransList[n].transform.parent.gameObject.activeInHierarchy == false)
             {

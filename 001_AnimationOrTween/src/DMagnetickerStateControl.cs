@@ -76,7 +76,7 @@ public class DMagnetickerStateControl : DTowerBaseController
 			}
 		}
 		
-		for ( int i = 0; i < m_TransList.Count; ++i )
+		for ( int i = m_TransList.Count - 1; i >= 0; i-- )
 		{
 			if ( m_TransList[i] == null || m_TransList[i].transform.parent.gameObject.activeInHierarchy == false)
 				m_TransList.RemoveAt(i);

@@ -104,9 +104,8 @@ public class DMudShooterStateControl : DTowerBaseController
             }
         }
 
-        // RemoveAt inside a forward loop skips the element that slides into slot i; that entry is
-        // checked again next frame.
-        for (int i = 0; i < m_TransList.Count; i++)
+        // Runs backwards, so a RemoveAt skips no entry.
+        for (int i = m_TransList.Count - 1; i >= 0; i--)
         {
             if (m_TransList[i] == null || !m_TransList[i].transform.parent.gameObject.activeInHierarchy)
             {

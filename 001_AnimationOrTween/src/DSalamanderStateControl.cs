@@ -77,7 +77,7 @@ public class DSalamanderStateControl : DTowerBaseController
             }
         }
 
-        for (int n = 0; n < m_TransList.Count; n++)
+        for (int n = m_TransList.Count - 1; n >= 0; n--)
         {
             if (m_TransList[n] == null || m_TransList[n].transform.parent.gameObject.activeInHierarchy == false)
             {

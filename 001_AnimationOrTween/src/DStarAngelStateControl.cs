@@ -97,9 +97,9 @@ public class DStarAngelStateControl : DTowerBaseController
             }
         }
 
-        // This drops targets that are null or whose parent is inactive. RemoveAt without stepping
-        // n back skips the entry after each one removed.
-        for (int n = 0; n < m_TransList.Count; n++)
+        // This drops targets that are null or whose parent is inactive, backwards so a RemoveAt
+        // skips no entry.
+        for (int n = m_TransList.Count - 1; n >= 0; n--)
         {
             if (m_TransList[n] == null || m_TransList[n].transform.parent.gameObject.activeInHierarchy == false)
             {

@@ -75,8 +75,8 @@ public class DThundererStateControl : DTowerBaseController
             }
         }
 
-        // As in the laser seal, RemoveAt(i) skips the element that follows until the next frame.
-        for (int i = 0; i < m_TransList.Count; i++)
+        // Runs backwards, so a RemoveAt skips no entry.
+        for (int i = m_TransList.Count - 1; i >= 0; i--)
         {
             if (m_TransList[i] == null || !m_TransList[i].transform.parent.gameObject.activeInHierarchy)
             {

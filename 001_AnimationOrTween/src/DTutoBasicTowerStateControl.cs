@@ -89,9 +89,8 @@ public class DTutoBasicTowerStateControl : DTowerBaseController
             }
         }
 
-        // Removes dead or inactive entries; RemoveAt(i) shifts the list, so the entry after a
-        // removed one is looked at next frame.
-        for (int i = 0; i < m_TransList.Count; i++)
+        // Removes dead or inactive entries, backwards so a RemoveAt skips no entry.
+        for (int i = m_TransList.Count - 1; i >= 0; i--)
         {
             if (m_TransList[i] == null || (m_TransList[i].transform.parent.gameObject.activeInHierarchy == false))
             {
