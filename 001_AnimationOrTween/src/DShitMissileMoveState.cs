@@ -34,12 +34,13 @@ public class DShitMissileMoveState : DState
         // Re-aiming every frame means the missile curves toward a moving target instead of flying
         // straight.
         float radian = Mathf.Atan2(cController.m_TargetTrans.getCenPos().y - cController.vPos.y, cController.m_TargetTrans.getCenPos().x - cController.vPos.x);
-        cController.vPos.x += Mathf.Cos(radian) * cController.fMissileSpeed * DGameTimer.I.nGameSpeed * Time.deltaTime;
-        cController.vPos.y += Mathf.Sin(radian) * cController.fMissileSpeed * DGameTimer.I.nGameSpeed * Time.deltaTime;
+        // The step is capped at the remaining distance, so it never goes beyond the target's centre.
+        float fStep = Mathf.Min(cController.fMissileSpeed * DGameTimer.I.nGameSpeed * Time.deltaTime, Vector2.Distance((Vector2)cController.m_TargetTrans.getCenPos(), (Vector2)cController.vPos));
+        cController.vPos.x += Mathf.Cos(radian) * fStep;
+        cController.vPos.y += Mathf.Sin(radian) * fStep;
 
         transform.parent.localPosition = cController.vPos;
 
-        // A per-frame step of more than about 10 units could skip past this 5-unit window.
         if (Vector2.Distance((Vector2)cController.m_TargetTrans.getCenPos(), (Vector2)transform.parent.localPosition) <= 5)
         {
             cController.ChangeScene("DShitMissileHitState");
