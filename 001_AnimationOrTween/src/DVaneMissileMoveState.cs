@@ -37,6 +37,7 @@ public class DVaneMissileMoveState : DState
     public override void Execute(float dt)
     {        
         cController.vPos = transform.parent.localPosition;
+        Vector2 vPrevPos = transform.parent.localPosition;
         
         // MoveAngle is passed straight to Cos and Sin, so it must be in radians.
         cController.vPos.x += Mathf.Cos(cController.MoveAngle) * cController.fMissileSpeed * DGameTimer.I.nGameSpeed * Time.deltaTime;
@@ -75,11 +76,11 @@ public class DVaneMissileMoveState : DState
             }            
         }
 
-        // The target is only used as an end point. The shot ends when the missile comes within 5
-        // units of it, and with no target it keeps flying.
+        // The target is only used as an end point. The shot ends when the path travelled this frame
+        // passes within 5 units of it, and with no target it keeps flying.
         if (cController.m_TargetTrans != null)
         {
-            if (Vector2.Distance((Vector2)cController.m_TargetTrans.getCenPos(), (Vector2)transform.parent.localPosition) <= 5)
+            if (DMath.LineToCircle(vPrevPos, transform.parent.localPosition, cController.m_TargetTrans.getCenPos(), 5))
             {
                 cController.ChangeScene("DVaneMissileHitState");
             }
