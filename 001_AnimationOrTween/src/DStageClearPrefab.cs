@@ -18,9 +18,12 @@ public class DStageClearPrefab : MonoBehaviour
 		int[]	nMissionData=HSingleton<HMng>.I.GetStageAchieveData(HSingleton<HMng>.I.nPlayingStage);
 		int		nCheck		=0;
 
+		// A stage with no achievement data lights no stars and no trophies.
+		if(nMissionData == null)
+			return;
+
 		for(int i = 0; i < HDefine.MISSION_MAXNUM; ++i)
 		{
-			// An achieve record is required here; a null one throws.
 			if(nMissionData[(int)E_H_DATABASE_INDEX.MISSON_COMPLETE1+i] == 1)
 			{
 				nCheck++;
