@@ -123,7 +123,7 @@ public class HMng : HSingleton<HMng>
     /// <summary>
     /// Throws FormatException if the input is not valid Base64.
     /// </summary>
-    public string a(string paramString)
+    public string DecodeBase64(string paramString)
     {
         return (Encoding.UTF8.GetString(Convert.FromBase64String(paramString)));
     }
