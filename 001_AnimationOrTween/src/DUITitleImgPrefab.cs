@@ -18,7 +18,7 @@ public class DUITitleImgPrefab : MonoBehaviour {
         // Each tower occupies 9 consecutive entries in the tower info table, so tower 2's buy
         // price is E_D_BASICTOWER_BUY_MONEY + 18.
         TowerPriceLabel.text = HSingleton<DValueTableMng>.I.GetTowerInfo(E_D_TOWER_INFO.E_D_BASICTOWER_BUY_MONEY + nIndex * 9).ToString();
-        TowerCommentLabel.text = HSingleton<HConfigMng>.I.GetMultiLanguageText(E_H_MULTILANGUAGE_KIND.E_TOWER_MESSAGE,(int)nIndex);
+        TowerCommentLabel.text = HSingleton<HConfigMng>.I.GetMultiLanguageText(E_H_MULTILANGUAGE_KIND.E_TOWER_MESSAGE,nIndex);
     }
     
     // Update is called once per frame

@@ -57,7 +57,7 @@ public class MTutorialUIStateMng : HSingletonScene<MTutorialUIStateMng>
         bArrawBtnClick[1] = false;
 
         // 최초 갱신을 위해서 호출
-        ChangeScene((int)nTapStateTableArray[0, 0]);
+        ChangeScene(nTapStateTableArray[0, 0]);
     }
     void Start()
     {
@@ -102,14 +102,14 @@ public class MTutorialUIStateMng : HSingletonScene<MTutorialUIStateMng>
                 // 현재 상태가 같으면 테이블을 참조하여 상태를 변환해 준다.
                 if (nPerCount == nTableColCount-1)
                 {
-                    ChangeScene((int)nTapStateTableArray[i, nTableColCount - 1]);
+                    ChangeScene(nTapStateTableArray[i, nTableColCount - 1]);
                     return;
                 }
             }
         }
         
         // 아무런 키를 안누르면 처음 상태
-        ChangeScene((int)nTapStateTableArray[0, nTableColCount - 1]);
+        ChangeScene(nTapStateTableArray[0, nTableColCount - 1]);
     }
     /// <summary>
     /// Raises the selected tab's button and text above the others; unselected tabs go to depth -1

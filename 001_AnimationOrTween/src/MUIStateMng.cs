@@ -60,27 +60,26 @@ public class MUIStateMng : HSingletonScene<MUIStateMng>  {
 
 	void ChangeAutoState()
 	{
-		// nRow is the column count (4) and nColumn is the row count (3), despite the names.
-		int nRow    = nTapStateTableArray.GetLength(1);
-		int nColumn = nTapStateTableArray.GetLength(0);
+		int nTableColCount = nTapStateTableArray.GetLength(1);
+		int nTableRowCount = nTapStateTableArray.GetLength(0);
 		
 		int KeyCheck = 0;
 		
-		for(int i = 0; i < nColumn; ++i)
+		for(int i = 0; i < nTableRowCount; ++i)
 		{
 			KeyCheck = 0;
 
 			// A row wins only when all three flags match. For example, keys {0,1,0} match row 1
 			// and select scene 1.
-			for(int j = 0;j < nRow - 1;++j)
+			for(int j = 0;j < nTableColCount - 1;++j)
 			{
-				if((int)nTapStateTableArray[i, j] == (int)nKeyStatesArray[j])	
+				if(nTapStateTableArray[i, j] == nKeyStatesArray[j])	
 				{
 					KeyCheck++;
 
-					if(KeyCheck == nRow - 1)
+					if(KeyCheck == nTableColCount - 1)
 					{
-						ChangeScene((int)nTapStateTableArray[i, nRow - 1]);
+						ChangeScene(nTapStateTableArray[i, nTableColCount - 1]);
 
 						return;
 					}
@@ -88,7 +87,7 @@ public class MUIStateMng : HSingletonScene<MUIStateMng>  {
 			}
 		}
 		// When no row matches, the scene falls back to the scene of the first row.
-		ChangeScene((int)nTapStateTableArray[0, nRow - 1]);
+		ChangeScene(nTapStateTableArray[0, nTableColCount - 1]);
 
 	}
 	void ChangeAutoTapState()
