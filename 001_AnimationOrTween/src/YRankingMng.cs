@@ -176,7 +176,7 @@ public class YRankingMng : HSingleton<YRankingMng>
 		case WHICH_RANKING.E_2_World:
 			bool rankflag = false;
 			
-			int nextrow = 1;
+			int nNextRow = 1;
 			// Server ranks can repeat. Each extra player with the same nRank moves down to the
 			// next row, and the next rank starts at the row after the rows used. Ranks 1,1,2 fill rows 1,2,3.
 			for(int srank = 1; srank <= MAX_NUMBER; srank++)
@@ -184,7 +184,7 @@ public class YRankingMng : HSingleton<YRankingMng>
 				rankflag = false;
 				
 			
-				int squareront = nextrow;
+				int nRow = nNextRow;
 
 				Debug.Log("월드랭킹 수 : " + HSingleton<HMng>.I.WorldRankingInfoList.Count);
 				for(int i = 0; i <  HSingleton<HMng>.I.WorldRankingInfoList.Count; i++)
@@ -193,7 +193,7 @@ public class YRankingMng : HSingleton<YRankingMng>
 					{
 						if(rankflag)
 						{
-							squareront = squareront + 1;
+							nRow = nRow + 1;
 						}
 						
 						int scorei = 0;
@@ -203,28 +203,28 @@ public class YRankingMng : HSingleton<YRankingMng>
 									HSingleton<HMng>.I.WorldRankingInfoList[i].nMission +
 									HSingleton<HMng>.I.WorldRankingInfoList[i].nObject;
 						
-						GameObject.Find("YWorldRankingInfoPrefabs"+squareront).GetComponent<YWorldRankingBoxInfo>().NameLabel.text = HSingleton<HMng>.I.WorldRankingInfoList[i].sName.ToString();
-						GameObject.Find("YWorldRankingInfoPrefabs"+squareront).GetComponent<YWorldRankingBoxInfo>().ScoreLabel.text = scorei.ToString();
-						GameObject.Find("YWorldRankingInfoPrefabs"+squareront).GetComponent<YWorldRankingBoxInfo>().StageLabel.text = HSingleton<HMng>.I.WorldRankingInfoList[i].nStage.ToString();;	
-						GameObject.Find("YWorldRankingInfoPrefabs"+squareront).GetComponent<YWorldRankingBoxInfo>().GradeLabel.text = " ";
+						GameObject.Find("YWorldRankingInfoPrefabs"+nRow).GetComponent<YWorldRankingBoxInfo>().NameLabel.text = HSingleton<HMng>.I.WorldRankingInfoList[i].sName.ToString();
+						GameObject.Find("YWorldRankingInfoPrefabs"+nRow).GetComponent<YWorldRankingBoxInfo>().ScoreLabel.text = scorei.ToString();
+						GameObject.Find("YWorldRankingInfoPrefabs"+nRow).GetComponent<YWorldRankingBoxInfo>().StageLabel.text = HSingleton<HMng>.I.WorldRankingInfoList[i].nStage.ToString();;	
+						GameObject.Find("YWorldRankingInfoPrefabs"+nRow).GetComponent<YWorldRankingBoxInfo>().GradeLabel.text = " ";
 						// The character id modulo 100 indexes the sprite name table; a non-numeric
 						// sCharacter makes Convert throw.
-						GameObject.Find("YWorldRankingInfoPrefabs"+squareront).GetComponent<YWorldRankingBoxInfo>().CharacterSprite.spriteName = DValueTableMng.I.sCharacterInfoArray[Convert.ToInt32(HSingleton<HMng>.I.WorldRankingInfoList[i].sCharacter)%100];
+						GameObject.Find("YWorldRankingInfoPrefabs"+nRow).GetComponent<YWorldRankingBoxInfo>().CharacterSprite.spriteName = DValueTableMng.I.sCharacterInfoArray[Convert.ToInt32(HSingleton<HMng>.I.WorldRankingInfoList[i].sCharacter)%100];
 						
-						switch(squareront)
+						switch(nRow)
 						{
 							case 1:
-								GameObject.Find("YWorldRankingInfoPrefabs"+squareront).GetComponent<YWorldRankingBoxInfo>().MedalSprite.spriteName = "RPNo1Sprite";
+								GameObject.Find("YWorldRankingInfoPrefabs"+nRow).GetComponent<YWorldRankingBoxInfo>().MedalSprite.spriteName = "RPNo1Sprite";
 								break;
 							case 2:
-								GameObject.Find("YWorldRankingInfoPrefabs"+squareront).GetComponent<YWorldRankingBoxInfo>().MedalSprite.spriteName = "RPNo2Sprite";
+								GameObject.Find("YWorldRankingInfoPrefabs"+nRow).GetComponent<YWorldRankingBoxInfo>().MedalSprite.spriteName = "RPNo2Sprite";
 								break;
 							case 3:
-								GameObject.Find("YWorldRankingInfoPrefabs"+squareront).GetComponent<YWorldRankingBoxInfo>().MedalSprite.spriteName = "RPNo3Sprite";
+								GameObject.Find("YWorldRankingInfoPrefabs"+nRow).GetComponent<YWorldRankingBoxInfo>().MedalSprite.spriteName = "RPNo3Sprite";
 								break;
 							default:
-								GameObject.Find("YWorldRankingInfoPrefabs"+squareront).GetComponent<YWorldRankingBoxInfo>().MedalSprite.spriteName = "  ";
-								GameObject.Find("YWorldRankingInfoPrefabs"+squareront).GetComponent<YWorldRankingBoxInfo>().GradeLabel.text = HSingleton<HMng>.I.WorldRankingInfoList[i].nRank.ToString();
+								GameObject.Find("YWorldRankingInfoPrefabs"+nRow).GetComponent<YWorldRankingBoxInfo>().MedalSprite.spriteName = "  ";
+								GameObject.Find("YWorldRankingInfoPrefabs"+nRow).GetComponent<YWorldRankingBoxInfo>().GradeLabel.text = HSingleton<HMng>.I.WorldRankingInfoList[i].nRank.ToString();
 								break;
 						}
 						
@@ -234,7 +234,7 @@ public class YRankingMng : HSingleton<YRankingMng>
 				}
 				// The next rank then continues at the row after the last one filled.
 				if(rankflag)
-					nextrow = squareront + 1;
+					nNextRow = nRow + 1;
 			}
 			break;
 		}
