@@ -167,7 +167,7 @@ class DServerHandlers
 
 	string Login(DRequest p)
 	{
-		DServerUser u = pStore.FindByFbId(p.S("fbid"));
+		DServerUser u = pStore.FindByFbId(p.GetString("fbid"));
 		if (u == null)
 			return Fail("info", "no account");
 		return AccountNode(u);
@@ -181,20 +181,20 @@ class DServerHandlers
 	// Name and email come base64 encoded; a guest account of the same device id becomes this one.
 	string Register(DRequest p)
 	{
-		if (pStore.FindByFbId(p.S("fbid")) != null)
+		if (pStore.FindByFbId(p.GetString("fbid")) != null)
 			return Fail("info", "already registered");
-		DServerUser u = pStore.FindByGuestId(p.S("guestid"));
+		DServerUser u = pStore.FindByGuestId(p.GetString("guestid"));
 		if (u == null || u.fbid != string.Empty)
-			u = pStore.AddUser(p.S("fbid"), p.S("guestid"));
-		u.fbid = p.S("fbid");
-		u.name = Encoding.UTF8.GetString(Convert.FromBase64String(p.S("fbname")));
-		u.email = Encoding.UTF8.GetString(Convert.FromBase64String(p.S("fbemail")));
+			u = pStore.AddUser(p.GetString("fbid"), p.GetString("guestid"));
+		u.fbid = p.GetString("fbid");
+		u.name = Encoding.UTF8.GetString(Convert.FromBase64String(p.GetString("fbname")));
+		u.email = Encoding.UTF8.GetString(Convert.FromBase64String(p.GetString("fbemail")));
 		return AccountNode(u);
 	}
 
 	string GuestLogin(DRequest p)
 	{
-		DServerUser u = pStore.FindByGuestId(p.S("guestid"));
+		DServerUser u = pStore.FindByGuestId(p.GetString("guestid"));
 		if (u == null)
 			return Fail("info", "no account");
 		return AccountNode(u);
@@ -202,31 +202,31 @@ class DServerHandlers
 
 	string GuestRegister(DRequest p)
 	{
-		if (pStore.FindByGuestId(p.S("guestid")) != null)
+		if (pStore.FindByGuestId(p.GetString("guestid")) != null)
 			return Fail("info", "already registered");
-		DServerUser u = pStore.AddUser(string.Empty, p.S("guestid"));
+		DServerUser u = pStore.AddUser(string.Empty, p.GetString("guestid"));
 		return AccountNode(u);
 	}
 
 	// The guest account takes the Facebook id, unless another account already has it.
 	string FacebookBind(DRequest p)
 	{
-		DServerUser u = pStore.FindByGuestId(p.S("guestid"));
+		DServerUser u = pStore.FindByGuestId(p.GetString("guestid"));
 		if (u == null)
-			u = pStore.FindByFbId(p.S("fbid"));
-		DServerUser pOwner = pStore.FindByFbId(p.S("fbid"));
+			u = pStore.FindByFbId(p.GetString("fbid"));
+		DServerUser pOwner = pStore.FindByFbId(p.GetString("fbid"));
 		if (u == null || (pOwner != null && pOwner != u))
 			return Fail("info", "cannot bind");
-		u.fbid = p.S("fbid");
-		u.name = Encoding.UTF8.GetString(Convert.FromBase64String(p.S("fbname")));
-		u.email = Encoding.UTF8.GetString(Convert.FromBase64String(p.S("fbemail")));
+		u.fbid = p.GetString("fbid");
+		u.name = Encoding.UTF8.GetString(Convert.FromBase64String(p.GetString("fbname")));
+		u.email = Encoding.UTF8.GetString(Convert.FromBase64String(p.GetString("fbemail")));
 		return Node("info", "ret", u.user, "retmsg", "ok");
 	}
 
 	// Progress starts over; gems and skills stay.
 	string GameReset(DRequest p)
 	{
-		DServerUser u = pStore.FindUser(p.S("user"));
+		DServerUser u = pStore.FindUser(p.GetString("user"));
 		if (u == null)
 			return NoUser;
 		u.character = 100;
@@ -251,7 +251,7 @@ class DServerHandlers
 	/// </summary>
 	string UserInfo(DRequest p)
 	{
-		DServerUser u = pStore.FindUser(p.S("user"));
+		DServerUser u = pStore.FindUser(p.GetString("user"));
 		if (u == null)
 			return NoUser;
 
@@ -278,7 +278,7 @@ class DServerHandlers
 	// The game asks when its refill timer runs out: one heart more.
 	string HeartUpdate(DRequest p)
 	{
-		DServerUser u = pStore.FindUser(p.S("user"));
+		DServerUser u = pStore.FindUser(p.GetString("user"));
 		if (u == null)
 			return NoUser;
 		if (u.heart < 5)
@@ -291,7 +291,7 @@ class DServerHandlers
 
 	string HeartInfo(DRequest p)
 	{
-		DServerUser u = pStore.FindUser(p.S("user"));
+		DServerUser u = pStore.FindUser(p.GetString("user"));
 		if (u == null)
 			return NoUser;
 		return Node("info", "ret", 1, HeartPairs(u));
@@ -300,8 +300,8 @@ class DServerHandlers
 	// A heart for a friend arrives in the friend's mailbox.
 	string HeartSend(DRequest p)
 	{
-		DServerUser u = pStore.FindUser(p.S("user"));
-		DServerUser pFriend = pStore.FindByFbId(p.S("friendfbid"));
+		DServerUser u = pStore.FindUser(p.GetString("user"));
+		DServerUser pFriend = pStore.FindByFbId(p.GetString("friendfbid"));
 		if (u == null || pFriend == null)
 			return Fail("info", "no such user");
 		pStore.AddMail(pFriend, u.name, "A heart from " + u.name, 507);
@@ -311,10 +311,10 @@ class DServerHandlers
 	// Stage 31, 51, 66 or 81 opens: stagelock30, 50, 65 or 80 becomes 1.
 	string StageLock(DRequest p)
 	{
-		DServerUser u = pStore.FindUser(p.S("user"));
+		DServerUser u = pStore.FindUser(p.GetString("user"));
 		if (u == null)
 			return NoUser;
-		switch (p.N("stage"))
+		switch (p.GetInt("stage"))
 		{
 			case 31: u.AchieveData.stagelock30 = 1; break;
 			case 51: u.AchieveData.stagelock50 = 1; break;
@@ -328,10 +328,10 @@ class DServerHandlers
 	// Each friend counts once; reaching a reward's count mails that reward.
 	string FriendInvite(DRequest p)
 	{
-		DServerUser u = pStore.FindUser(p.S("user"));
+		DServerUser u = pStore.FindUser(p.GetString("user"));
 		if (u == null)
 			return NoUser;
-		if (u.InvitedSet.Add(p.S("friendfbid")))
+		if (u.InvitedSet.Add(p.GetString("friendfbid")))
 		{
 			for (int i = 0; i < pStore.nInviteRewardArray.GetLength(0); i++)
 				if (pStore.nInviteRewardArray[i, 0] == u.InvitedSet.Count)
@@ -348,7 +348,7 @@ class DServerHandlers
 
 	string FriendInfo(DRequest p)
 	{
-		DServerUser u = pStore.FindUser(p.S("user"));
+		DServerUser u = pStore.FindUser(p.GetString("user"));
 		if (u == null)
 			return NoUser;
 		StringBuilder sBuilder = new StringBuilder();
@@ -392,7 +392,7 @@ class DServerHandlers
 	// A mail is kept for 7 days.
 	string MailImport(DRequest p)
 	{
-		DServerUser u = pStore.FindUser(p.S("user"));
+		DServerUser u = pStore.FindUser(p.GetString("user"));
 		if (u == null)
 			return NoUser;
 		u.MailList.RemoveAll(m => (DateTime.Now - m.tDate).Days >= 7);
@@ -405,10 +405,10 @@ class DServerHandlers
 
 	string MailReceive(DRequest p)
 	{
-		DServerUser u = pStore.FindUser(p.S("user"));
+		DServerUser u = pStore.FindUser(p.GetString("user"));
 		if (u == null)
 			return NoUser;
-		DServerMail pMail = u.MailList.Find(m => m.nIndex == p.N("index"));
+		DServerMail pMail = u.MailList.Find(m => m.nIndex == p.GetInt("index"));
 		if (pMail == null)
 			return Fail("info", "no such mail");
 		u.MailList.Remove(pMail);
@@ -423,7 +423,7 @@ class DServerHandlers
 	// A game needs a heart (or endless hearts); the heart is taken when the game is lost.
 	string GameStart(DRequest p)
 	{
-		DServerUser u = pStore.FindUser(p.S("user"));
+		DServerUser u = pStore.FindUser(p.GetString("user"));
 		if (u == null)
 			return NoUser;
 		if (u.heart <= 0 && Endless(u) == false)
@@ -438,10 +438,10 @@ class DServerHandlers
 	/// </summary>
 	string GameResultSuccess(DRequest p)
 	{
-		DServerUser u = pStore.FindUser(p.S("user"));
+		DServerUser u = pStore.FindUser(p.GetString("user"));
 		if (u == null)
 			return NoUser;
-		int nStage = p.N("stage");
+		int nStage = p.GetInt("stage");
 		PInfoStage pInfo;
 		if (pStore.pData.StageData.TryGetValue(nStage, out pInfo) == false)
 			return Fail("info", "no such stage");
@@ -449,19 +449,19 @@ class DServerHandlers
 		PStage pOld;
 		u.StageDic.TryGetValue(nStage, out pOld);
 		PStage pNew = pOld;
-		if (p.N("rank") > pOld.rank)
+		if (p.GetInt("rank") > pOld.rank)
 		{
-			pNew.rank = p.N("rank");
+			pNew.rank = p.GetInt("rank");
 			if (pNew.rank == 3)
 				u.AchieveData.goldstage++;
 		}
 		int nDone = 0;
-		if (pOld.mission1 == 1) nDone++; else if (p.N("mission1") == 1) { pNew.mission1 = 1; u.gem += pInfo.mission1; nDone++; }
-		if (pOld.mission2 == 1) nDone++; else if (p.N("mission2") == 1) { pNew.mission2 = 1; u.gem += pInfo.mission2; nDone++; }
-		if (pOld.mission3 == 1) nDone++; else if (p.N("mission3") == 1) { pNew.mission3 = 1; u.gem += pInfo.mission3; nDone++; }
+		if (pOld.mission1 == 1) nDone++; else if (p.GetInt("mission1") == 1) { pNew.mission1 = 1; u.gem += pInfo.mission1; nDone++; }
+		if (pOld.mission2 == 1) nDone++; else if (p.GetInt("mission2") == 1) { pNew.mission2 = 1; u.gem += pInfo.mission2; nDone++; }
+		if (pOld.mission3 == 1) nDone++; else if (p.GetInt("mission3") == 1) { pNew.mission3 = 1; u.gem += pInfo.mission3; nDone++; }
 		if (nDone == 3 && (pOld.mission1 & pOld.mission2 & pOld.mission3) != 1)
 			u.AchieveData.mission++;
-		if (pOld.objectdestroy != 1 && p.N("objectdestroy") == 1)
+		if (pOld.objectdestroy != 1 && p.GetInt("objectdestroy") == 1)
 		{
 			pNew.objectdestroy = 1;
 			u.AchieveData.objectdestroy++;
@@ -469,10 +469,10 @@ class DServerHandlers
 		u.StageDic[nStage] = pNew;
 		u.stage = Math.Max(u.stage, nStage);
 
-		u.AchieveData.object_ += p.N("objectcount");
-		u.AchieveData.gold += p.N("gold");
-		u.AchieveData.monsterkill += p.N("kill");
-		u.gem += p.N("gem");
+		u.AchieveData.object_ += p.GetInt("objectcount");
+		u.AchieveData.gold += p.GetInt("gold");
+		u.AchieveData.monsterkill += p.GetInt("kill");
+		u.gem += p.GetInt("gem");
 
 		return Node("info", "ret", 1, "character", u.character, "gem", u.gem, "stage", u.stage) + AchieveNode(u) + SkillNode(u) + StageNode(nStage, pNew);
 	}
@@ -480,7 +480,7 @@ class DServerHandlers
 	// A lost game costs a heart, unless hearts are endless.
 	string GameResultFail(DRequest p)
 	{
-		DServerUser u = pStore.FindUser(p.S("user"));
+		DServerUser u = pStore.FindUser(p.GetString("user"));
 		if (u == null)
 			return NoUser;
 		if (Endless(u) == false && u.heart > 0)
@@ -494,9 +494,9 @@ class DServerHandlers
 	// Using a skill spends one of its slot.
 	string GameSkill(DRequest p)
 	{
-		DServerUser u = pStore.FindUser(p.S("user"));
+		DServerUser u = pStore.FindUser(p.GetString("user"));
 		PShopSkill pSkill;
-		if (u == null || pStore.pData.SkillData.TryGetValue(p.N("num"), out pSkill) == false || u.SkillSlot[pSkill.slot - 1] <= 0)
+		if (u == null || pStore.pData.SkillData.TryGetValue(p.GetInt("num"), out pSkill) == false || u.SkillSlot[pSkill.slot - 1] <= 0)
 			return Fail("skill", "no skill left");
 		u.SkillSlot[pSkill.slot - 1]--;
 		return SkillNode(u);
@@ -508,21 +508,21 @@ class DServerHandlers
 
 	string CharacterChange(DRequest p)
 	{
-		DServerUser u = pStore.FindUser(p.S("user"));
+		DServerUser u = pStore.FindUser(p.GetString("user"));
 		if (u == null)
 			return NoUser;
-		if (pStore.HasChar(u, p.N("num")) == false)
+		if (pStore.HasChar(u, p.GetInt("num")) == false)
 			return Fail("info", "character not owned");
-		u.character = p.N("num");
+		u.character = p.GetInt("num");
 		return Node("info", "ret", 1, "character", u.character);
 	}
 
 	// Pays gems first; the answer lists every character the player owns.
 	string CharacterBuy(DRequest p)
 	{
-		DServerUser u = pStore.FindUser(p.S("user"));
+		DServerUser u = pStore.FindUser(p.GetString("user"));
 		PCharacter pChar;
-		if (u == null || pStore.pData.CharacterData.TryGetValue(p.N("num"), out pChar) == false)
+		if (u == null || pStore.pData.CharacterData.TryGetValue(p.GetInt("num"), out pChar) == false)
 			return Fail("info", "no such character");
 		if (pStore.HasChar(u, pChar.num))
 			return Fail("info", "already owned");
@@ -539,7 +539,7 @@ class DServerHandlers
 	// The heart pack sold for gems (500).
 	string HeartBuy(DRequest p)
 	{
-		DServerUser u = pStore.FindUser(p.S("user"));
+		DServerUser u = pStore.FindUser(p.GetString("user"));
 		if (u == null)
 			return NoUser;
 		PShopHeart pHeart = pStore.pData.HeartData[500];
@@ -553,10 +553,10 @@ class DServerHandlers
 	// A skill (200 to 204) or a skill set (250, 251), paid with gems.
 	string SkillBuy(DRequest p)
 	{
-		DServerUser u = pStore.FindUser(p.S("user"));
+		DServerUser u = pStore.FindUser(p.GetString("user"));
 		if (u == null)
 			return NoUser;
-		int nNum = p.N("num");
+		int nNum = p.GetInt("num");
 		int nPrice;
 		if (pStore.pData.SkillData.ContainsKey(nNum))
 			nPrice = pStore.pData.SkillData[nNum].price;
@@ -628,7 +628,7 @@ class DServerHandlers
 	/// </summary>
 	string InfoRanking(DRequest p)
 	{
-		DServerUser u = pStore.FindUser(p.S("user"));
+		DServerUser u = pStore.FindUser(p.GetString("user"));
 		List<DServerUser> RankList = new List<DServerUser>();
 		foreach (DServerUser pUser in pStore.UserDic.Values)
 			if (pUser.fbid != string.Empty)

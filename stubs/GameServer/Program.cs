@@ -81,16 +81,16 @@ class DRequest
 	public Dictionary<string, object> dicParam = new Dictionary<string, object>();
 	public object[] arrList = new object[0];
 
-	public string S(string sKey)
+	public string GetString(string sKey)
 	{
 		object pValue;
 		return dicParam.TryGetValue(sKey, out pValue) && pValue != null ? pValue.ToString() : string.Empty;
 	}
 
-	public int N(string sKey)
+	public int GetInt(string sKey)
 	{
 		int n;
-		int.TryParse(S(sKey), out n);
+		int.TryParse(GetString(sKey), out n);
 		return n;
 	}
 }
