@@ -149,15 +149,15 @@ public class DCreateTowerUIPrefab : MonoBehaviour {
     /// </summary>
     public void CreateRandomTower(GameObject ParentGame, string sPrefabName)
     {
-        char[] replaceHour = ParentGame.name.ToCharArray(4, 2);
+        char[] arrIndexDigits = ParentGame.name.ToCharArray(4, 2);
 
         // Subtracting 48, the code for '0', turns each digit into its value; for example "07"
         // gives 7.
-        int nXIndex = ((int)(replaceHour[0]-48) * 10) + (int)(replaceHour[1] - 48);
+        int nXIndex = ((arrIndexDigits[0]-48) * 10) + (arrIndexDigits[1] - 48);
 
-        replaceHour = ParentGame.transform.parent.name.ToCharArray(4, 1);
+        arrIndexDigits = ParentGame.transform.parent.name.ToCharArray(4, 1);
 
-        int nYIndex = (int)replaceHour[0] - 48;
+        int nYIndex = arrIndexDigits[0] - 48;
 
         HSingleton<DCurStageMng>.I.CreateTowerList.Add(HSingleton<HPrefabMng>.I.CreatePrefab(ParentGame, E_H_RESOURCELOAD.E_4_GameScene,
                                 sPrefabName, 0, sPrefabName + nYIndex + nXIndex, string.Empty).transform.FindChild("MotionState").GetComponent<DTowerBaseController>());

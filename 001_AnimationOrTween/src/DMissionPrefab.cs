@@ -63,7 +63,7 @@ public class DMissionPrefab : MonoBehaviour
 		{			
 			string	cOption			=Mission_Array[nMissionArrayIndex++];
 			nMissionPoint			=int.Parse(Mission_Array[nMissionArrayIndex++]);
-			int		nMisionMoneyt	=int.Parse(Mission_Array[nMissionArrayIndex++]);
+			int		nMissionMoney	=int.Parse(Mission_Array[nMissionArrayIndex++]);
 			MainIconSprite.spriteName="GetMoneySprite";
 
 			if("TimeLimit" == cOption)

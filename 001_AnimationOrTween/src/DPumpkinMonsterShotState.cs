@@ -28,16 +28,16 @@ public class DPumpkinMonsterShotState : DState
 			{
                 // The target is the monster with the lowest nMonsterIdx, and it is homed on rather
                 // than fired at by angle.
-                DMonsterStateControl vTrams = cController.m_TransList[0];
+                DMonsterStateControl cLeadMonster = cController.m_TransList[0];
                 for (int i = 1; i < cController.m_TransList.Count; i++)
                 {
-                    if (vTrams.nMonsterIdx > cController.m_TransList[i].nMonsterIdx)
+                    if (cLeadMonster.nMonsterIdx > cController.m_TransList[i].nMonsterIdx)
                     {
-                        vTrams = cController.m_TransList[i];
+                        cLeadMonster = cController.m_TransList[i];
                     }
                 }
 
-                cController.SetMissile(vTrams, true);
+                cController.SetMissile(cLeadMonster, true);
 			}
 			// The tower stands again even when no monster was left to shoot.
 			cController.ChangeScene("DPumpkinStandState");

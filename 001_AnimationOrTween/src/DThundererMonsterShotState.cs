@@ -27,18 +27,18 @@ public class DThundererMonsterShotState : DState
             if (cController.m_TransList.Count > 0)
             {
                 // The monster with the smallest nMonsterIdx is the one targeted.
-                DMonsterStateControl vTrams = cController.m_TransList[0];
+                DMonsterStateControl cLeadMonster = cController.m_TransList[0];
                 for (int i = 1; i < cController.m_TransList.Count; i++)
                 {
-                    if (vTrams.nMonsterIdx > cController.m_TransList[i].nMonsterIdx)
+                    if (cLeadMonster.nMonsterIdx > cController.m_TransList[i].nMonsterIdx)
                     {
-                        vTrams = cController.m_TransList[i];
+                        cLeadMonster = cController.m_TransList[i];
                     }
                 }
 
 				// tanθ = y / x  θ = tan¯¹x'
-                float x = vTrams.getCenPos().x - cController.vCenterPosVec.x;
-                float y = vTrams.getCenPos().y - cController.vCenterPosVec.y;
+                float x = cLeadMonster.getCenPos().x - cController.vCenterPosVec.x;
+                float y = cLeadMonster.getCenPos().y - cController.vCenterPosVec.y;
                 // This is a full-circle Atan2 result in degrees. Missiles are fanned out around
                 // it: one at level 0, ±15 at level 1, and -25/0/+25 at level 2 and above.
                 float angle = Mathf.Atan2(y, x);

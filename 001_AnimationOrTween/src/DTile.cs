@@ -287,9 +287,9 @@ public class DTile : DObjectState
                         continue;
                     }
                     Transform parent = GameObject.Find("Tile" + (m_nYIndex + nCalcY) + "Line").transform;
-                    GameObject dda = parent.FindChild("Tile" + (m_nXIndex + nCalcX).ToString("00")).gameObject;
-                    HSingleton<DCurStageMng>.I.CreateTowerList.Add(HSingleton<HPrefabMng>.I.CreatePrefab(dda, E_H_RESOURCELOAD.E_4_GameScene, m_sCreateObject[i], 0f, m_sCreateObject[i] + (m_nYIndex + nCalcY) + (m_nXIndex + nCalcX)).transform.FindChild("MotionState").GetComponent<DTowerBaseController>());
-                    HSingleton<HPrefabMng>.I.CreatePrefab(dda, E_H_RESOURCELOAD.E_4_GameScene, "1_Tile/DBlankObjPrefab", 0f, "DBlankObjPrefab" + (m_nYIndex + nCalcY) + (m_nXIndex + nCalcX).ToString("00"));
+                    GameObject pTileCell = parent.FindChild("Tile" + (m_nXIndex + nCalcX).ToString("00")).gameObject;
+                    HSingleton<DCurStageMng>.I.CreateTowerList.Add(HSingleton<HPrefabMng>.I.CreatePrefab(pTileCell, E_H_RESOURCELOAD.E_4_GameScene, m_sCreateObject[i], 0f, m_sCreateObject[i] + (m_nYIndex + nCalcY) + (m_nXIndex + nCalcX)).transform.FindChild("MotionState").GetComponent<DTowerBaseController>());
+                    HSingleton<HPrefabMng>.I.CreatePrefab(pTileCell, E_H_RESOURCELOAD.E_4_GameScene, "1_Tile/DBlankObjPrefab", 0f, "DBlankObjPrefab" + (m_nYIndex + nCalcY) + (m_nXIndex + nCalcX).ToString("00"));
 
                     HSingleton<DCurStageMng>.I.CrashObjectMissionDic["HiddenTower"]++;
                 }
@@ -308,9 +308,9 @@ public class DTile : DObjectState
                     }
 
                     Transform parent = GameObject.Find("Tile" + (m_nYIndex + j) + "Line").transform;
-                    GameObject dda = parent.FindChild("Tile" + (m_nXIndex + i).ToString("00")).gameObject;
+                    GameObject pTileCell = parent.FindChild("Tile" + (m_nXIndex + i).ToString("00")).gameObject;
 
-                    HSingleton<HPrefabMng>.I.CreatePrefab(dda, E_H_RESOURCELOAD.E_4_GameScene, "1_Tile/DBlankObjPrefab", 0f, "DBlankObjPrefab" + (m_nYIndex + j) + (m_nXIndex + i).ToString("00"));
+                    HSingleton<HPrefabMng>.I.CreatePrefab(pTileCell, E_H_RESOURCELOAD.E_4_GameScene, "1_Tile/DBlankObjPrefab", 0f, "DBlankObjPrefab" + (m_nYIndex + j) + (m_nXIndex + i).ToString("00"));
                 }
             }            
         }

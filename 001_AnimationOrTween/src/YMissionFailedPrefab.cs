@@ -66,7 +66,7 @@ public class YMissionFailedPrefab : MonoBehaviour {
 		{			
 			string	cOption			=Mission_Array[nMissionArrayIndex++];
 			nMissionPoint			=int.Parse(Mission_Array[nMissionArrayIndex++]);
-			int		nMemoeyt		=int.Parse(Mission_Array[nMissionArrayIndex++]);
+			int		nMissionMoney		=int.Parse(Mission_Array[nMissionArrayIndex++]);
 			MainIconSprite.spriteName="GetMoneySprite";
 			
 			if("TimeLimit" == cOption)

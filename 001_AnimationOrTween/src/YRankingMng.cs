@@ -301,9 +301,9 @@ public class YRankingMng : HSingleton<YRankingMng>
 			DateTime reTime = Convert.ToDateTime(HSingleton<YLoginMng>.I.EveryPlayerInfoList[nNum].ResetTimeofSendingLife); 
 			// For a life sent 75 minutes ago, 1200-75 = 1125 minutes remain, shown as "18 : 45".
 			int nTemp = (int)(nowTime - reTime).TotalMinutes;
-			int combi = (1200 - nTemp);
-			nTempTime = combi / 60;
-			nTempMin = combi % 60; //총 분 - 시간
+			int nMinutesLeft = (1200 - nTemp);
+			nTempTime = nMinutesLeft / 60;
+			nTempMin = nMinutesLeft % 60; //총 분 - 시간
 
 			if(nTemp >= 1200)
 			{
