@@ -413,12 +413,12 @@ public class DCurStageMng : HSingleton<DCurStageMng>
 								// (50-48) = 12. Subtracting 48 turns an ASCII digit into its
 								// value.
 								char[] cIndex = sIndex.ToCharArray(1, 2);
-								CreateTowerUIGame.nXIndex = (int)(cIndex[0] - 48) * 10 + (int)(cIndex[1] - 48);
+								CreateTowerUIGame.nXIndex = (cIndex[0] - 48) * 10 + (cIndex[1] - 48);
 
 								// Char 0 is the row and holds a single digit, so this parse only
 								// works for rows 0 to 9.
 								cIndex = sIndex.ToCharArray(0, 1);
-								CreateTowerUIGame.nYIndex = (int)(cIndex[0] - 48);
+								CreateTowerUIGame.nYIndex = cIndex[0] - 48;
 
 								CreateTowerUIGame.transform.position = GameObject.Find("Tile" + CreateTowerUIGame.nYIndex + "Line").transform.FindChild(
 									"Tile" + CreateTowerUIGame.nXIndex.ToString("00")).position;
