@@ -174,14 +174,14 @@ public class YRankingMng : HSingleton<YRankingMng>
 			
 			
 		case WHICH_RANKING.E_2_World:
-			bool rankflag = false;
+			bool bRankRowTaken = false;
 			
 			int nNextRow = 1;
 			// Server ranks can repeat. Each extra player with the same nRank moves down to the
 			// next row, and the next rank starts at the row after the rows used. Ranks 1,1,2 fill rows 1,2,3.
-			for(int srank = 1; srank <= MAX_NUMBER; srank++)
+			for(int nRank = 1; nRank <= MAX_NUMBER; nRank++)
 			{
-				rankflag = false;
+				bRankRowTaken = false;
 				
 			
 				int nRow = nNextRow;
@@ -189,22 +189,22 @@ public class YRankingMng : HSingleton<YRankingMng>
 				Debug.Log("월드랭킹 수 : " + HSingleton<HMng>.I.WorldRankingInfoList.Count);
 				for(int i = 0; i <  HSingleton<HMng>.I.WorldRankingInfoList.Count; i++)
 				{
-					if( HSingleton<HMng>.I.WorldRankingInfoList[i].nRank == srank)
+					if( HSingleton<HMng>.I.WorldRankingInfoList[i].nRank == nRank)
 					{
-						if(rankflag)
+						if(bRankRowTaken)
 						{
 							nRow = nRow + 1;
 						}
 						
-						int scorei = 0;
+						int nScore = 0;
 						Debug.Log("랭킹 사람: " + HSingleton<HMng>.I.WorldRankingInfoList[i].sName);
 			
-						scorei = HSingleton<HMng>.I.WorldRankingInfoList[i].nGoldStage +
+						nScore = HSingleton<HMng>.I.WorldRankingInfoList[i].nGoldStage +
 									HSingleton<HMng>.I.WorldRankingInfoList[i].nMission +
 									HSingleton<HMng>.I.WorldRankingInfoList[i].nObject;
 						
 						GameObject.Find("YWorldRankingInfoPrefabs"+nRow).GetComponent<YWorldRankingBoxInfo>().NameLabel.text = HSingleton<HMng>.I.WorldRankingInfoList[i].sName.ToString();
-						GameObject.Find("YWorldRankingInfoPrefabs"+nRow).GetComponent<YWorldRankingBoxInfo>().ScoreLabel.text = scorei.ToString();
+						GameObject.Find("YWorldRankingInfoPrefabs"+nRow).GetComponent<YWorldRankingBoxInfo>().ScoreLabel.text = nScore.ToString();
 						GameObject.Find("YWorldRankingInfoPrefabs"+nRow).GetComponent<YWorldRankingBoxInfo>().StageLabel.text = HSingleton<HMng>.I.WorldRankingInfoList[i].nStage.ToString();;	
 						GameObject.Find("YWorldRankingInfoPrefabs"+nRow).GetComponent<YWorldRankingBoxInfo>().GradeLabel.text = " ";
 						// The character id modulo 100 indexes the sprite name table; a non-numeric
@@ -228,12 +228,12 @@ public class YRankingMng : HSingleton<YRankingMng>
 								break;
 						}
 						
-						rankflag = true;
+						bRankRowTaken = true;
 						
 					}
 				}
 				// The next rank then continues at the row after the last one filled.
-				if(rankflag)
+				if(bRankRowTaken)
 					nNextRow = nRow + 1;
 			}
 			break;
@@ -314,14 +314,14 @@ public class YRankingMng : HSingleton<YRankingMng>
 			}
 			else
 			{
-				string nTempT = " : ";
+				string sTimeSeparator = " : ";
 								
 				// Pads single-digit minutes, so 5 minutes is shown as "18 : 05".
 				if(nTempMin < 10)
-					nTempT = " : 0";
+					sTimeSeparator = " : 0";
 					
 				//남은 시간	
-				GameObject.Find("YRankingInfoPrefabs"+order).GetComponent<YRankingBoxInfo>().Time.text = nTempTime + nTempT + nTempMin;
+				GameObject.Find("YRankingInfoPrefabs"+order).GetComponent<YRankingBoxInfo>().Time.text = nTempTime + sTimeSeparator + nTempMin;
 				
 				GameObject.Find("YRankingInfoPrefabs"+order).GetComponent<YRankingBoxInfo>().LifeSprite.spriteName = "RPHeartBackSprite";
 				GameObject.Find("YRankingInfoPrefabs"+order).GetComponent<YRankingBoxInfo>().LifeObject.enabled = false;
