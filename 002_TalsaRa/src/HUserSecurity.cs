@@ -59,7 +59,7 @@ namespace TalsaRa
                     // The check code mixes the field's address, the value and the secret offset,
                     // so a check must recompute it from this same field. fixed pins the object
                     // while its address is read.
-                    HTemp.tCompare = (int)p1 ^ (int)HTemp.tValue ^ nConvertValue;
+                    HTemp.tCompare = (int)p1 ^ HTemp.tValue ^ nConvertValue;
                 }
             }
             HSInfo.Add(HTemp);
@@ -78,7 +78,7 @@ namespace TalsaRa
             {
                 fixed (int* p1 = &HSInfo[nIndex].tValue)
                 {
-                    HSInfo[nIndex].tCompare = (int)p1 ^ (int)HSInfo[nIndex].tValue ^ nConvertValue;
+                    HSInfo[nIndex].tCompare = (int)p1 ^ HSInfo[nIndex].tValue ^ nConvertValue;
                 }
             }
             return true;
@@ -104,7 +104,7 @@ namespace TalsaRa
             {
                 fixed (int* p1 = &HInfo.tValue)
                 {
-                    if (HInfo.tCompare != ((int)p1 ^ (int)HInfo.tValue ^ nConvertValue) && bDetect == false)
+                    if (HInfo.tCompare != ((int)p1 ^ HInfo.tValue ^ nConvertValue) && bDetect == false)
                     {
                         bDetect = true;
                         SendResponseMessage("HackingDectedMessage");
@@ -132,16 +132,14 @@ namespace TalsaRa
             for (int i = 0; i < components.Length; i++)
                 setObject.Add(((MonoBehaviour)components[i]).gameObject);
 
-            string method = methodString;
-
             foreach (GameObject obj in setObject)
             {
                 // A single argument is passed alone so receivers take it as their own parameter
                 // type; otherwise the whole array (or null) is sent.
                 if (parameters != null && parameters.Length == 1)
-                    obj.SendMessage(method, parameters[0], SendMessageOptions.DontRequireReceiver);
+                    obj.SendMessage(methodString, parameters[0], SendMessageOptions.DontRequireReceiver);
                 else
-                    obj.SendMessage(method, parameters, SendMessageOptions.DontRequireReceiver);
+                    obj.SendMessage(methodString, parameters, SendMessageOptions.DontRequireReceiver);
             }
 
             setObject.Clear();
@@ -164,9 +162,9 @@ namespace TalsaRa
             SetConvertValue(nValue);
         }
 
-        private void SetConvertValue(int fValue)
+        private void SetConvertValue(int nValue)
         {
-            nConvertValue = fValue;
+            nConvertValue = nValue;
         }
 
 
@@ -197,7 +195,7 @@ namespace TalsaRa
             {
                 fixed (int* p1 = &HSInfo[nIndex].tValue)
                 {
-                    HSInfo[nIndex].tCompare = (int)p1 ^ (int)HSInfo[nIndex].tValue ^ nConvertValue;
+                    HSInfo[nIndex].tCompare = (int)p1 ^ HSInfo[nIndex].tValue ^ nConvertValue;
                 }
             }
             return true;
@@ -232,7 +230,7 @@ namespace TalsaRa
             {
                 fixed (int* p1 = &HInfo.tValue)
                 {
-                    if (HInfo.tCompare != ((int)p1 ^ (int)HInfo.tValue ^ nConvertValue) && bDetect == false)
+                    if (HInfo.tCompare != ((int)p1 ^ HInfo.tValue ^ nConvertValue) && bDetect == false)
                     {
                         bDetect = true;
                         SendResponseMessage("HackingDectedMessage");
@@ -258,14 +256,12 @@ namespace TalsaRa
             for (int i = 0; i < components.Length; i++)
                 setObject.Add(((MonoBehaviour)components[i]).gameObject);
 
-            string method = methodString;
-
             foreach (GameObject obj in setObject)
             {
                 if (parameters != null && parameters.Length == 1)
-                    obj.SendMessage(method, parameters[0], SendMessageOptions.DontRequireReceiver);
+                    obj.SendMessage(methodString, parameters[0], SendMessageOptions.DontRequireReceiver);
                 else
-                    obj.SendMessage(method, parameters, SendMessageOptions.DontRequireReceiver);
+                    obj.SendMessage(methodString, parameters, SendMessageOptions.DontRequireReceiver);
             }
 
             setObject.Clear();
