@@ -37,6 +37,6 @@ public class DCountDown3Go : MonoBehaviour
 	void PlaySound(int nIndex)
 	{
 		// nIndex is an offset from E_D_SOUND_COUNTGO, so those sound entries must be consecutive.
-		DGameSoundManager.PlaySound((E_D_SOUND_GAME)(E_D_SOUND_GAME.E_D_SOUND_COUNTGO+nIndex));
+		DGameSoundManager.PlaySound(E_D_SOUND_GAME.E_D_SOUND_COUNTGO+nIndex);
 	}
 }

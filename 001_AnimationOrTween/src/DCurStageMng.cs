@@ -329,7 +329,7 @@ public class DCurStageMng : HSingleton<DCurStageMng>
 		bIsGameStart = true;	
 
 		int nThemeNum = HSingleton<HMng>.I.GetThemeNum(HSingleton<HMng>.I.nPlayingStage);
-		DGameSoundManager.PlayBgm((E_D_BGM_GAME)(E_D_BGM_GAME.E_D_THEME1 + (nThemeNum - 1)), true);
+		DGameSoundManager.PlayBgm(E_D_BGM_GAME.E_D_THEME1 + (nThemeNum - 1), true);
 
 		Transform PopupOffset = GameObject.Find("PopupOffset").transform;
 	} 

@@ -45,11 +45,11 @@ public class DGameSoundManager : MonoBehaviour
     public static void PlaySound( int sound )
     {
         // 겹치는 효과음
-        if( soundGame[ (int)sound ].activeSelf )
+        if( soundGame[ sound ].activeSelf )
         {
-            soundGame[ (int)sound ].SetActive( false );
+            soundGame[ sound ].SetActive( false );
         }
-        soundGame[ (int)sound ].SetActive( true );
+        soundGame[ sound ].SetActive( true );
     }
 
     public static void PlayBgm( E_D_BGM_GAME bgm , bool bIsLoop )

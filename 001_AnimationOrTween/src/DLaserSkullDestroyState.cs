@@ -61,7 +61,7 @@ public class DLaserSkullDestroyState : DState
             cController.HasteGame.transform.parent = HSingletonScene<HGameSceneMng>.I.EffectOffset;
         }
 
-        HSingleton<DCurStageMng>.I.CreateTowerList.Remove(cController as DTowerBaseController);
+        HSingleton<DCurStageMng>.I.CreateTowerList.Remove(cController);
         HSingleton<HPrefabMng>.I.DestroyPrefab(cController.transform.parent.gameObject);
         DGameSoundManager.PlaySound(E_D_SOUND_GAME.E_D_SOUND_TW_SELL);
 

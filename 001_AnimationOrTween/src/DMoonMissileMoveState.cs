@@ -43,8 +43,8 @@ public class DMoonMissileMoveState : DState
         for (int i = 0; i < cController.MissileSprite.Length; i++)
         {
             // Degrees to radians, e.g. a sprite at 90 degrees moves along +y.
-            vDirectionVec3.x = Mathf.Cos((float)cController.MissileSprite[i].transform.localEulerAngles.z * 0.017453292f);
-            vDirectionVec3.y = Mathf.Sin((float)cController.MissileSprite[i].transform.localEulerAngles.z * 0.017453292f);
+            vDirectionVec3.x = Mathf.Cos(cController.MissileSprite[i].transform.localEulerAngles.z * Mathf.Deg2Rad);
+            vDirectionVec3.y = Mathf.Sin(cController.MissileSprite[i].transform.localEulerAngles.z * Mathf.Deg2Rad);
 
             cController.MissileSprite[i].transform.localPosition += vDirectionVec3 * cController.fMissileSpeed * (float)DGameTimer.I.nGameSpeed * Time.deltaTime;
         }

@@ -42,7 +42,7 @@ public class DRocketMissileMoveState : DState
         cController.vPos.y += Mathf.Sin(cController.MoveAngle) * cController.fMissileSpeed * DGameTimer.I.nGameSpeed * Time.deltaTime;
 
         // Radians to degrees for the sprite, e.g. 3.1416 rad gives 180 degrees.
-        vRotVec3.z = cController.MoveAngle * 57.29578f;
+        vRotVec3.z = cController.MoveAngle * Mathf.Rad2Deg;
         cController.vSpriteRotTrans.localEulerAngles = vRotVec3;
 
         transform.parent.localPosition = cController.vPos;

@@ -44,7 +44,7 @@ public class DSnowMissileMoveState : DState
         cController.vPos.y += Mathf.Sin(cController.MoveAngle) * cController.fMissileSpeed * DGameTimer.I.nGameSpeed * Time.deltaTime;
 
         // Converts radians to degrees for the sprite, e.g. 1.5708 rad gives 90 degrees.
-        vRotVec3.z = cController.MoveAngle * 57.29578f;
+        vRotVec3.z = cController.MoveAngle * Mathf.Rad2Deg;
         cController.vSpriteRot.localEulerAngles = vRotVec3;
 
         transform.parent.localPosition = cController.vPos;

@@ -127,7 +127,7 @@ public class DSpikefishStateControl : DTowerBaseController
 	{
 		this.MissileList [this.nMissileCount].m_TargetTrans = null;
 		this.MissileList [this.nMissileCount].transform.parent.localPosition = this.vCenterPosVec;
-		this.MissileList [this.nMissileCount].MoveAngle = fAngle * 0.01745329251f;
+		this.MissileList [this.nMissileCount].MoveAngle = fAngle * Mathf.Deg2Rad;
 		this.MissileList [this.nMissileCount].fMoveTimeCheck = DGameTimer.I.DefaultGameTime;
 
 		this.MissileList [this.nMissileCount].SetMissileSetting (this.nTowerBaseAttackDamage);

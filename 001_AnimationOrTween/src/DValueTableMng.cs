@@ -383,7 +383,7 @@ public class DValueTableMng : HSingleton<DValueTableMng>
 	/// </summary>
 	public int GetIntentionInfo(int eIntentionInfo)
 	{
-		int nIndex = (int)eIntentionInfo;
+		int nIndex = eIntentionInfo;
 		if (nIndex < E_D_INTENTION_INFO.E_D_INTENTION_MAX)
 		{
 			return nIntentionInfoArray[nIndex];
@@ -406,7 +406,7 @@ public class DValueTableMng : HSingleton<DValueTableMng>
 	/// </summary>
 	public int GetTowerOpenStageInfo(int eTowerNameInfo)
 	{
-		int nIndex = (int)eTowerNameInfo;
+		int nIndex = eTowerNameInfo;
 		try
 		{
 			if (nIndex < (int)E_D_TOWER_NAME_IFNO.E_D_MAX)

@@ -59,7 +59,7 @@ public class DWindBusterDestroyState : DState
         }
 
         
-        HSingleton<DCurStageMng>.I.CreateTowerList.Remove(cController as DTowerBaseController);
+        HSingleton<DCurStageMng>.I.CreateTowerList.Remove(cController);
         HSingleton<HPrefabMng>.I.DestroyPrefab(cController.transform.parent.gameObject);
         DGameSoundManager.PlaySound(E_D_SOUND_GAME.E_D_SOUND_TW_SELL);
 

@@ -36,7 +36,7 @@ public class MShopFirstTapState : HState
 			if(i < 5)
 			{
 				pBtnImg_Sprite[i].spriteName = "IGItem" + (i + 1) + "Sprite";
-				pItemComment_UILabel[i].text = HSingleton<HConfigMng>.I.GetMultiLanguageText(E_H_MULTILANGUAGE_KIND.E_SHOP_MESSAGE, (int)i);
+				pItemComment_UILabel[i].text = HSingleton<HConfigMng>.I.GetMultiLanguageText(E_H_MULTILANGUAGE_KIND.E_SHOP_MESSAGE, i);
 			}
         }
 

@@ -384,7 +384,7 @@ public class PInfoResponse : MonoBehaviour
                     if (bState == true)
                     {
                         // 50개씩 인덱스
-                        int n50Index = HSingleton<HMng>.I.GetIntentionIndexCalc(Convert.ToInt32(node["num"].InnerText)) / (int)50 * 6;
+                        int n50Index = HSingleton<HMng>.I.GetIntentionIndexCalc(Convert.ToInt32(node["num"].InnerText)) / 50 * 6;
                         
                         HSingleton<DValueTableMng>.I.AddShopInfo(Convert.ToInt32(node["price"].InnerText));
                         HSingleton<DValueTableMng>.I.AddShopInfo(Convert.ToInt32(node["thunder"].InnerText));
