@@ -85,8 +85,8 @@ public class DCurStageMng : HSingleton<DCurStageMng>
 	[HideInInspector]
 	public GameObject				MissionPopupGame;	
 	[HideInInspector]
-	public bool[]					bIsBasicMissionClear = new bool[3];
-	private string[]				sMissionInfo = new string[3];
+	public bool[]					bIsBasicMissionClear = new bool[HDefine.MISSION_MAXNUM];
+	private string[]				sMissionInfo = new string[HDefine.MISSION_MAXNUM];
 
 	#endregion
 	#region Skill
@@ -241,8 +241,8 @@ public class DCurStageMng : HSingleton<DCurStageMng>
 		{
 			int nClearMission = 0;
 			bool bMissionAllClear = false;
-			string[] sMissionClear = new string[3];
-			for(int i = 0; i < 3; i++)
+			string[] sMissionClear = new string[HDefine.MISSION_MAXNUM];
+			for(int i = 0; i < HDefine.MISSION_MAXNUM; i++)
 			{
 				bIsBasicMissionClear[i] = true;
 
@@ -584,13 +584,13 @@ public class DCurStageMng : HSingleton<DCurStageMng>
 			if(bIsMissionAllClear == false)
 			{
 				int nCount = 0;
-				for(int i = 0; i < 3; i++)
+				for(int i = 0; i < HDefine.MISSION_MAXNUM; i++)
 				{
 					if(MissionOffset.MissionCommon[i].nIsClear == 1)
 						nCount++;
 				}
 
-				if(nCount == 3)
+				if(nCount == HDefine.MISSION_MAXNUM)
 				{
 					bIsMissionAllClear = true;
 
@@ -1114,7 +1114,7 @@ public class DCurStageMng : HSingleton<DCurStageMng>
 	private void MissionSetting()
 	{
 		MissionList = new List<string>();
-		for(int i = 0; i < 3; i++)
+		for(int i = 0; i < HDefine.MISSION_MAXNUM; i++)
 		{
 			MissionList.Add(HSingleton<DValueTableMng>.I.GetMissionInfo(HSingleton<HMng>.I.nPlayingStage, i));
 		}
@@ -1269,7 +1269,7 @@ public class DCurStageMng : HSingleton<DCurStageMng>
 
 		// At clear time, build-limit missions that were never exceeded count as cleared, and
 		// castle-crash missions that were not failed (state 2) are cleared.
-		for(int i = 0; i < 3; i++)
+		for(int i = 0; i < HDefine.MISSION_MAXNUM; i++)
 		{
 			if(MissionOffset.MissionCommon[i].sMissionTitle == "TowerBuildMission")
 			{
@@ -1296,7 +1296,7 @@ public class DCurStageMng : HSingleton<DCurStageMng>
 		bool bMissionAllClear = false;
 		if(nStageData != null)
 		{
-			for(int i = 0; i < 3; i++)
+			for(int i = 0; i < HDefine.MISSION_MAXNUM; i++)
 			{
 				if (nStageData[1 + i] == 1)				
 					nClearMission++;									
@@ -1305,7 +1305,7 @@ public class DCurStageMng : HSingleton<DCurStageMng>
 
 		// When all three missions were already cleared earlier, every flag is sent as "1" and the
 		// first-all-clear result is not raised again.
-		if(nClearMission == 3)
+		if(nClearMission == HDefine.MISSION_MAXNUM)
 		{
 			bMissionAllClear = false;
 
@@ -1325,7 +1325,7 @@ public class DCurStageMng : HSingleton<DCurStageMng>
 			}
 			else
 			{
-				for(int i = 0; i < 3; i++)
+				for(int i = 0; i < HDefine.MISSION_MAXNUM; i++)
 				{
 					// Missions already cleared earlier keep whatever value they last had. Only
 					// uncleared ones, or all three when there is no saved data, are re-evaluated.

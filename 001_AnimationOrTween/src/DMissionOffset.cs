@@ -17,7 +17,7 @@ public class DMissionOffset : MonoBehaviour
         // earned, so slot 0 is not a mission flag.
         int[] TempAchieveChk = HSingleton<HMng>.I.GetStageAchieveData(HSingleton<HMng>.I.nPlayingStage);
 
-        for (int i = 0; i < 3; i++)
+        for (int i = 0; i < HDefine.MISSION_MAXNUM; i++)
         {
             int nOffset = 0;
             // Each entry is '/'-separated with the mission type first; the field order below must

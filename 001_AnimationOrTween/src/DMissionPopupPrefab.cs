@@ -14,7 +14,7 @@ public class DMissionPopupPrefab : MonoBehaviour
 
         int[] TempAchieveChk = HSingleton<HMng>.I.GetStageAchieveData( HSingleton<HMng>.I.nPlayingStage );
 
-        for (int i = 0; i < 3; i++ )
+        for (int i = 0; i < HDefine.MISSION_MAXNUM; i++ )
         {
             nOffset = 0;
             string[] TempText = HSingleton<DCurStageMng>.I.MissionList[i].Split('/');

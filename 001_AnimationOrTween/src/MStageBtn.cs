@@ -114,7 +114,7 @@ public class MStageBtn : MonoBehaviour
 		// The singleton can already be gone during scene teardown, so it is checked before any
 		// prefab is released.
 		if(HSingleton<HPrefabMng>.I != null) {
-			for(int i=0; i<3; ++i) {
+			for(int i=0; i<HDefine.MISSION_MAXNUM; ++i) {
 				if(MissionStarGame[i] != null)
 					HSingleton<HPrefabMng>.I.DestroyPrefab(MissionStarGame[i]);
 			}

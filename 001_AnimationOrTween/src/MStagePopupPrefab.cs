@@ -147,11 +147,11 @@ public class MStagePopupPrefab : MonoBehaviour
 			int nCheckValue;
 			
 			// Slot 0 shows only when all three mission flags are set.
-			for(nCheckValue=0; nCheckValue<3; ++nCheckValue) {
+			for(nCheckValue=0; nCheckValue<HDefine.MISSION_MAXNUM; ++nCheckValue) {
 				if(nStateValue[1 + nCheckValue] == 0)
 					break;
 			}
-			if(nCheckValue == 3) {
+			if(nCheckValue == HDefine.MISSION_MAXNUM) {
 				pMissionClear_GameObject[0].enabled = true;
 			}
 			else {
@@ -376,7 +376,7 @@ public class MStagePopupPrefab : MonoBehaviour
 		
 		pStageValue_Label.text = strValue;
 
-		for(int i=0; i<3; ++i) {
+		for(int i=0; i<HDefine.MISSION_MAXNUM; ++i) {
 			pClearMission_GameObject[i].SetActive(true);
 		}
 
