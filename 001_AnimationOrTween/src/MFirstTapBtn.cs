@@ -11,14 +11,10 @@ public class MFirstTapBtn : MonoBehaviour
     bool bImageState = true;
 
 	void Start () {
-        int nState__ = 1;
-        bool bState__ = bImageState;
-
-        // A bool's hash code is 1 for true and 0 for false, so this tests for true.
-        if (bState__.GetHashCode() == nState__)
+        if (bImageState)
             pUI_Sprite.spriteName = "FirstTap";
 
-        else if (!bState__)
+        else if (!bImageState)
             pUI_Sprite.spriteName = "FirstTapOff";
 	}
 
@@ -34,15 +30,13 @@ public class MFirstTapBtn : MonoBehaviour
 
     void OnBtnRelease()
     {
-        int nState__ = 1;
         // Flips the state on each release, then shows the matching sprite.
         bImageState = !bImageState;
-        bool bState__ = bImageState;
 
-        if (bState__.GetHashCode() == nState__)
+        if (bImageState)
             pUI_Sprite.spriteName = "FirstTap";
 
-        else if (!bState__)
+        else if (!bImageState)
             pUI_Sprite.spriteName = "FirstTapOff";
     }
 }

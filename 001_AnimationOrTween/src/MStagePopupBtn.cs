@@ -22,16 +22,13 @@ public class MStagePopupBtn : MonoBehaviour
 		
 	void OnClick()
 	{
-		bool bPage = true;
-		bool bStatus = bActive;
-		
 		// When inactive it shows the stage info sprite; when active, the mission sprite. bActive
 		// flips on every click.
-		if(!bStatus) {
+		if(!bActive) {
 			pBtn_Sprite.spriteName = "CPStageInfoBTN";
 		}
 		else {
-			if(bStatus == bPage) {
+			if(bActive) {
 				pBtn_Sprite.spriteName = "CPMissionBTN";
 			}
 		}
