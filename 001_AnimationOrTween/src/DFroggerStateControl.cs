@@ -11,7 +11,7 @@ public class DFroggerStateControl : DTowerBaseController {
 
 	public List<DSnowMissileStateControl> MissileList;
 
-	public float fSlowTime = 1.0f;
+	public float fStunTime = 1.0f;
 
 	void Awake()
 	{
@@ -31,8 +31,7 @@ public class DFroggerStateControl : DTowerBaseController {
 		m_fShotDelay = HSingleton<DValueTableMng>.I.GetTowerInfo (E_D_TOWER_INFO.E_D_SNOWTOWER_ATT_SPEED) / 100f;
 		fUpgradeDelay = HSingleton<DValueTableMng>.I.GetTowerInfo (E_D_TOWER_INFO.E_D_SNOWTOWER_UPGRADE_ATT_SPEED) / 100f;
 		
-		// Despite its name, this holds the stun time from the value table.
-		fSlowTime = System.Convert.ToSingle(HSingleton<DValueTableMng>.I.GetSpecialInfo(E_D_SPECIALINFO.E_D_FROGGERSTUNTIME));
+		fStunTime = System.Convert.ToSingle(HSingleton<DValueTableMng>.I.GetSpecialInfo(E_D_SPECIALINFO.E_D_FROGGERSTUNTIME));
 
 		base.Awake ();
 	}
@@ -138,7 +137,7 @@ public class DFroggerStateControl : DTowerBaseController {
 		MissileList [nMissileCount].MoveAngle = fAngle * Mathf.Deg2Rad;
 		MissileList [nMissileCount].fMoveTimeCheck = DGameTimer.I.DefaultGameTime;
 		MissileList [nMissileCount].SetMissileSetting (nTowerBaseAttackDamage);
-		MissileList [nMissileCount].fSlowDelay = fSlowTime;
+		MissileList [nMissileCount].fSlowDelay = fStunTime;
 		
 		// The pool index wraps, so ten missiles cover five pairs in flight.
 		nMissileCount++;

@@ -59,7 +59,7 @@ public class DNetworkMng : HSingleton<DNetworkMng> {
 	/// </summary>
 	IEnumerator SendPacketData(string sData, string sGamePropertiesCode, string sObjectValue, ReceiveData ReceiveScript)
 	{
-		WWW www = wwwdata(sData, sGamePropertiesCode);
+		WWW www = CreatePostRequest(sData, sGamePropertiesCode);
 
 		StartCoroutine(CheckProgress(www, sObjectValue));
 		yield return www;
@@ -91,14 +91,14 @@ public class DNetworkMng : HSingleton<DNetworkMng> {
 	}
 				
 	/// <summary>
-	/// Builds a POST to the host plus url; the first payload seen for a url is cached in TempData
-	/// and later payloads for it are not stored.
+	/// Builds a POST to the host plus url; the first payload seen for a url is cached in
+	/// dicFirstPayload and later payloads for it are not stored.
 	/// </summary>
-	WWW wwwdata(string data, string url)
+	WWW CreatePostRequest(string data, string url)
 	{
 		// temp save
-		if (TempData.ContainsKey(url) == false)
-			TempData.Add(url, data);
+		if (dicFirstPayload.ContainsKey(url) == false)
+			dicFirstPayload.Add(url, data);
 
 		System.Text.Encoding encoding = new System.Text.UTF8Encoding();
 		Hashtable hashTable = new Hashtable();
@@ -119,7 +119,7 @@ public class DNetworkMng : HSingleton<DNetworkMng> {
 	public string sHost = "http://203.0.113.10:26259/game/";
 	public string url_Path = string.Empty;
 
-	System.Collections.Generic.Dictionary<string, string> TempData = new System.Collections.Generic.Dictionary<string, string>();
+	System.Collections.Generic.Dictionary<string, string> dicFirstPayload = new System.Collections.Generic.Dictionary<string, string>();
 
 	/// <summary>
 	/// Polls every 0.1 s; after each timeout it rebuilds the request, up to 3 times, then gives up.
@@ -155,11 +155,12 @@ public class DNetworkMng : HSingleton<DNetworkMng> {
 					
 					if(www != null)
 					{
-						// TempData is keyed by the path wwwdata was given, without the host and the random query.
-						if(TempData.ContainsKey(www.url.Substring(sHost.Length).Split('?')[0]))
+						// dicFirstPayload is keyed by the path CreatePostRequest was given, without the host
+						// and the random query.
+						if(dicFirstPayload.ContainsKey(www.url.Substring(sHost.Length).Split('?')[0]))
 						{
 							url = www.url.Substring(sHost.Length).Split('?')[0];
-							data = TempData[url];
+							data = dicFirstPayload[url];
 						}
 					}
 
@@ -174,7 +175,7 @@ public class DNetworkMng : HSingleton<DNetworkMng> {
 					
 					// The new request exists only inside this coroutine; SendPacketData keeps
 					// waiting on the original one.
-					www = wwwdata(data, url);
+					www = CreatePostRequest(data, url);
 					
 					duration = 0;
 					
@@ -183,8 +184,8 @@ public class DNetworkMng : HSingleton<DNetworkMng> {
 				else
 				{
 					// erase
-					if(TempData.ContainsKey(www.url.Substring(sHost.Length).Split('?')[0]))
-						TempData.Remove(www.url.Substring(sHost.Length).Split('?')[0]);
+					if(dicFirstPayload.ContainsKey(www.url.Substring(sHost.Length).Split('?')[0]))
+						dicFirstPayload.Remove(www.url.Substring(sHost.Length).Split('?')[0]);
 
 					www.Dispose();
 					www = null;

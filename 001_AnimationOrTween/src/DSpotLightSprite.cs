@@ -3,22 +3,22 @@ using UnityEngine;
 public class DSpotLightSprite : MonoBehaviour 
 {
 	public UISprite		pSportlightSprite;
-	public Color	fAlpha;
+	public Color	cGlowColor;
 	private float fPlusValue;
 	
 	void Start () 
 	{
-		fAlpha = pSportlightSprite.color;
+		cGlowColor = pSportlightSprite.color;
 		fPlusValue = 0.05f;
 	}
 	
 	void Update ()
 	{
 		// Alpha steps 0.05 each frame and reverses at the bounds, pulsing between about 0.3 and 1.
-		fAlpha.a += fPlusValue ;
-		pSportlightSprite.color = fAlpha;
+		cGlowColor.a += fPlusValue ;
+		pSportlightSprite.color = cGlowColor;
 		
-		if(fAlpha.a >= 1.0f || fAlpha.a <= 0.3f)
+		if(cGlowColor.a >= 1.0f || cGlowColor.a <= 0.3f)
 		{
 			fPlusValue *= -1.0f;
 		}

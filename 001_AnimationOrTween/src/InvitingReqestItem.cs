@@ -5,6 +5,6 @@ using UnityEngine;
 /// </summary>
 public struct InvitingReqestItem 
 {
-	public int ITemName;
+	public int nItemNum;
 	public int InvitedFriends;
 }

@@ -6,7 +6,7 @@ using UnityEngine;
 public class MProgressBarSprite : MonoBehaviour {
 
 	private UIPanel	Pattern_Panel = null;
-	private float	fTempUse = 0.0f;
+	private float	fFullClipWidth = 0.0f;
 
 	public UISprite	Pattern1_Sprite = null;
 	public UISprite	Pattern2_Sprite = null;
@@ -19,18 +19,18 @@ public class MProgressBarSprite : MonoBehaviour {
 		Pattern_Panel	= this.GetComponent<UIPanel>();
 
 		// Full clip width in panel units when the bar is completely filled.
-		fTempUse		= 302.0f;
+		fFullClipWidth		= 302.0f;
 	}
 	void Update () 
 	{
-		Vector2	v2vClipSize	= Pattern_Panel.clipOffset;
+		Vector2	vClipOffset	= Pattern_Panel.clipOffset;
         // The clip offset is half the width so the region grows from the left edge, e.g. fill 0.5
         // gives width 151 and offset 75.5.
-        v2vClipSize.x = fTempUse * HSingletonScene<HFBLoginSceneMng>.I.pProgressBarSprite.fillAmount * 0.5f;
-        Pattern_Panel.clipOffset = v2vClipSize;
+        vClipOffset.x = fFullClipWidth * HSingletonScene<HFBLoginSceneMng>.I.pProgressBarSprite.fillAmount * 0.5f;
+        Pattern_Panel.clipOffset = vClipOffset;
 		
 		Vector4	v4TempBase = Pattern_Panel.baseClipRegion;
-        v4TempBase.z = fTempUse * HSingletonScene<HFBLoginSceneMng>.I.pProgressBarSprite.fillAmount;
+        v4TempBase.z = fFullClipWidth * HSingletonScene<HFBLoginSceneMng>.I.pProgressBarSprite.fillAmount;
 		Pattern_Panel.baseClipRegion = v4TempBase;
 
         // Once the bar passes 10 percent the pattern sprites are shown fully and the panel clip

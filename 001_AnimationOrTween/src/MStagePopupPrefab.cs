@@ -218,12 +218,12 @@ public class MStagePopupPrefab : MonoBehaviour
 		
 		pStageBBuildValue_GameObject = new GameObject[nStageTowerListMaximumValue];
 		
-		float[] nWidth = GetWidthSort(nStageTowerListMaximumValue, nStageTowerWidthSize, nStageTowerIntervalSize);
+		float[] nWidth = GetRowXPositions(nStageTowerListMaximumValue, nStageTowerWidthSize, nStageTowerIntervalSize);
 
 		// Seven towers are laid out as if there were eight, so the second row lines up with the
 		// left slots of a full row.
 		if(nStageTowerListMaximumValue == 7)
-			nWidth = GetWidthSort(nStageTowerListMaximumValue + 1, nStageTowerWidthSize, nStageTowerIntervalSize);
+			nWidth = GetRowXPositions(nStageTowerListMaximumValue + 1, nStageTowerWidthSize, nStageTowerIntervalSize);
 
 		for(int i=0; i<nStageTowerListMaximumValue; ++i)
 		{
@@ -403,9 +403,9 @@ public class MStagePopupPrefab : MonoBehaviour
 	/// Returns the x offsets of at most two rows of four. Example with width 40 and gap 20: four
 	/// towers give -90, -30, 30, 90, and three give -60, 0, 60.
 	/// </summary>
-	float[] GetWidthSort(int nLength, int nSize, int nBetweenSize) 
+	float[] GetRowXPositions(int nLength, int nSize, int nBetweenSize) 
 	{
-		float[] z = new float[nLength];
+		float[] fXPositions = new float[nLength];
 		
 		for(int i=0; i<nLength; i++)
 		{
@@ -428,7 +428,7 @@ public class MStagePopupPrefab : MonoBehaviour
 					x = i * (nSize + nBetweenSize) - (nSize + nBetweenSize) / 2 * (temp - 1);
 				}
 				
-				z[i] = x;
+				fXPositions[i] = x;
 			}
 			else
 			{
@@ -447,10 +447,10 @@ public class MStagePopupPrefab : MonoBehaviour
 					x = i * (nSize + nBetweenSize) - (nSize + nBetweenSize) / 2 * (n - 1);
 				}
 				
-				z[i] = x - 240;
+				fXPositions[i] = x - 240;
 			}
 		}
 		
-		return z;
+		return fXPositions;
 	}
 }

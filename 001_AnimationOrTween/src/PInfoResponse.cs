@@ -209,7 +209,7 @@ public class PInfoResponse : MonoBehaviour
 
                     // 초대한 친구 수 & 보상 정보
                     stElem.InvitedFriends = Convert.ToInt32(node["friendcount"].InnerText);
-                    stElem.ITemName = Convert.ToInt32(node["itemnum"].InnerText);
+                    stElem.nItemNum = Convert.ToInt32(node["itemnum"].InnerText);
 
                     HSingleton<HMng>.I.FriendInviteInfoList.Add(stElem);
                     ++nSuccessCount;

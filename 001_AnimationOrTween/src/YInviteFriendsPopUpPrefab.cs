@@ -11,7 +11,7 @@ public class YInviteFriendsPopUpPrefab : MonoBehaviour
     /// Slot arrays Pic, Name, GreenMark, FriendsButtons and GreenButtons need at least eight
     /// entries.
     /// </summary>
-    private const int MaxInvaluableNumber = 8;
+    private const int MaxFriendsPerPage = 8;
     private const int MAXAvaliableCheckingNum = 10;
 
     public UILabel PageNumbel;
@@ -53,7 +53,7 @@ public class YInviteFriendsPopUpPrefab : MonoBehaviour
         ClickedFriendsList = new List<YGInformation>();
 
         // A partial last page adds one page: 17 friends give 17/8 = 2, plus 1, so 3 pages.
-        if (HSingleton<YLoginMng>.I.nInvitableFriendsCount % MaxInvaluableNumber != 0) 
+        if (HSingleton<YLoginMng>.I.nInvitableFriendsCount % MaxFriendsPerPage != 0) 
         {
             nExtraPage = 1;
         }
@@ -68,11 +68,11 @@ public class YInviteFriendsPopUpPrefab : MonoBehaviour
         {
             LeftRightButton[0].SetActive(false);
         }
-        if (HSingleton<YLoginMng>.I.nInvitePage == (HSingleton<YLoginMng>.I.nInvitableFriendsCount / MaxInvaluableNumber) + nExtraPage)
+        if (HSingleton<YLoginMng>.I.nInvitePage == (HSingleton<YLoginMng>.I.nInvitableFriendsCount / MaxFriendsPerPage) + nExtraPage)
         {
             LeftRightButton[1].SetActive(false);
 
-            if (HSingleton<YLoginMng>.I.nInvitableFriendsCount % MaxInvaluableNumber != 0)
+            if (HSingleton<YLoginMng>.I.nInvitableFriendsCount % MaxFriendsPerPage != 0)
             {
                 HideInfoBox();
             }
@@ -85,7 +85,7 @@ public class YInviteFriendsPopUpPrefab : MonoBehaviour
         }
        
         // The total page count shown here is the same formula used for the right-button limit.
-        PageNumbel.text = HSingleton<YLoginMng>.I.nInvitePage + "/" + ((HSingleton<YLoginMng>.I.nInvitableFriendsCount / MaxInvaluableNumber) + nExtraPage);
+        PageNumbel.text = HSingleton<YLoginMng>.I.nInvitePage + "/" + ((HSingleton<YLoginMng>.I.nInvitableFriendsCount / MaxFriendsPerPage) + nExtraPage);
 
         ShowGreenMark();
         RewardSetting();
@@ -107,8 +107,8 @@ public class YInviteFriendsPopUpPrefab : MonoBehaviour
     {
         // These are 1-based bounds: page 2 gives 9 to 16, and LastNumber is clamped to the friend
         // count.
-        FirstNumber = ((HSingleton<YLoginMng>.I.nInvitePage - 1) * MaxInvaluableNumber) + 1;
-        LastNumber = ((HSingleton<YLoginMng>.I.nInvitePage - 1) * MaxInvaluableNumber) + MaxInvaluableNumber;
+        FirstNumber = ((HSingleton<YLoginMng>.I.nInvitePage - 1) * MaxFriendsPerPage) + 1;
+        LastNumber = ((HSingleton<YLoginMng>.I.nInvitePage - 1) * MaxFriendsPerPage) + MaxFriendsPerPage;
 
         if (LastNumber >= HSingleton<YLoginMng>.I.nInvitableFriendsCount)
         {
@@ -134,15 +134,15 @@ public class YInviteFriendsPopUpPrefab : MonoBehaviour
 
         // A download that finishes after a page change can still write into a slot, because the
         // slot index is the same for every page.
-        Pic[_nNowNumber % MaxInvaluableNumber].mainTexture = www.texture;
-        Name[_nNowNumber % MaxInvaluableNumber].text = HSingleton<YLoginMng>.I.MyInvitableFriendsInfo[_nNowNumber].sName;
+        Pic[_nNowNumber % MaxFriendsPerPage].mainTexture = www.texture;
+        Name[_nNowNumber % MaxFriendsPerPage].text = HSingleton<YLoginMng>.I.MyInvitableFriendsInfo[_nNowNumber].sName;
 
         DownLoadPicture++;
         // Loading hides once all eight arrive, or, on a partial last page, once count % 8 arrive.
         // With 19 friends the last page needs 3.
-        if ((DownLoadPicture == MaxInvaluableNumber)
-            || ((DownLoadPicture == HSingleton<YLoginMng>.I.nInvitableFriendsCount % MaxInvaluableNumber)
-            && HSingleton<YLoginMng>.I.nInvitePage == (HSingleton<YLoginMng>.I.nInvitableFriendsCount / MaxInvaluableNumber) + nExtraPage))
+        if ((DownLoadPicture == MaxFriendsPerPage)
+            || ((DownLoadPicture == HSingleton<YLoginMng>.I.nInvitableFriendsCount % MaxFriendsPerPage)
+            && HSingleton<YLoginMng>.I.nInvitePage == (HSingleton<YLoginMng>.I.nInvitableFriendsCount / MaxFriendsPerPage) + nExtraPage))
         {
             ShowLoading(false);
         }            
@@ -164,7 +164,7 @@ public class YInviteFriendsPopUpPrefab : MonoBehaviour
         if (HSingleton<YLoginMng>.I.nInvitePage == 1)
         {
             // Re-enables all eight slots in case HideInfoBox turned some off on the last page.
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < MaxFriendsPerPage; i++)
             {
                 FriendsButtons[i].SetActive(true);
                 GreenButtons[i].SetActive(true);
@@ -175,7 +175,7 @@ public class YInviteFriendsPopUpPrefab : MonoBehaviour
         }
         else
         {
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < MaxFriendsPerPage; i++)
             {
                 FriendsButtons[i].SetActive(true);
                 GreenButtons[i].SetActive(true);
@@ -185,7 +185,7 @@ public class YInviteFriendsPopUpPrefab : MonoBehaviour
             LeftRightButton[1].SetActive(true);
         }
 
-        PageNumbel.text = HSingleton<YLoginMng>.I.nInvitePage + "/" + ((HSingleton<YLoginMng>.I.nInvitableFriendsCount / MaxInvaluableNumber) + nExtraPage);
+        PageNumbel.text = HSingleton<YLoginMng>.I.nInvitePage + "/" + ((HSingleton<YLoginMng>.I.nInvitableFriendsCount / MaxFriendsPerPage) + nExtraPage);
         
         InfomationSetting();
         ShowGreenMark();
@@ -198,12 +198,12 @@ public class YInviteFriendsPopUpPrefab : MonoBehaviour
         ShowLoading(true);
 
         // Stays on the last page if already there, but still reloads it.
-        if (HSingleton<YLoginMng>.I.nInvitePage < (HSingleton<YLoginMng>.I.nInvitableFriendsCount / MaxInvaluableNumber) + nExtraPage)
+        if (HSingleton<YLoginMng>.I.nInvitePage < (HSingleton<YLoginMng>.I.nInvitableFriendsCount / MaxFriendsPerPage) + nExtraPage)
         {
             HSingleton<YLoginMng>.I.nInvitePage++;
         }
 
-        if (HSingleton<YLoginMng>.I.nInvitePage == (HSingleton<YLoginMng>.I.nInvitableFriendsCount / MaxInvaluableNumber) + nExtraPage)
+        if (HSingleton<YLoginMng>.I.nInvitePage == (HSingleton<YLoginMng>.I.nInvitableFriendsCount / MaxFriendsPerPage) + nExtraPage)
         {
             LeftRightButton[1].SetActive(false);
             if (HSingleton<YLoginMng>.I.nInvitePage > 1)
@@ -211,14 +211,14 @@ public class YInviteFriendsPopUpPrefab : MonoBehaviour
                 LeftRightButton[0].SetActive(true);
             }
 
-            if (HSingleton<YLoginMng>.I.nInvitableFriendsCount % MaxInvaluableNumber != 0)
+            if (HSingleton<YLoginMng>.I.nInvitableFriendsCount % MaxFriendsPerPage != 0)
             {
                 HideInfoBox();
             }
         }
         else
         {
-            for (int i = 0; i < 8; i++)
+            for (int i = 0; i < MaxFriendsPerPage; i++)
             {
                 FriendsButtons[i].SetActive(true);
                 GreenButtons[i].SetActive(true);
@@ -228,7 +228,7 @@ public class YInviteFriendsPopUpPrefab : MonoBehaviour
             LeftRightButton[1].SetActive(true);
         }
         
-        PageNumbel.text = HSingleton<YLoginMng>.I.nInvitePage + "/" + ((HSingleton<YLoginMng>.I.nInvitableFriendsCount / MaxInvaluableNumber) + nExtraPage);
+        PageNumbel.text = HSingleton<YLoginMng>.I.nInvitePage + "/" + ((HSingleton<YLoginMng>.I.nInvitableFriendsCount / MaxFriendsPerPage) + nExtraPage);
         
         InfomationSetting();
         ShowGreenMark();
@@ -238,7 +238,7 @@ public class YInviteFriendsPopUpPrefab : MonoBehaviour
     {
         // Turns off slots from index 7 down to count % 8. With 19 friends, slots 3 to 7 are
         // hidden.
-        for (int i = MaxInvaluableNumber - 1; i >= HSingleton<YLoginMng>.I.nInvitableFriendsCount % MaxInvaluableNumber; i--)
+        for (int i = MaxFriendsPerPage - 1; i >= HSingleton<YLoginMng>.I.nInvitableFriendsCount % MaxFriendsPerPage; i--)
         {
             FriendsButtons[i].SetActive(false);
             GreenButtons[i].SetActive(false);
@@ -251,51 +251,51 @@ public class YInviteFriendsPopUpPrefab : MonoBehaviour
     void FirstButtonClick()
     {
         // Each button maps its slot to a global index: (page - 1) * 8 + slot.
-        temp_Click = (HSingleton<YLoginMng>.I.nInvitePage - 1) * MaxInvaluableNumber;
+        temp_Click = (HSingleton<YLoginMng>.I.nInvitePage - 1) * MaxFriendsPerPage;
         AfterClickButton(temp_Click);
         Debug.Log("몇 번째 :" + (temp_Click + 1));
     }
 
     void SecondButtonClick()
     {
-        temp_Click = (HSingleton<YLoginMng>.I.nInvitePage - 1) * MaxInvaluableNumber + 1;
+        temp_Click = (HSingleton<YLoginMng>.I.nInvitePage - 1) * MaxFriendsPerPage + 1;
         AfterClickButton(temp_Click);
         Debug.Log("몇 번째 :" + (temp_Click + 1));
     }
     void ThirdButtonClick()
     {
-        temp_Click = (HSingleton<YLoginMng>.I.nInvitePage - 1) * MaxInvaluableNumber + 2;
+        temp_Click = (HSingleton<YLoginMng>.I.nInvitePage - 1) * MaxFriendsPerPage + 2;
         AfterClickButton(temp_Click);
         Debug.Log("몇 번째 :" + (temp_Click + 1));
     }
     void FourthButtonClick()
     {
-        temp_Click = (HSingleton<YLoginMng>.I.nInvitePage - 1) * MaxInvaluableNumber + 3;
+        temp_Click = (HSingleton<YLoginMng>.I.nInvitePage - 1) * MaxFriendsPerPage + 3;
         AfterClickButton(temp_Click);
         Debug.Log("몇 번째 :" + (temp_Click + 1));
     }
 
     void FifthButtonClick()
     {
-        temp_Click = (HSingleton<YLoginMng>.I.nInvitePage - 1) * MaxInvaluableNumber + 4;
+        temp_Click = (HSingleton<YLoginMng>.I.nInvitePage - 1) * MaxFriendsPerPage + 4;
         AfterClickButton(temp_Click);
         Debug.Log("몇 번째 :" + (temp_Click + 1));
     }
     void SixthButtonClick()
     {
-        temp_Click = (HSingleton<YLoginMng>.I.nInvitePage - 1) * MaxInvaluableNumber + 5;
+        temp_Click = (HSingleton<YLoginMng>.I.nInvitePage - 1) * MaxFriendsPerPage + 5;
         AfterClickButton(temp_Click);
         Debug.Log("몇 번째 :" + (temp_Click + 1));
     }
     void SeventhButtonClick()
     {
-        temp_Click = (HSingleton<YLoginMng>.I.nInvitePage - 1) * MaxInvaluableNumber + 6;
+        temp_Click = (HSingleton<YLoginMng>.I.nInvitePage - 1) * MaxFriendsPerPage + 6;
         AfterClickButton(temp_Click);
         Debug.Log("몇 번째 :" + (temp_Click + 1));
     }
     void EighthButtonClick()
     {
-        temp_Click = (HSingleton<YLoginMng>.I.nInvitePage - 1) * MaxInvaluableNumber + 7;
+        temp_Click = (HSingleton<YLoginMng>.I.nInvitePage - 1) * MaxFriendsPerPage + 7;
         AfterClickButton(temp_Click);
         Debug.Log("몇 번째 :" + (temp_Click + 1));
     }
@@ -329,10 +329,10 @@ public class YInviteFriendsPopUpPrefab : MonoBehaviour
         {
             if (HSingleton<YLoginMng>.I.InvitableFriendsClick[Count] == true)
             {
-                GreenMark[Count % MaxInvaluableNumber].enabled = true;
+                GreenMark[Count % MaxFriendsPerPage].enabled = true;
             }
             else
-                GreenMark[Count % MaxInvaluableNumber].enabled = false;
+                GreenMark[Count % MaxFriendsPerPage].enabled = false;
             
         }
 
@@ -403,23 +403,23 @@ public class YInviteFriendsPopUpPrefab : MonoBehaviour
 
             int nType = 0;
 
-            nType = HSingleton<HMng>.I.GetIntentionKeyCalc(HSingleton<HMng>.I.FriendInviteInfoList[Count].ITemName);
+            nType = HSingleton<HMng>.I.GetIntentionKeyCalc(HSingleton<HMng>.I.FriendInviteInfoList[Count].nItemNum);
             if (nType == HSingleton<DValueTableMng>.I.GetIntentionInfo(E_D_INTENTION_INFO.E_D_INTENTION_DIAMOND))
             {
                 FriendInvitedItemSprite[Count].spriteName = "ppGemSprite";
                 // The reward's item name, turned into a string, is used as the key into
                 // DontSaleInfoDic; a missing key throws.
-                FriendInvitedName[Count].text = "GEM x " + HSingleton<HMng>.I.DontSaleInfoDic[HSingleton<HMng>.I.FriendInviteInfoList[Count].ITemName.ToString()].nItemCount;
+                FriendInvitedName[Count].text = "GEM x " + HSingleton<HMng>.I.DontSaleInfoDic[HSingleton<HMng>.I.FriendInviteInfoList[Count].nItemNum.ToString()].nItemCount;
                                 
             }
             else if (nType == HSingleton<DValueTableMng>.I.GetIntentionInfo(E_D_INTENTION_INFO.E_D_INTENTION_HEART))
             {
-                if (HSingleton<HMng>.I.FriendInviteInfoList[Count].ITemName == 507)
+                if (HSingleton<HMng>.I.FriendInviteInfoList[Count].nItemNum == 507)
                 {
                     FriendInvitedItemSprite[Count].spriteName = "PP10LifeSprite";
-                    FriendInvitedName[Count].text = "HEART x " + HSingleton<HMng>.I.DontSaleInfoDic[HSingleton<HMng>.I.FriendInviteInfoList[Count].ITemName.ToString()].nItemCount;
+                    FriendInvitedName[Count].text = "HEART x " + HSingleton<HMng>.I.DontSaleInfoDic[HSingleton<HMng>.I.FriendInviteInfoList[Count].nItemNum.ToString()].nItemCount;
                 }
-                else if (HSingleton<HMng>.I.FriendInviteInfoList[Count].ITemName == 502)
+                else if (HSingleton<HMng>.I.FriendInviteInfoList[Count].nItemNum == 502)
                 {
                     FriendInvitedItemSprite[Count].spriteName = "PPHeartSprite";
                     FriendInvitedName[Count].text = "HEART 1 WEEK";
@@ -428,14 +428,14 @@ public class YInviteFriendsPopUpPrefab : MonoBehaviour
             else if (nType == HSingleton<DValueTableMng>.I.GetIntentionInfo(E_D_INTENTION_INFO.E_D_INTENTION_SKILL))
             {
                 // Skill ids 250 and 251 are packs; lower ids choose one of five items by id % 5.
-                if (HSingleton<HMng>.I.FriendInviteInfoList[Count].ITemName >= 250)
+                if (HSingleton<HMng>.I.FriendInviteInfoList[Count].nItemNum >= 250)
                 {
-                    if (HSingleton<HMng>.I.FriendInviteInfoList[Count].ITemName == 250)
+                    if (HSingleton<HMng>.I.FriendInviteInfoList[Count].nItemNum == 250)
                     {
                         FriendInvitedItemSprite[Count].spriteName = "PPIconSPSprite";
                         FriendInvitedName[Count].text = "SLIVER PACK";
                     }
-                    else if (HSingleton<HMng>.I.FriendInviteInfoList[Count].ITemName == 251)
+                    else if (HSingleton<HMng>.I.FriendInviteInfoList[Count].nItemNum == 251)
                     {
                         FriendInvitedItemSprite[Count].spriteName = "PPItemSetSprite";
                         FriendInvitedName[Count].text = "GOLD PACK";
@@ -444,30 +444,30 @@ public class YInviteFriendsPopUpPrefab : MonoBehaviour
                 }
                 else
                 {
-                    switch (HSingleton<HMng>.I.FriendInviteInfoList[Count].ITemName % 5)
+                    switch (HSingleton<HMng>.I.FriendInviteInfoList[Count].nItemNum % 5)
                     {
                         case 0:
                             FriendInvitedItemSprite[Count].spriteName = "PPItem1Sprite";
-                            FriendInvitedName[Count].text = "THUNDER x " + HSingleton<HMng>.I.DontSaleInfoDic[HSingleton<HMng>.I.FriendInviteInfoList[Count].ITemName.ToString()].nItemCount;
+                            FriendInvitedName[Count].text = "THUNDER x " + HSingleton<HMng>.I.DontSaleInfoDic[HSingleton<HMng>.I.FriendInviteInfoList[Count].nItemNum.ToString()].nItemCount;
                             break;
                         case 1:
                             FriendInvitedItemSprite[Count].spriteName = "PPItem2Sprite";
-                            FriendInvitedName[Count].text = "HEAL x " + HSingleton<HMng>.I.DontSaleInfoDic[HSingleton<HMng>.I.FriendInviteInfoList[Count].ITemName.ToString()].nItemCount;
+                            FriendInvitedName[Count].text = "HEAL x " + HSingleton<HMng>.I.DontSaleInfoDic[HSingleton<HMng>.I.FriendInviteInfoList[Count].nItemNum.ToString()].nItemCount;
                             break;
                         case 2:
                             FriendInvitedItemSprite[Count].spriteName = "PPItem3Sprite";
-                            FriendInvitedName[Count].text = "HASTE x " + HSingleton<HMng>.I.DontSaleInfoDic[HSingleton<HMng>.I.FriendInviteInfoList[Count].ITemName.ToString()].nItemCount;
+                            FriendInvitedName[Count].text = "HASTE x " + HSingleton<HMng>.I.DontSaleInfoDic[HSingleton<HMng>.I.FriendInviteInfoList[Count].nItemNum.ToString()].nItemCount;
                             break;
                         case 3:
                             FriendInvitedItemSprite[Count].spriteName = "PPItem4Sprite";
-                            FriendInvitedName[Count].text = "FREEZE x " + HSingleton<HMng>.I.DontSaleInfoDic[HSingleton<HMng>.I.FriendInviteInfoList[Count].ITemName.ToString()].nItemCount;
+                            FriendInvitedName[Count].text = "FREEZE x " + HSingleton<HMng>.I.DontSaleInfoDic[HSingleton<HMng>.I.FriendInviteInfoList[Count].nItemNum.ToString()].nItemCount;
                             break;
                         case 4:
                             FriendInvitedItemSprite[Count].spriteName = "PPItem5Sprite";
-                            FriendInvitedName[Count].text = "SLOW x " + HSingleton<HMng>.I.DontSaleInfoDic[HSingleton<HMng>.I.FriendInviteInfoList[Count].ITemName.ToString()].nItemCount;
+                            FriendInvitedName[Count].text = "SLOW x " + HSingleton<HMng>.I.DontSaleInfoDic[HSingleton<HMng>.I.FriendInviteInfoList[Count].nItemNum.ToString()].nItemCount;
                             break;
                         default:
-                            Debug.Log(HSingleton<HMng>.I.FriendInviteInfoList[Count].ITemName);
+                            Debug.Log(HSingleton<HMng>.I.FriendInviteInfoList[Count].nItemNum);
                             break;
                     }
                     
@@ -479,11 +479,11 @@ public class YInviteFriendsPopUpPrefab : MonoBehaviour
             FriendInvitedItemSprite[Count].MakePixelPerfect();
             FriendInvitedItemSprite[Count].keepAspectRatio = UIWidget.AspectRatioSource.BasedOnHeight;
             
-            if (HSingleton<HMng>.I.FriendInviteInfoList[Count].ITemName == 507)
+            if (HSingleton<HMng>.I.FriendInviteInfoList[Count].nItemNum == 507)
             {
                 FriendInvitedItemSprite[Count].height = 40;
             }
-            else if (HSingleton<HMng>.I.FriendInviteInfoList[Count].ITemName == 502)
+            else if (HSingleton<HMng>.I.FriendInviteInfoList[Count].nItemNum == 502)
             {
                 FriendInvitedItemSprite[Count].height = 50;
             }
