@@ -14,7 +14,7 @@ public class MFirstTapBtn : MonoBehaviour
         if (bImageState)
             pUI_Sprite.spriteName = "FirstTap";
 
-        else if (!bImageState)
+        else
             pUI_Sprite.spriteName = "FirstTapOff";
 	}
 
@@ -36,7 +36,7 @@ public class MFirstTapBtn : MonoBehaviour
         if (bImageState)
             pUI_Sprite.spriteName = "FirstTap";
 
-        else if (!bImageState)
+        else
             pUI_Sprite.spriteName = "FirstTapOff";
     }
 }

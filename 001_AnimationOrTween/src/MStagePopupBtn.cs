@@ -28,9 +28,7 @@ public class MStagePopupBtn : MonoBehaviour
 			pBtn_Sprite.spriteName = "CPStageInfoBTN";
 		}
 		else {
-			if(bActive) {
-				pBtn_Sprite.spriteName = "CPMissionBTN";
-			}
+			pBtn_Sprite.spriteName = "CPMissionBTN";
 		}
 
 		bActive = !bActive;
