@@ -199,6 +199,23 @@ public class PlayStageTests
 		Assert.NotNull(GameObject.Find("DMessagePopupPrefab(Clone)"));
 	}
 
+	// A road placed off the 50 grid takes the row its point rounds up to: y -40 is row 4 (y -20), whose blank slot goes.
+	[Fact]
+	public void ARoadOffTheGridTakesTheRowItsPointRoundsUpTo()
+	{
+		StartStage();
+		Assert.NotNull(GameObject.Find("DBlankObjPrefab405(Clone)"));
+
+		GameObject pRoad = new GameObject("Road");
+		new GameObject("Sprite").AddComponent<UISprite>().transform.parent = pRoad.transform;
+		pRoad.transform.localPosition = new Vector3(-50f, -40f, 0f);
+		DRoad pRoadScript = pRoad.AddComponent<DRoad>();
+		Player.Frames(2);
+		Assert.Equal(5, pRoadScript.nXIndex);
+		Assert.Equal(4, pRoadScript.nYIndex);
+		Assert.Null(GameObject.Find("DBlankObjPrefab405(Clone)"));
+	}
+
 	// The guest reaches stage select, stage 1 starts as the stage popup's start button does it (the tutorial already
 	// seen), and the countdown runs to the start.
 	static DCurStageMng StartStage()

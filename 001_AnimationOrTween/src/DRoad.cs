@@ -40,9 +40,8 @@ public class DRoad : MonoBehaviour
         int nY = (int)(transform.localPosition.y + 120);
         if ( nY % 50 != 0 )
         {
-            // This step divides rather than takes a remainder, so it need not land on a multiple;
-            // the remainder check below finishes snapping nY up to the tile step.
-            nY += 50 - nY / HSingleton<DValueTableMng>.I.GetTileInfo(E_D_TILE_INFO.E_D_TILE_MOVEVALUE);
+            // Rounds nY up to the next multiple, as for x; the remainder check below then finds none.
+            nY += 50 - nY % HSingleton<DValueTableMng>.I.GetTileInfo(E_D_TILE_INFO.E_D_TILE_MOVEVALUE);
         }
         int nTemp = nY % HSingleton<DValueTableMng>.I.GetTileInfo(E_D_TILE_INFO.E_D_TILE_MOVEVALUE);
         if (nTemp != 0)
