@@ -986,16 +986,15 @@ public class HConfigMng : HSingleton<HConfigMng> {
     {
         switch(AspectRatios.GetAspectRatio())
         {
-            // Both 4:3 and 5:4 set x and y to 0, so anything multiplied by these two components
-            // comes out as zero on those screens.
+            // 4:3 and 5:4 keep the unscaled (1, 1, 1) of the ratios not listed.
             case AspectRatio.Aspect4by3:
-                RatioScaleVec.x = 0f;
-                RatioScaleVec.y = 0f;
+                RatioScaleVec.x = 1.0f;
+                RatioScaleVec.y = 1.0f;
                 RatioScaleVec.z = 1f;
                 break;
             case AspectRatio.Aspect5by4:
-                RatioScaleVec.x = 0f;
-                RatioScaleVec.y = 0f;
+                RatioScaleVec.x = 1.0f;
+                RatioScaleVec.y = 1.0f;
                 RatioScaleVec.z = 1f;
                 break;
             case AspectRatio.Aspect16by9:
