@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
+using System.Net.Http;
 using System.Net.Sockets;
 using System.Text;
 using System.Text.Json;
@@ -190,8 +191,8 @@ public class FacebookLoginTests : IDisposable
 			TestGame.BootToLogin("http://127.0.0.1:" + ((IPEndPoint)pListener.LocalEndpoint).Port + "/game/");
 			// The click as the player gives it, without its frame, which would wait for the answer.
 			GameObject.Find("YGuestModeLoginBtn").SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
-			// Four timeouts of 150 waits of a frame's time each, with a second between them; frames don't wait here.
-			for (int i = 0; i < 2200; i++)
+			// Four timeouts of 50 waits of 0.1 s each, with a second between them; frames don't wait here.
+			for (int i = 0; i < 1000; i++)
 			{
 				EngineLoop.RunFrame();
 				while (pListener.Pending())
@@ -217,6 +218,62 @@ public class FacebookLoginTests : IDisposable
 			Assert.Equal(Body(RequestList[0]), Body(sRequest));
 		}
 		Assert.NotEqual(string.Empty, Body(RequestList[0]));
+		// After the last retry the request gives up with its error.
+		Assert.NotNull(Popup().OkBtnGame.GetComponent<DErrorOkBtn>());
+	}
+
+	[Fact]
+	public void ARetryPostsTheLatestDataOfItsPathAndItsAnswerIsTheOneTheRequestGets()
+	{
+		string sServer = TestGame.StartServer();
+		// Posts 2 and 4 are taken and never answered; the others are handed on to the server.
+		TcpListener pListener = new TcpListener(IPAddress.Loopback, 0);
+		pListener.Start();
+		List<Socket> StalledList = new List<Socket>();
+		List<string> RequestList = new List<string>();
+		Action<int> Serve = nFrames =>
+		{
+			for (int i = 0; i < nFrames; i++)
+			{
+				EngineLoop.RunFrame();
+				System.Threading.Thread.Sleep(1);
+				while (pListener.Pending())
+				{
+					Socket pSocket = pListener.AcceptSocket();
+					RequestList.Add(ReadRequest(pSocket));
+					if (RequestList.Count == 2 || RequestList.Count == 4)
+						StalledList.Add(pSocket);
+					else
+						Forward(pSocket, RequestList[RequestList.Count - 1], sServer);
+				}
+			}
+		};
+		try
+		{
+			TestGame.BootToLogin("http://127.0.0.1:" + ((IPEndPoint)pListener.LocalEndpoint).Port + "/game/");
+			HSingleton<HEtcMng>.I.InitWebNetwork();
+			// A log answered, then one to the same path that stalls: its retry posts its own data.
+			HSingleton<HEtcMng>.I.LogRequest.SendLog("1", "first", "1", "1", "{}");
+			Serve(10);
+			HSingleton<HEtcMng>.I.LogRequest.SendLog("1", "second", "1", "1", "{}");
+			Serve(300);
+			Assert.Equal(3, RequestList.Count);
+			Assert.Equal(Body(RequestList[1]), Body(RequestList[2]));
+			Assert.NotEqual(Body(RequestList[0]), Body(RequestList[2]));
+
+			// A guest login whose post stalls.
+			GameObject.Find("YGuestModeLoginBtn").SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
+			Serve(500);
+			Assert.StartsWith("POST /game/account/account_guest_login.php?temRand=", RequestList[4]);
+			// The new guest's login answer, from the retry, goes on to its register.
+			Assert.Contains(RequestList, sRequest => sRequest.StartsWith("POST /game/account/account_guest_register.php?temRand="));
+		}
+		finally
+		{
+			foreach (Socket pSocket in StalledList)
+				pSocket.Close();
+			pListener.Stop();
+		}
 	}
 
 	//=============================================
@@ -309,6 +366,19 @@ public class FacebookLoginTests : IDisposable
 				return sText;
 			sBuilder.Append(Encoding.UTF8.GetString(arrBuffer, 0, nRead));
 		}
+	}
+
+	// Posts the request to the server and writes its answer back.
+	static void Forward(Socket pSocket, string sRequest, string sServer)
+	{
+		using (HttpClient pClient = new HttpClient())
+		{
+			string sPath = sRequest.Split(' ')[1].Substring("/game/".Length);
+			byte[] arrAnswer = pClient.PostAsync(sServer + sPath, new StringContent(Body(sRequest))).Result.Content.ReadAsByteArrayAsync().Result;
+			pSocket.Send(Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: " + arrAnswer.Length + "\r\nConnection: close\r\n\r\n"));
+			pSocket.Send(arrAnswer);
+		}
+		pSocket.Close();
 	}
 
 	static string Body(string sRequest)

@@ -59,10 +59,14 @@ public class DNetworkMng : HSingleton<DNetworkMng> {
 	/// </summary>
 	IEnumerator SendPacketData(string sData, string sGamePropertiesCode, string sObjectValue, ReceiveData ReceiveScript)
 	{
-		WWW www = CreatePostRequest(sData, sGamePropertiesCode);
+		WWW[] pRequest = { CreatePostRequest(sData, sGamePropertiesCode) };
 
-		StartCoroutine(CheckProgress(www, sObjectValue));
-		yield return www;
+		// CheckProgress puts each retry in pRequest, and null once it gives up, so the wait and the
+		// reply are the latest post's.
+		StartCoroutine(CheckProgress(pRequest, sObjectValue));
+		while (pRequest[0] != null && pRequest[0].isDone == false)
+			yield return null;
+		WWW www = pRequest[0];
 			
 		// A network error offers resend or return to login; any other failure shows an OK or
 		// cancel popup titled with sObjectValue plus "Error".
@@ -91,14 +95,13 @@ public class DNetworkMng : HSingleton<DNetworkMng> {
 	}
 				
 	/// <summary>
-	/// Builds a POST to the host plus url; the first payload seen for a url is cached in
-	/// dicFirstPayload and later payloads for it are not stored.
+	/// Builds a POST to the host plus url; the payload is kept in dicLastPayload under the url, so
+	/// a retry posts the data of the latest request to it.
 	/// </summary>
 	WWW CreatePostRequest(string data, string url)
 	{
 		// temp save
-		if (dicFirstPayload.ContainsKey(url) == false)
-			dicFirstPayload.Add(url, data);
+		dicLastPayload[url] = data;
 
 		System.Text.Encoding encoding = new System.Text.UTF8Encoding();
 		Hashtable hashTable = new Hashtable();
@@ -119,13 +122,14 @@ public class DNetworkMng : HSingleton<DNetworkMng> {
 	public string sHost = "http://203.0.113.10:26259/game/";
 	public string url_Path = string.Empty;
 
-	System.Collections.Generic.Dictionary<string, string> dicFirstPayload = new System.Collections.Generic.Dictionary<string, string>();
+	System.Collections.Generic.Dictionary<string, string> dicLastPayload = new System.Collections.Generic.Dictionary<string, string>();
 
 	/// <summary>
 	/// Polls every 0.1 s; after each timeout it rebuilds the request, up to 3 times, then gives up.
 	/// </summary>
-	IEnumerator CheckProgress(WWW www, string msg)
+	IEnumerator CheckProgress(WWW[] pRequest, string msg)
 	{
+		WWW www = pRequest[0];
 		int nRetry = 0;
 		
 		duration = 0;
@@ -142,9 +146,7 @@ public class DNetworkMng : HSingleton<DNetworkMng> {
 		{
 			yield return new WaitForSeconds(0.1f);
 
-			// Time.deltaTime is one frame's time, not the 0.1 s waited, so the timeout counts
-			// frames rather than seconds.
-			duration += Time.deltaTime;
+			duration += 0.1f;
 			
 			if (duration >= connectionTimeOut)
 			{
@@ -155,12 +157,12 @@ public class DNetworkMng : HSingleton<DNetworkMng> {
 					
 					if(www != null)
 					{
-						// dicFirstPayload is keyed by the path CreatePostRequest was given, without the host
+						// dicLastPayload is keyed by the path CreatePostRequest was given, without the host
 						// and the random query.
-						if(dicFirstPayload.ContainsKey(www.url.Substring(sHost.Length).Split('?')[0]))
+						if(dicLastPayload.ContainsKey(www.url.Substring(sHost.Length).Split('?')[0]))
 						{
 							url = www.url.Substring(sHost.Length).Split('?')[0];
-							data = dicFirstPayload[url];
+							data = dicLastPayload[url];
 						}
 					}
 
@@ -173,9 +175,8 @@ public class DNetworkMng : HSingleton<DNetworkMng> {
 					www = null;					
 					yield return new WaitForSeconds(1.0f);
 					
-					// The new request exists only inside this coroutine; SendPacketData keeps
-					// waiting on the original one.
 					www = CreatePostRequest(data, url);
+					pRequest[0] = www;
 					
 					duration = 0;
 					
@@ -184,14 +185,15 @@ public class DNetworkMng : HSingleton<DNetworkMng> {
 				else
 				{
 					// erase
-					if(dicFirstPayload.ContainsKey(www.url.Substring(sHost.Length).Split('?')[0]))
-						dicFirstPayload.Remove(www.url.Substring(sHost.Length).Split('?')[0]);
+					if(dicLastPayload.ContainsKey(www.url.Substring(sHost.Length).Split('?')[0]))
+						dicLastPayload.Remove(www.url.Substring(sHost.Length).Split('?')[0]);
 
 					www.Dispose();
 					www = null;
+					pRequest[0] = null;
 					
-					// After the third retry the request is disposed and the loop exits so the
-					// indicator is removed.
+					// After the third retry the request is disposed, SendPacketData shows its error,
+					// and the loop exits so the indicator is removed.
 					nRetry = 0;
 					break;				
 				}
