@@ -1,4 +1,6 @@
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using UnityEngine;
 using Xunit;
 
@@ -60,6 +62,51 @@ public class FriendsAndSettingsTests
 		Assert.Null(GameObject.Find("InviteGreen8"));
 		Player.Click("InviteFriend3");
 		Assert.Equal("1/10", GameObject.Find("GreenMarkLabel").GetComponent<UILabel>().text);
+	}
+
+	[Fact]
+	public void PicturesOfThePageLeftFillNoSlotOfTheNextPage()
+	{
+		FacebookToStageSelect(TestGame.StartServer());
+		// Nine friends: the first page's pictures stall on a server that never answers, the ninth's fails at once.
+		TcpListener pListener = new TcpListener(IPAddress.Loopback, 0);
+		pListener.Start();
+		Facebook.pProfile.pInvitableFriends.Clear();
+		for (int i = 1; i <= 9; i++)
+			Facebook.pProfile.pInvitableFriends.Add(new FacebookUser { id = "invite_token_" + i, name = "Invitable " + i,
+				pictureUrl = (i < 9 ? "http://127.0.0.1:" + ((IPEndPoint)pListener.LocalEndpoint).Port : "http://127.0.0.1") + "/picture/" + i + ".png" });
+		Facebook.instance.graphRequest("me/invitable_friends", HSingleton<YLoginMng>.I.GetInvitable_friends);
+		try
+		{
+			// Frames that don't wait for the stalled pictures.
+			GameObject.Find("YFriendsInvitationButton").SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
+			for (int i = 0; i < 10; i++)
+				EngineLoop.RunFrame();
+			YInviteFriendsPopUpPrefab pPopup = (YInviteFriendsPopUpPrefab)UnityEngine.Object.FindObjectOfType(typeof(YInviteFriendsPopUpPrefab));
+			GameObject.Find("InviteRightBtn").SendMessage("OnClick", null, SendMessageOptions.DontRequireReceiver);
+			for (int i = 0; i < 100 && pPopup.Name[0].text != "Invitable 9"; i++)
+			{
+				EngineLoop.RunFrame();
+				System.Threading.Thread.Sleep(5);
+			}
+			Assert.Equal("2/2", pPopup.PageNumbel.text);
+			Assert.Equal("Invitable 9", pPopup.Name[0].text);
+
+			// The first page's downloads end now, with nothing.
+			while (pListener.Pending())
+				pListener.AcceptSocket().Close();
+			pListener.Stop();
+			for (int i = 0; i < 50; i++)
+			{
+				EngineLoop.RunFrame();
+				System.Threading.Thread.Sleep(5);
+			}
+			Assert.Equal("Invitable 9", pPopup.Name[0].text);
+		}
+		finally
+		{
+			pListener.Stop();
+		}
 	}
 
 	[Fact]

@@ -115,6 +115,8 @@ public class YInviteFriendsPopUpPrefab : MonoBehaviour
             LastNumber = HSingleton<YLoginMng>.I.nInvitableFriendsCount;
         }
         
+        // The previous page's downloads stop, so only this page's fill the slots and count.
+        StopAllCoroutines();
         // Starts one download per visible friend; each writes its slot index Count % 8.
         for (int Count = FirstNumber - 1; Count < LastNumber; Count++)
         {
@@ -132,8 +134,6 @@ public class YInviteFriendsPopUpPrefab : MonoBehaviour
             Debug.Log("그림이 비어있습니다.");
         }
 
-        // A download that finishes after a page change can still write into a slot, because the
-        // slot index is the same for every page.
         Pic[_nNowNumber % MaxFriendsPerPage].mainTexture = www.texture;
         Name[_nNowNumber % MaxFriendsPerPage].text = HSingleton<YLoginMng>.I.MyInvitableFriendsInfo[_nNowNumber].sName;
 

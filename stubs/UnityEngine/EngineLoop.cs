@@ -401,6 +401,11 @@ namespace UnityEngine
 			return co;
 		}
 
+		internal static void StopCoroutines(MonoBehaviour mb)
+		{
+			s_listCoroutines.RemoveAll(co => co.m_owner == mb);
+		}
+
 		static void Step(Coroutine co)
 		{
 			co.m_nStepFrame = Time.s_nFrameCount;

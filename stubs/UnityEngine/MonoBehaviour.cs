@@ -22,6 +22,8 @@ namespace UnityEngine
 			IEnumerator routine = EngineLoop.CallCallback(this, methodName) as IEnumerator;
 			return routine != null ? EngineLoop.StartCoroutine(this, routine) : null;
 		}
+
+		public void StopAllCoroutines() { EngineLoop.StopCoroutines(this); }
 	}
 
 	// A running coroutine: a stack of iterators (a yielded IEnumerator runs nested) and what it waits for.
