@@ -248,7 +248,7 @@ namespace UnityEngine
 				}
 				else
 				{
-					s_listCoroutines.RemoveAll(co => co.m_owner == mb);
+					StopCoroutines(mb);
 					if (mb.m_bEnableCalled)
 					{
 						mb.m_bEnableCalled = false;
@@ -318,7 +318,7 @@ namespace UnityEngine
 					CallCallback(mb, "OnDisable");
 				}
 				if (mb.m_bAwoken) CallCallback(mb, "OnDestroy");
-				s_listCoroutines.RemoveAll(co => co.m_owner == mb);
+				StopCoroutines(mb);
 				s_listInvokes.RemoveAll(inv => inv.owner == mb);
 				s_listBehaviours.Remove(mb);
 			}
